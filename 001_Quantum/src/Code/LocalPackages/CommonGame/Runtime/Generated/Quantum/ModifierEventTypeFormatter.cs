@@ -1,0 +1,19 @@
+using System.CodeDom.Compiler;
+using MessagePack;
+using MessagePack.Formatters;
+
+namespace MessagePack.Quantum.Extension.Formatters.Quantum
+{
+  [GeneratedCode("game.quantum.mpc", "")]
+  public sealed class ModifierEventTypeFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.ModifierEventType>
+  {
+    public int Serialize(ref byte[] bytes, int offset, global::Quantum.ModifierEventType value, global::MessagePack.IFormatterResolver formatterResolver)
+    {
+      return MessagePackBinary.WriteInt32(ref bytes, offset, (int)value);
+    }
+    public global::Quantum.ModifierEventType Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      return (global::Quantum.ModifierEventType)MessagePackBinary.ReadInt32(bytes, offset, out readSize);
+    }
+  }
+}

@@ -1,0 +1,19 @@
+using System.CodeDom.Compiler;
+using MessagePack;
+using MessagePack.Formatters;
+
+namespace MessagePack.Quantum.Extension.Formatters.Quantum
+{
+  [GeneratedCode("game.quantum.mpc", "")]
+  public sealed class MovingPlatformStateFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.MovingPlatformState>
+  {
+    public int Serialize(ref byte[] bytes, int offset, global::Quantum.MovingPlatformState value, global::MessagePack.IFormatterResolver formatterResolver)
+    {
+      return MessagePackBinary.WriteInt32(ref bytes, offset, (int)value);
+    }
+    public global::Quantum.MovingPlatformState Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      return (global::Quantum.MovingPlatformState)MessagePackBinary.ReadInt32(bytes, offset, out readSize);
+    }
+  }
+}

@@ -1,0 +1,19 @@
+using System.CodeDom.Compiler;
+using MessagePack;
+using MessagePack.Formatters;
+
+namespace MessagePack.Quantum.Extension.Formatters.Quantum
+{
+  [GeneratedCode("game.quantum.mpc", "")]
+  public sealed class NpcSpawnerTriggerTypeFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.NpcSpawnerTriggerType>
+  {
+    public int Serialize(ref byte[] bytes, int offset, global::Quantum.NpcSpawnerTriggerType value, global::MessagePack.IFormatterResolver formatterResolver)
+    {
+      return MessagePackBinary.WriteInt32(ref bytes, offset, (int)value);
+    }
+    public global::Quantum.NpcSpawnerTriggerType Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      return (global::Quantum.NpcSpawnerTriggerType)MessagePackBinary.ReadInt32(bytes, offset, out readSize);
+    }
+  }
+}

@@ -1,0 +1,19 @@
+using System.CodeDom.Compiler;
+using MessagePack;
+using MessagePack.Formatters;
+
+namespace MessagePack.Quantum.Extension.Formatters.Quantum
+{
+  [GeneratedCode("game.quantum.mpc", "")]
+  public sealed class PrimeStateTypeFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PrimeStateType>
+  {
+    public int Serialize(ref byte[] bytes, int offset, global::Quantum.PrimeStateType value, global::MessagePack.IFormatterResolver formatterResolver)
+    {
+      return MessagePackBinary.WriteInt32(ref bytes, offset, (int)value);
+    }
+    public global::Quantum.PrimeStateType Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      return (global::Quantum.PrimeStateType)MessagePackBinary.ReadInt32(bytes, offset, out readSize);
+    }
+  }
+}

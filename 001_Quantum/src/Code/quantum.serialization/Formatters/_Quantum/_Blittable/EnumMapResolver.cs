@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using JetBrains.Annotations;
+using MessagePack.Formatters;
+using MessagePack.ImmutableCollection;
+using MessagePack.Internal;
+using Moon.Collections;
+
+namespace MessagePack.Quantum.Extension.Resolvers
+{
+	public sealed class EnumMapResolver : IFormatterResolver
+	{
+		public delegate int SerializeArrayDelegate( ref byte[] bytes, int offset, object array, IFormatterResolver formatterResolver );
+		public delegate object DeserializeArrayDelegate( byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize );
+
+		public static readonly EnumMapResolver Instance;
+
+		private static readonly MethodInfo s_serializeArrayMethod;
+		private static readonly MethodInfo s_deserializeArrayMethod;
+
+		public IMessagePackFormatter< T > GetFormatter< T >()
+		{
+			return null;
+		}
+
+		private static int SerializeArray< T >( ref byte[] bytes, int offset, object array, IFormatterResolver formatterResolver ) where T : class
+		{
+			return 0;
+		}
+
+		private static object DeserializeArray< T >( byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize ) where T : class
+		{
+			readSize = 0;
+
+			return null;
+		}
+	}
+
+	[UsedImplicitly]
+	public sealed class EnumMapFormatter< T > : IMessagePackFormatter< T > where T : class, IEnumMap, new()
+	{
+		private readonly EnumMapResolver.SerializeArrayDelegate m_serializeKeys;
+		private readonly EnumMapResolver.SerializeArrayDelegate m_serializeValues;
+
+		private readonly EnumMapResolver.DeserializeArrayDelegate m_deserializeKeys;
+		private readonly EnumMapResolver.DeserializeArrayDelegate m_deserializeValues;
+
+		public int Serialize( ref byte[] bytes, int offset, T value, IFormatterResolver formatterResolver )
+		{
+			return 0;
+		}
+
+		public T Deserialize( byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize )
+		{
+			readSize = 0;
+			return null;
+		}
+	}
+
+	public sealed class QuantumCompositeResolver : IFormatterResolver
+	{
+		private readonly IFormatterResolver[] m_resolvers;
+		private readonly System.Threading.ReaderWriterLockSlim m_cacheLock;
+		private readonly Dictionary< Type, IMessagePackFormatter > m_formattersCache;
+
+		public IMessagePackFormatter< T > GetFormatter< T >()
+		{
+			return null;
+		}
+	}
+
+	public class QuantumUnsafeBlitResolver : IFormatterResolver
+	{
+		public static readonly IFormatterResolver Instance;
+
+		public IMessagePackFormatter< T > GetFormatter< T >()
+		{
+			return null;
+		}
+
+		private static class FormatterCache< T >
+		{
+			public static readonly IMessagePackFormatter< T > formatter;
+		}
+	}
+
+	public class QuantumBlitWithPrimitiveArrayResolver : IFormatterResolver
+	{
+		public static readonly IFormatterResolver Instance;
+
+		public IMessagePackFormatter< T > GetFormatter< T >()
+		{
+			return null;
+		}
+
+		private static class FormatterCache< T >
+		{
+			public static readonly IMessagePackFormatter< T > formatter;
+		}
+	}
+
+	internal static class QuantumBlitResolverGetFormatterHelper
+	{
+		private static readonly Dictionary< Type, Type > m_formatterMap;
+
+		internal static object GetFormatter( Type t )
+		{
+			return null;
+		}
+	}
+
+	internal static class QuantumBlitWithPrimitiveResolverGetFormatterHelper
+	{
+		private static readonly Dictionary< Type, Type > m_formatterMap;
+
+		internal static object GetFormatter( Type t )
+		{
+			return null;
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using System.Runtime.CompilerServices;
+using MessagePack.Formatters;
+using MessagePack.ImmutableCollection;
+using MessagePack.Internal;
+using Quantum;
+
+namespace MessagePack.Quantum.Extension.Resolvers
+{
+	public sealed class SerializedNullableResolver : IFormatterResolver
+	{
+		public static readonly SerializedNullableResolver Instance;
+
+		public IMessagePackFormatter< T > GetFormatter< T >()
+		{
+			return null;
+		}
+	}
+
+	public sealed class SerializedNullableFormatter< T > : IMessagePackFormatter< SerializedNullable< T > > where T : unmanaged
+	{
+		public int Serialize( ref byte[] bytes, int offset, SerializedNullable< T > value, IFormatterResolver formatterResolver )
+		{
+			return 0;
+		}
+
+		public SerializedNullable< T > Deserialize( byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize )
+		{
+			readSize = 0;
+			return default;
+		}
+	}
+}

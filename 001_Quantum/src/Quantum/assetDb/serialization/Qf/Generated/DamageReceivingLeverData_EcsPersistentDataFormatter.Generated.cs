@@ -1,0 +1,27 @@
+#pragma warning disable 219, 162
+
+namespace MessagePack.Quantum.Extension.Formatters.Quantum
+{
+    using MessagePack;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
+    public sealed class DamageReceivingLeverData_EcsPersistentDataFormatter : MessagePack.Formatters.IMessagePackFormatter<global::Quantum.DamageReceivingLeverData.EcsPersistentData>
+    {
+        readonly MessagePack.Internal.AutomataDictionary ____keyMapping;
+        readonly byte[][] ____stringByteKeys;
+
+        public int Serialize(ref byte[] bytes, int offset, global::Quantum.DamageReceivingLeverData.EcsPersistentData value, IFormatterResolver formatterResolver)
+        {
+            return 0;
+        }
+
+        public global::Quantum.DamageReceivingLeverData.EcsPersistentData Deserialize(byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize)
+        {
+            readSize = 0;
+            return null;
+        }
+
+    }
+}
+
+#pragma warning restore 219, 162

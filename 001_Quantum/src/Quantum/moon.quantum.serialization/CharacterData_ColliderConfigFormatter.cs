@@ -1,0 +1,21 @@
+#pragma warning disable 109
+
+using MessagePack;
+using MessagePack.Internal;
+
+namespace MessagePack.Quantum.Extension.Formatters.Quantum {
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
+	public sealed class CharacterData_ColliderConfigFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.CharacterData.ColliderConfig> {
+		readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
+		readonly byte[][] ____stringByteKeys;
+
+		public int Serialize(ref byte[] bytes, int offset, global::Quantum.CharacterData.ColliderConfig value, global::MessagePack.IFormatterResolver formatterResolver) {
+			return 0;
+		}
+
+		public global::Quantum.CharacterData.ColliderConfig Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize) {
+			readSize = 0;
+			return null;
+		}
+	}
+}

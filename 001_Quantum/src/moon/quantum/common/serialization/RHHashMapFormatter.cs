@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.CompilerServices;
+using MessagePack;
+using MessagePack.Formatters;
+using Quantum.Collections;
+using UnityEngine.Scripting;
+using RobinHoodHashMap;
+
+namespace Quantum {
+  /// <summary>
+  /// MessagePack serializer for <c>HashMap</c> type.
+  /// </summary>
+  public sealed class RhHashMapFormatter<TValueType> : IMessagePackFormatter<HashMap<TValueType>> where TValueType : unmanaged {
+    
+    public int Serialize(ref byte[] bytes, int offset, HashMap<TValueType> value, IFormatterResolver formatterResolver) {
+      return 0;
+    }
+
+    /// <inheritdoc/>
+    public unsafe HashMap<TValueType> Deserialize(byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize) {
+      if (offset < 0 || offset > bytes.Length - sizeof(ulong)) {
+        throw new ArgumentOutOfRangeException(nameof(offset));
+      }
+      fixed (byte* start = bytes) {
+        var bptr     = start + offset;
+        var ptr      = bptr;
+        var capacity = *(ulong*)ptr;
+        ptr += 8;
+        var available = (ulong)(bytes.Length - offset - sizeof(ulong));
+        if (capacity > int.MaxValue || capacity > available / (ulong)(sizeof(ulong) + sizeof(TValueType))) {
+          throw new InvalidOperationException("Serialized HashMap capacity exceeds the available data.");
+        }
+        var hashmap                    = new HashMap<TValueType>((int)capacity);
+        if (capacity > 0) {
+          Buffer.MemoryCopy(ptr, hashmap._keys, capacity * sizeof(ulong), capacity * sizeof(ulong));
+          ptr += capacity * sizeof(ulong);
+          Buffer.MemoryCopy(ptr, hashmap._values, capacity * (ulong)sizeof(TValueType), capacity * (ulong)sizeof(TValueType));
+          ptr += capacity * (ulong)sizeof(TValueType);
+          hashmap._isValid = true;
+        }
+        
+        readSize = (int)(ptr - bptr);
+        return hashmap;
+      }
+    }
+  }
+}

@@ -1,0 +1,22 @@
+using MessagePack;
+using MessagePack.Formatters;
+using Quantum.Collections;
+using UnityEngine.Scripting;
+
+namespace Quantum {
+  /// <summary>
+  /// MessagePack serializer for <c>UnmanagedList</c> type.
+  /// </summary>
+  public sealed class UnmanagedListFormatter<TValueType> : IMessagePackFormatter<UnmanagedList<TValueType>> where TValueType : unmanaged {
+    
+    public int Serialize(ref byte[] bytes, int offset, UnmanagedList<TValueType> value, IFormatterResolver formatterResolver) {
+      return 0;
+    }
+
+    /// <inheritdoc/>
+    public UnmanagedList<TValueType> Deserialize(byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize) {
+      readSize = 0;
+      return UnmanagedListSerializer.FromByteArray<TValueType>(bytes, offset, out readSize);
+    }
+  }
+}

@@ -1,0 +1,29 @@
+namespace MessagePack.Quantum.Extension.Formatters.Quantum {
+	using System.CodeDom.Compiler;
+	using MessagePack;
+	using MessagePack.Formatters;
+
+	
+	[GeneratedCode("moon.quantum.mpc","")]
+	public sealed class KickBallDirectorStrategyDataFormatter : IMessagePackFormatter<global::Quantum.KickBallDirectorStrategyData> {
+
+	    private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
+	    private readonly byte[][] ____stringByteKeys;
+
+	    public int Serialize(ref byte[] bytes, int offset, global::Quantum.KickBallDirectorStrategyData value, IFormatterResolver formatterResolver) {
+	        return 0;
+		}
+
+	    public global::Quantum.KickBallDirectorStrategyData Deserialize(byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize) {
+			if (bytes[offset] == 255 && bytes[offset + 1] == 255) {
+				readSize = 2;
+				return default(global::Quantum.KickBallDirectorStrategyData);
+			}
+
+			int startOffset = offset;
+			readSize = offset - startOffset;
+	        return default(global::Quantum.KickBallDirectorStrategyData);
+	    }
+	}
+
+}

@@ -1,0 +1,29 @@
+namespace MessagePack.Quantum.Extension.Formatters.Quantum {
+	using System.CodeDom.Compiler;
+	using MessagePack;
+	using MessagePack.Formatters;
+
+	
+	[GeneratedCode("moon.quantum.mpc","")]
+	public sealed class KillCountStackingBoonLogicFormatter : IMessagePackFormatter<global::Quantum.KillCountStackingBoonLogic> {
+
+	    private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
+	    private readonly byte[][] ____stringByteKeys;
+
+	    public int Serialize(ref byte[] bytes, int offset, global::Quantum.KillCountStackingBoonLogic value, IFormatterResolver formatterResolver) {
+	        return 0;
+		}
+
+	    public global::Quantum.KillCountStackingBoonLogic Deserialize(byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize) {
+			if (bytes[offset] == 255 && bytes[offset + 1] == 255) {
+				readSize = 2;
+				return default(global::Quantum.KillCountStackingBoonLogic);
+			}
+
+			int startOffset = offset;
+			readSize = offset - startOffset;
+	        return default(global::Quantum.KillCountStackingBoonLogic);
+	    }
+	}
+
+}

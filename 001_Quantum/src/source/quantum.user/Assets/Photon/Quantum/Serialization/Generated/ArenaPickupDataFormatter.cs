@@ -1,0 +1,25 @@
+using System.CodeDom.Compiler;
+
+using MessagePack;
+using MessagePack.Internal;
+
+namespace MessagePack.Quantum.Extension.Formatters.Quantum
+{
+    [GeneratedCode("gamestudio.quantum.mpc", "")]
+    public sealed class ArenaPickupDataFormatter : MessagePack.Formatters.IMessagePackFormatter<global::Quantum.ArenaPickupData>
+    {
+        readonly AutomataDictionary ____keyMapping;
+        readonly byte[][] ____stringByteKeys;
+
+        public int Serialize(ref byte[] bytes, int offset, global::Quantum.ArenaPickupData value, IFormatterResolver formatterResolver)
+        {
+            return 0;
+        }
+
+        public global::Quantum.ArenaPickupData Deserialize(byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize)
+        {
+            readSize = 0;
+            return default;
+        }
+    }
+}

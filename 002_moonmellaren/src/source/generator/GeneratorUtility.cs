@@ -1,0 +1,5 @@
+namespace Moon.Mellaren.Generator;
+
+public static class GeneratorUtility
+{
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Moon
+{
+    public sealed partial class CsvReader : IDisposable
+    {
+    }
+}

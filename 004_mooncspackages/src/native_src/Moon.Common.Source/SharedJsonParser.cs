@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+
+namespace Moon
+{
+    public readonly struct SharedJsonParser : IDisposable
+    {
+        private const int c_maxParsersPerThread = 4;
+
+        private static readonly IComparer<JsonParser> s_comparer = Comparer<JsonParser>.Create((a, b) => b.Capacity.CompareTo(a.Capacity));
+
+        public readonly JsonParser Instance;
+
+        [ThreadStatic]
+        private static List<JsonParser> s_builders;
+        
+        public static SharedJsonParser Get(string json) => new SharedJsonParser(s_builders.PopFirst(s => s.Capacity <= json.Length) ?? new JsonParser(json.Length));
+
+        private SharedJsonParser(JsonParser instance)
+        {
+            Instance = instance;
+        }
+
+        public void Dispose()
+        {
+            if (s_builders == null)
+                s_builders = new List<JsonParser>();
+
+            // Reset buffers in case they're not released
+            Instance.Clear();
+
+            // If the collection didn't overflow - return it
+            if (s_builders.Count < c_maxParsersPerThread)
+            {
+                s_builders.Add(Instance);
+                s_builders.Sort(s_comparer);
+            }
+        }
+    }
+}

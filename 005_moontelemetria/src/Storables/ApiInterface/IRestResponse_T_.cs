@@ -1,0 +1,6 @@
+namespace MiniRest;
+
+public interface IRestResponse<T> : IRestResponse
+{
+    T Data { get; set; }
+}

@@ -1,0 +1,12 @@
+namespace MiniRest;
+
+public enum Method
+{
+    GET,
+    POST,
+    PUT,
+    DELETE,
+    HEAD,
+    PATCH,
+    OPTIONS,
+}

@@ -1,0 +1,11 @@
+using Newtonsoft.Json;
+
+namespace Moon.Telemetria
+{
+    public class AccountCreateData : BaseData
+    {
+        public AccountCreateData()
+        {
+        }
+    }
+}

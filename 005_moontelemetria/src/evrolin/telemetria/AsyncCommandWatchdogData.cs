@@ -1,0 +1,11 @@
+namespace Moon.Telemetria
+{
+    public class AsyncCommandWatchdogData : BaseData
+    {
+        public AsyncCommandWatchdogData()
+        {
+        }
+
+        public string Command;
+    }
+}

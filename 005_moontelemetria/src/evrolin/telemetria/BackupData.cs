@@ -1,0 +1,11 @@
+namespace Moon.Telemetria
+{
+    public class BackupData : BaseData
+    {
+        public BackupData()
+        {
+        }
+
+        public string Area;
+    }
+}

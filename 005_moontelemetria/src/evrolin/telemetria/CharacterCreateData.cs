@@ -1,0 +1,9 @@
+namespace Moon.Telemetria
+{
+    public class CharacterCreateData : BaseData
+    {
+        public CharacterCreateData()
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+#nullable disable
+namespace Moon.Telemetria;
+
+public class MatchResultData : BaseData
+{
+  public bool Win;
+  public int PlayerCount;
+}

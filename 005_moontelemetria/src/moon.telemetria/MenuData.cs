@@ -1,0 +1,7 @@
+#nullable disable
+namespace Moon.Telemetria;
+
+public class MenuData : BaseData
+{
+  public string Screen;
+}

@@ -1,0 +1,12 @@
+using System;
+
+#nullable disable
+namespace Moon.Telemetria;
+
+[Serializable]
+public abstract class PositionData : WorldStateData
+{
+  public float X;
+  public float Y;
+  public float Z;
+}

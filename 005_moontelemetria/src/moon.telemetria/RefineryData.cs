@@ -1,0 +1,9 @@
+using System;
+
+#nullable disable
+namespace Moon.Telemetria;
+
+[Serializable]
+public class RefineryData : LootData
+{
+}

@@ -1,0 +1,8 @@
+#nullable disable
+namespace Moon.Telemetria;
+
+public class RuneSummaryData : BaseData
+{
+  public string RuneName;
+  public int Count;
+}

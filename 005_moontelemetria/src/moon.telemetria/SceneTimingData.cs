@@ -1,0 +1,18 @@
+namespace Moon.Telemetria;
+
+public class SceneTimingData : BaseData, IDurationMeasurement
+{
+  public string SceneName;
+  public float Duration;
+
+  public SceneTimingData()
+  {
+  }
+
+  public void SetDuration(float d) => this.Duration = d;
+
+  public override string ToString()
+  {
+    return string.Format("SceneName:{0} Duration:{1} ", (object) this.SceneName, (object) this.Duration) + base.ToString();
+  }
+}
