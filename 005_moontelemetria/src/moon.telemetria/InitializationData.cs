@@ -5,6 +5,7 @@ namespace Moon.Telemetria;
 
 public class InitializationData : BaseData
 {
+  public long Time;
   public long Total;
   public Dictionary<string, long> Timing;
 

@@ -28,7 +28,7 @@ public class LoadForEditData : TimeMeasurementData
   public void Initialize(int assetsCount, LoadType loadType)
   {
     this.Count = assetsCount;
-    this.m_loadType = loadType;
+    this.LoadType = this.m_loadType = loadType;
     this.m_currentAssetIdx = 0;
   }
 

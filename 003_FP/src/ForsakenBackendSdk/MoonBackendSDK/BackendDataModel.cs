@@ -26,13 +26,14 @@ namespace BackendDataModel
 
     public class PlaytimeConverter : JsonConverter<int>
     {
-        public override int ReadJson(JsonReader reader, Type objectType, int existingValue, bool hasExistingValue, JsonSerializer serializer)
+        public override int ReadJson(JsonReader reader, System.Type objectType, int existingValue, bool hasExistingValue, JsonSerializer serializer)
         {
-            return 0;
+            return reader.Value == null ? existingValue : (int)Convert.ToDouble(reader.Value, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public override void WriteJson(JsonWriter writer, int value, JsonSerializer serializer)
         {
+            writer.WriteValue(value);
         }
     }
 
@@ -128,19 +129,19 @@ namespace BackendDataModel
         [JsonIgnore]
         public bool IsOnlineRealm
         {
-            get { return false; }
+            get { return OnlineRealm == true; }
         }
 
         [JsonIgnore]
         public bool CanDoTutorial
         {
-            get { return false; }
+            get { return !TutorialDone && PlayPrologue != false && StartedInEndGame != true; }
         }
 
         [JsonIgnore]
         public bool IsHardcoreRealm
         {
-            get { return false; }
+            get { return Hardcore == true; }
         }
     }
 
@@ -224,17 +225,17 @@ namespace BackendDataModel
     {
         public Task<List<T>> GetAllValues<T>(string keyPrefix)
         {
-            return null;
+            return Task.FromResult(new List<T>());
         }
 
         public Task<T> GetValue<T>(string keyPrefix, string id, string slot = null)
         {
-            return null;
+            return Task.FromResult(default(T));
         }
 
         public Task SetValue<T>(string keyPrefix, string id, T value, string slot = null)
         {
-            return null;
+            return Task.CompletedTask;
         }
 
         public void SetOrUpdateValue(string prefix, string value, string oldKey)
@@ -243,12 +244,12 @@ namespace BackendDataModel
 
         public Task<Account> SetAccountIdAndKey(string prefix, string oldKey, string newKey)
         {
-            return null;
+            return Task.FromResult<Account>(null);
         }
 
         public string GetCompositeKey(string keyPrefix, string id, string slot = null)
         {
-            return null;
+            return slot == null ? keyPrefix + "/" + id : keyPrefix + "/" + id + "/" + slot;
         }
     }
 }

@@ -8,6 +8,11 @@ namespace Moon.Telemetria
 
         public void Clear()
         {
+            HeroWeapon = HeroAction = Enemy = EnemyAction = PayloadType = null;
+            HeroActionTime = EnemyActionTime = Damage = HP = EP = SP = EnemyHP = EnemyEP = EnemySP = CombatTime = 0.0f;
+            MaxHP = MaxEP = MaxSP = EnemyMaxHP = EnemyMaxEP = EnemyMaxSP = 0;
+            Incoming = false;
+            CombatReport = null;
         }
 
         public string HeroWeapon;

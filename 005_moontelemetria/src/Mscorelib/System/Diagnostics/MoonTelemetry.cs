@@ -9,7 +9,8 @@ namespace Moon.Telemetria
     {
         Elastic = 1,
         Playfab = 2,
-        Amplitude = 4
+        Amplitude = 4,
+        Final = 8
     }
 
     public enum Type

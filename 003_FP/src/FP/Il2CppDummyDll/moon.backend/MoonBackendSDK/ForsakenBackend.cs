@@ -6,7 +6,7 @@ using MoonBackend.Models;
 
 #region Class
 [Token(Token = "0x2000006")]
-public abstract class ForsakenBackend<TSdk> : Interceptable
+public abstract partial class ForsakenBackend<TSdk> : Interceptable
 {
 }
 #endregion
@@ -14,7 +14,7 @@ public abstract class ForsakenBackend<TSdk> : Interceptable
 #region ForsakenBackendClient
 // Token: 0x02000009 RID: 9
 [Token(Token = "0x2000009")]
-public abstract class ForsakenBackendClient : IMoonBackendHttpClient
+public abstract partial class ForsakenBackendClient : IMoonBackendHttpClient
 {
 }
 #endregion
@@ -22,7 +22,7 @@ public abstract class ForsakenBackendClient : IMoonBackendHttpClient
 #region ForsakenBackendSystemClient
 // Token: 0x0200000C RID: 12
 [Token(Token = "0x200000C")]
-public sealed class ForsakenBackendSystemClient : ForsakenBackendClient
+public sealed partial class ForsakenBackendSystemClient : ForsakenBackendClient
 {
 }
 #endregion

@@ -1,5 +1,6 @@
 using Il2CppDummyDll;
 using System.Runtime.CompilerServices;
+using Moon.Telemetria;
 
 namespace Branonia.Telemetria
 {

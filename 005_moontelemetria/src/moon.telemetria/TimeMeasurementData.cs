@@ -1,0 +1,7 @@
+#nullable disable
+namespace Moon.Telemetria;
+
+public class TimeMeasurementData : BaseData
+{
+  public string Name;
+}
