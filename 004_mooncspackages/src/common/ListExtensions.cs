@@ -34,6 +34,17 @@ namespace Moon {
 		public static Memory<T> AsMemory<T>(this List<T> list, int start, int length)
 			=> MoonCollectionsMarshal.AsMemory(list).Slice(start, length);
 		#endregion
+
+		/// Removes and returns the first item matching the predicate; null (default) if there is none or the list is null.
+		public static T PopFirst<T>(this List<T>? list, Func<T, bool> predicate) {
+			var index = list == null ? -1 : list.FindIndex(x => predicate(x));
+			if (index < 0) {
+				return default;
+			}
+			var item = list[index];
+			list.RemoveAt(index);
+			return item;
+		}
 		#region StableSort
 
 		[MethodImplAttribute(MethodImplOptions.AggressiveInlining)]

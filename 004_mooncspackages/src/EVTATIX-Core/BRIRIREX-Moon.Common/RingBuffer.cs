@@ -29,6 +29,17 @@ namespace Moon.Collections
         /// This is no index in the buffer, you need to mask off only last log_2 bits to get proper index;
         /// </summary>
         uint m_insertionIndex;
+
+        /// <summary>
+        /// Create a ring buffer holding at most <paramref name="capacity"/> values, a power of 2.
+        /// </summary>
+        public RingBuffer(int capacity)
+        {
+            if (capacity <= 0 || (capacity & (capacity - 1)) != 0)
+                throw new ArgumentException("Capacity must be a power of 2.", nameof(capacity));
+            m_valueCountLog2 = System.Numerics.BitOperations.Log2((uint)capacity);
+            Values = new T[capacity];
+        }
         
         /// <inheritdoc />
         public int Count => (int)Math.Min(m_insertionIndex, Capacity);

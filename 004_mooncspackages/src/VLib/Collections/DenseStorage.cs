@@ -45,9 +45,19 @@ namespace Moon.Collections {
 
     public readonly struct VersionedStorageHandle : IEquatable<VersionedStorageHandle>, IComparable<VersionedStorageHandle> {
         public readonly int Identifier;
-        public readonly uint Version;
+        public uint Version { get; init; }
 
         public bool IsDefault => Identifier <= 0;
+
+        /// <summary>
+        /// The handle's index in <see cref="VersionedStorage{T}"/>: its identifier.
+        /// </summary>
+        public int Index { get => Identifier; init => Identifier = value; }
+
+        /// <summary>
+        /// A handle handed out by <see cref="VersionedStorage{T}"/> never has version 0.
+        /// </summary>
+        public bool IsValid => Version != 0;
 
         public VersionedStorageHandle(int identifier, uint version) {
             Identifier = identifier;
@@ -182,6 +192,15 @@ namespace Moon.Collections {
         /// Gets the amount of occupied elements in the storage.
         /// </summary>
         public int Count => m_count;
+
+        /// <summary>
+        /// Create an empty storage.
+        /// </summary>
+        public DenseStorage() {
+            m_entryIdentifiers = Array.Empty<int>();
+            m_entryValues = Array.Empty<T>();
+            m_handles = Array.Empty<int>();
+        }
 
         /// <summary>
         /// Gets the maximum amount of elements in the storage.

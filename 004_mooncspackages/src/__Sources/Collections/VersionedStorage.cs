@@ -14,6 +14,15 @@ public sealed class VersionedStorage<T>
 
 	public int Count => m_count;
 
+	public VersionedStorage()
+	{
+		m_entryIdentifiers = Array.Empty<int>();
+		m_entryValues = Array.Empty<T>();
+		m_handles = Array.Empty<int>();
+		m_handleVersions = Array.Empty<uint>();
+		m_freeHandle = -1;
+	}
+
 	public int Capacity => m_entryValues.Length;
 
 	public Span<T> AsSpan()

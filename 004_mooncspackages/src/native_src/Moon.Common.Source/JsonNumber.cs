@@ -143,6 +143,18 @@ namespace Moon
             m_representation = Representation.Double;
         }
 
+        /// Parses the number text that the span marks in json: unsigned, else signed, else floating point; NaN if it is no number (true, false, null).
+        public JsonNumber(string json, Substr span)
+        {
+            var text = json.AsSpan(span.Start, span.Length);
+            if (ulong.TryParse(text, NumberStyles.None, CultureInfo.InvariantCulture, out ulong u64))
+                this = new JsonNumber(u64);
+            else if (long.TryParse(text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out long i64))
+                this = new JsonNumber(i64);
+            else
+                this = new JsonNumber(double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out double f64) ? f64 : double.NaN);
+        }
+
         #region ToString
 
         public override string ToString()

@@ -14,11 +14,12 @@ namespace Moon
         [ThreadStatic]
         private static List<JsonParser> s_builders;
         
-        public static SharedJsonParser Get(string json) => new SharedJsonParser(s_builders.PopFirst(s => s.Capacity <= json.Length) ?? new JsonParser(json.Length));
+        public static SharedJsonParser Get(string json) => new SharedJsonParser(s_builders.PopFirst(s => s.Capacity >= json.Length) ?? new JsonParser(json.Length), json);
 
-        private SharedJsonParser(JsonParser instance)
+        private SharedJsonParser(JsonParser instance, string json)
         {
             Instance = instance;
+            Instance.Reuse(json);
         }
 
         public void Dispose()
@@ -27,7 +28,7 @@ namespace Moon
                 s_builders = new List<JsonParser>();
 
             // Reset buffers in case they're not released
-            Instance.Clear();
+            Instance.Reset();
 
             // If the collection didn't overflow - return it
             if (s_builders.Count < c_maxParsersPerThread)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using System.Text;
 
 namespace Moon
 {
@@ -8,10 +9,19 @@ namespace Moon
     {
         private readonly int m_start;
         private readonly int m_length;
+        private readonly string m_str;
+
+        public static Substr Empty => default;
         
         #region Constructors
 
-        public Substr(string str) : this(0, str.Length) { }
+        public Substr(string str) : this(str, 0, str.Length) { }
+
+        /// A substring that holds its string, for the members that take no string argument.
+        public Substr(string str, int start, int length) : this(start, length)
+        {
+            m_str = str;
+        }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public Substr(int start, int length)
@@ -36,9 +46,19 @@ namespace Moon
 
         #region SubString
 
-        public Substr Substring(int start) => new Substr(m_start + start, m_length - start);
+        public Substr Substring(int start) => new Substr(m_str, m_start + start, m_length - start);
 
-        public Substr Substring(int start, int length) => new Substr(m_start + start, length);
+        public Substr Substring(int start, int length) => new Substr(m_str, m_start + start, length);
+
+        public Substr ShrinkBy1() => new Substr(m_str, m_start + 1, m_length - 1);
+
+        /// Splits at the first character that doesn't match: Found is the matching start, Remainder the rest.
+        public (Substr Found, Substr Remainder) SkipWhile(Func<char, bool> predicate)
+        {
+            int i = 0;
+            while (i < m_length && predicate(m_str[m_start + i])) ++i;
+            return (new Substr(m_str, m_start, i), new Substr(m_str, m_start + i, m_length - i));
+        }
 
         #endregion
 
@@ -107,6 +127,12 @@ namespace Moon
             get => str[m_start + idx];
         }
 
+        public char this[int idx]
+        {
+            [MethodImpl(MethodImplOptions.AggressiveInlining)]
+            get => m_str[m_start + idx];
+        }
+
         #endregion
 
         #region Split
@@ -152,6 +178,10 @@ namespace Moon
         #region To
         
         public string ToString(string str) => str.Substring(m_start, m_length);
+
+        public override string ToString() => m_str == null ? "" : ToString(m_str);
+
+        public StringBuilder ToStringInto(StringBuilder sb) => m_str == null ? sb : sb.Append(m_str, m_start, m_length);
 
         #region UInt64
 

@@ -244,6 +244,16 @@ namespace Moon.Common.Collections {
         public int Count => m_count;
 
         /// <summary>
+        /// Create an empty list with room for <paramref name="capacity"/> items.
+        /// </summary>
+        public VersionedFreeList(int capacity = 0) {
+            m_entries = System.Array.Empty<Entry>();
+            m_freeIndex = c_noIndex;
+            if (capacity > 0)
+                ReserveImpl(capacity);
+        }
+
+        /// <summary>
         /// The amount of items to store in the list without growing the list.
         /// </summary>
         public int Capacity => m_entries.Length;

@@ -156,6 +156,20 @@ namespace Moon
             return new SComparer<T>(span, method);
         }
 
+        /// <summary>
+        /// Wraps a <see cref="Comparison{T}"/>; the delegate is kept in a heap box that the context points into.
+        /// </summary>
+        public static unsafe SComparer<T> FromComparison(Comparison<T> comparison)
+        {
+            var box = new StrongBox<Comparison<T>>(comparison);
+            return Create(ref box.Value, (IntPtr)(delegate* managed<Span<byte>, T, T, int>)&InvokeComparison);
+        }
+
+        static int InvokeComparison(Span<byte> target, T a, T b)
+        {
+            return Unsafe.As<byte, Comparison<T>>(ref MemoryMarshal.GetReference(target))(a, b);
+        }
+
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public int Invoke(in T a, in T b)
         {

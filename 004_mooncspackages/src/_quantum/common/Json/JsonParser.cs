@@ -118,7 +118,7 @@ namespace Moon {
         switch (token) {
           case JsonToken.Primitive:
             var span = m_parser.m_span.ShrinkBy1();
-            callback(span.ToStringInto(m_parser.m_sb.Clear()));
+            callback.Invoke(span.ToStringInto(m_parser.m_sb.Clear()));
             break;
           case JsonToken.String: 
             ReadStringNoAllocCommon(token, callback);
@@ -140,7 +140,7 @@ namespace Moon {
           }
         }
         
-        callback(m_parser.m_sb);
+        callback.Invoke(m_parser.m_sb);
       }
 
       /// <summary>
@@ -163,7 +163,7 @@ namespace Moon {
         switch (token) {
           case JsonToken.Primitive:
             var span = m_parser.m_span.ShrinkBy1();
-            return callback(span.ToStringInto(m_parser.m_sb.Clear()));
+            return callback.Invoke(span.ToStringInto(m_parser.m_sb.Clear()));
           case JsonToken.String: 
             return ReadStringNoAllocCommon(token, callback);
           default: throw token.ExpectedToken();
@@ -175,7 +175,7 @@ namespace Moon {
         m_parser.m_expectSeparator = true;
         m_parser.m_nextIdent++;
         if (token != result) { if (result == JsonToken.Break) { return default; } else { throw result.ExpectedToken(); } }
-        return callback(m_parser.m_sb);
+        return callback.Invoke(m_parser.m_sb);
       }
 
       /// <summary>
@@ -601,6 +601,15 @@ namespace Moon {
     readonly List<int> m_scopes;
     int m_nextIdent;
     int m_activeSlot;
+
+    /// <summary>
+    /// A parser whose string builder starts at <paramref name="capacity"/>; <see cref="Reuse"/> hands it the json.
+    /// </summary>
+    public JsonParser(int capacity) {
+      m_sb = new StringBuilder(capacity);
+      m_scopes = new List<int>();
+      m_source = "";
+    }
 
     /// <summary>
     /// The currently parse substring.

@@ -337,5 +337,16 @@ namespace Moon.Profiling {
 
     static Dictionary<string, int>                 s_nameToIndex;
     static string[]                                s_names;
+
+    SampleSourceHandle(UInt32 index) {
+      Index = (Int32)index;
+    }
+
+    SampleSourceHandle(string name) {
+      Index = s_nameToIndex.TryGetValue(name, out var index) ? index : -1;
+    }
+
+    public bool Equals(SampleSourceHandle other) => Index == other.Index;
+    public int CompareTo(SampleSourceHandle other) => Index.CompareTo(other.Index);
   }
 }

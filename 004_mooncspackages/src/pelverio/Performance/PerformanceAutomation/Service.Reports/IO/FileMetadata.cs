@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 
-using Moon.Services;
 
 
 namespace Moon.Telemetry.Performance.Service.Reports.IO

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using M.IO;
 using Moon.Profiling.Impl;
-using Unity.Profiling;
-using UnityEngine;
 
 namespace Moon.Profiling
 {

@@ -8,7 +8,7 @@ namespace Moon {
   /// <summary>
   /// Create a new csv reader using a text reader, potentially leaving the text reader open when done.
   /// </summary>
-  public sealed class CsvReader : IDisposable {
+  public sealed partial class CsvReader : IDisposable {
 
     public readonly struct Cell {
 
@@ -36,6 +36,12 @@ namespace Moon {
     Boolean    m_reachedEnd;
     Boolean    m_peaked;
     Cell?      m_peakedCell;
+
+    public CsvReader(TextReader reader, Boolean leaveOpen = false) {
+      m_sb                  = new StringBuilder();
+      m_reader              = reader;
+      m_shouldDisposeReader = !leaveOpen;
+    }
 
     /// <summary>
     /// A single line is guaranteed to be located inside 1 callstack.

@@ -12,6 +12,10 @@ namespace Moon {
     Int32 m_column;
     Int32 m_row;
 
+    public CsvWriter(TextWriter writer, Boolean leaveOpen = false) {
+      m_writer              = writer;
+      m_shouldDisposeWriter = !leaveOpen;
+    }
 
     public void FinishRow() {
       m_writer.Write('\n');

@@ -230,6 +230,16 @@ namespace Moon {
     Int32 m_pendingSlot;
     Int32 m_nextIdent;
 
+    public JsonBuilder(Int32 capacity) {
+      m_sb = new StringBuilder(capacity);
+      m_scopes = new Stack<Int32>();
+    }
+
+    /// Shrinks the buffer to at most maxCapacity.
+    public void Trim(Int32 maxCapacity) {
+      if (m_sb.Capacity > maxCapacity) m_sb.Capacity = Math.Max(maxCapacity, m_sb.Length);
+    }
+
     public Slot RootSlot() {
       return new Slot(1, this);
     }

@@ -1,0 +1,12 @@
+namespace Moon.Profiling
+{
+    public struct Duration { }
+
+    public struct DurationAndCount { }
+
+    public struct Counter { }
+
+    public struct MemorySize { }
+
+    public struct TimePoint { }
+}
