@@ -8,6 +8,32 @@ internal static class Program
     {
         string json = args.Length > 0 ? args[0] : "{\"name\":\"Forsaken\",\"level\":3}";
         Console.WriteLine($"C1 read JSON: {json}");
+        using (var shared = SharedJsonParser.Get(json))
+            PrintJson(shared.Instance.RootSlot(), "  ");
         return 0;
+    }
+
+    // Walks any JSON value: an unknown key comes back from TryGetSlot (KeyNotFoundBehavior.Return), then is read as a known key.
+    private static void PrintJson(JsonParser.Slot slot, string indent)
+    {
+        switch (slot.Peek())
+        {
+            case JsonToken.ObjectBeg:
+                using (var obj = slot.ReadObject())
+                    while (obj.TryGetSlot(Array.Empty<string>(), out _, out var key) == null && key != null)
+                    {
+                        Console.WriteLine($"{indent}{key}:");
+                        PrintJson(obj.TryGetSlot(new[] { key }, out _, out _)!.Value, indent + "  ");
+                    }
+                break;
+            case JsonToken.ArrayBeg:
+                using (var array = slot.ReadArray())
+                    while (array.TryGetSlot() is { } item)
+                        PrintJson(item, indent + "- ");
+                break;
+            default:
+                Console.WriteLine($"{indent}{slot.ReadString()}");
+                break;
+        }
     }
 }

@@ -76,8 +76,6 @@ namespace Moon {
         var token = m_parser.NextToken(out _);
         switch (token) {
           case JsonToken.Primitive:
-            var span = m_parser.m_span.ShrinkBy1();
-            return span.ToString().TrimEnd();
           case JsonToken.String:
             return ReadStringCommon(token);
           default: throw token.ExpectedToken();
@@ -85,7 +83,7 @@ namespace Moon {
       }
       
       string? ReadStringCommon(JsonToken token) {
-        var result = JsonTokenizer.Next(m_parser.m_source, m_parser.m_span, out _, m_parser.m_sb, out _);
+        var result = token;
         m_parser.m_expectSeparator = true;
         m_parser.m_nextIdent++;
         if (token != result) {
@@ -117,9 +115,6 @@ namespace Moon {
         var token = m_parser.NextToken(out _);
         switch (token) {
           case JsonToken.Primitive:
-            var span = m_parser.m_span.ShrinkBy1();
-            callback.Invoke(span.ToStringInto(m_parser.m_sb.Clear()));
-            break;
           case JsonToken.String: 
             ReadStringNoAllocCommon(token, callback);
             break;
@@ -129,7 +124,7 @@ namespace Moon {
       }
 
       void ReadStringNoAllocCommon(JsonToken token, SAction<StringBuilder> callback) {
-        var result = JsonTokenizer.Next(m_parser.m_source, m_parser.m_span, out _, m_parser.m_sb, out _);
+        var result = token;
         m_parser.m_expectSeparator = true;
         m_parser.m_nextIdent++;
         if (token != result) {
@@ -162,8 +157,6 @@ namespace Moon {
         var token = m_parser.NextToken(out _);
         switch (token) {
           case JsonToken.Primitive:
-            var span = m_parser.m_span.ShrinkBy1();
-            return callback.Invoke(span.ToStringInto(m_parser.m_sb.Clear()));
           case JsonToken.String: 
             return ReadStringNoAllocCommon(token, callback);
           default: throw token.ExpectedToken();
@@ -171,7 +164,7 @@ namespace Moon {
       }
 
       T ReadStringNoAllocCommon<T>(JsonToken token, SFunc<StringBuilder, T> callback) {
-        var result = JsonTokenizer.Next(m_parser.m_source, m_parser.m_span, out _, m_parser.m_sb, out _);
+        var result = token;
         m_parser.m_expectSeparator = true;
         m_parser.m_nextIdent++;
         if (token != result) { if (result == JsonToken.Break) { return default; } else { throw result.ExpectedToken(); } }
@@ -205,7 +198,8 @@ namespace Moon {
       }
 
       JsonNumber ReadNumberCommon(JsonToken token, JsonNumber number) {
-        var result = JsonTokenizer.Next(m_parser.m_source, m_parser.m_span, out _, m_parser.m_sb, out var parsedNumber);
+        var result = token;
+        var parsedNumber = token == JsonToken.String ? new JsonNumber(m_parser.m_sb.ToString(), new Substr(0, m_parser.m_sb.Length)) : number;
         m_parser.m_expectSeparator = true;
         m_parser.m_nextIdent++;
         if (token != result) {
@@ -345,7 +339,7 @@ namespace Moon {
             knownKeyIndex = default;
             return null;
           case JsonToken.String:
-            var keyResult = JsonTokenizer.Next(source, currentSpan, out var remainder, sb, out _);
+            var (keyResult, remainder) = (result, m_parser.m_span);
             Assert.Always(keyResult == JsonToken.String, "If Parser.NextToken returns a JsonToken.String, JsonTokenizer.Next must return JsonToken.String too.");
             m_parser.m_expectSeparator = false;
             key = sb.ToString();
@@ -371,13 +365,11 @@ namespace Moon {
               m_parser.m_expectSeparator = false;
               m_parser.m_nextIdent++;
               m_parser.ValidateScope(m_ident);
-              m_parser.NextTokenWithoutAdvancing(out _, out var oldSpan);
-              JsonTokenizer.Next(source, oldSpan, out currentSpan, sb, out _);
-              m_parser.m_span = currentSpan;
+              new Slot(m_parser).Discard();
               result = m_parser.NextToken(out _);
               switch (result) {
                 case JsonToken.String: {
-                  var keyResult = JsonTokenizer.Next(source, currentSpan, out var remainder, sb, out _);
+                  var (keyResult, remainder) = (result, m_parser.m_span);
                   Assert.Always(keyResult == JsonToken.String, "If Parser.NextToken returns a JsonToken.String, JsonTokenizer.Next must return JsonToken.String too.");
                   key = sb.ToString();
                   m_parser.m_span = remainder;
@@ -429,7 +421,7 @@ namespace Moon {
             result = m_parser.NextToken(out _);
             switch (result) {
               case JsonToken.String: {
-                var keyResult = JsonTokenizer.Next(source, m_parser.m_span, out var remainder, sb, out _);
+                var (keyResult, remainder) = (result, m_parser.m_span);
                 Assert.Always(keyResult == JsonToken.String, "If Parser.NextToken returns a JsonToken.String, JsonTokenizer.Next must return JsonToken.String too.");
                 m_parser.m_expectSeparator = true;
                 m_parser.m_span = remainder;
@@ -440,14 +432,13 @@ namespace Moon {
                 m_parser.m_scopes.RemoveAt(m_parser.m_scopes.Count - 1);
                 break;
               default:
-                throw result.ExpectedToken();
+                break;
             }
 
             throw new ArgumentException($"Failed to find key: \"{key}\". Known keys:{msg}.");
           }
         }
 
-        key = null;
         return null;
       }
 
@@ -534,9 +525,10 @@ namespace Moon {
       /// Returns it as a <see cref="Slot"/> if the array still contains elements, otherwise returns null.
       /// </summary>
       public Slot? TryGetSlot() {
-        var result = m_parser.NextToken(out _);
+        var result = m_parser.NextTokenWithoutAdvancing(out _, out var remainder);
         switch (result) {
           case JsonToken.ArrayEnd:
+            m_parser.m_span = remainder;
             m_parser.m_expectSeparator = true;
             m_parser.PopScope(m_ident);
             return null;
@@ -663,17 +655,8 @@ namespace Moon {
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     JsonToken NextTokenWithoutAdvancing(out JsonNumber number, out Substr remainder) {
       var result = JsonTokenizer.Next(m_source, m_span, out remainder, m_sb, out number);
-      if (!m_expectSeparator) {
-        if (result == JsonToken.SeparatorComma) {
-          m_expectSeparator = true;
-          result = JsonTokenizer.Next(m_source, remainder, out remainder, m_sb, out number);
-        }
-      } else {
-        if (result != JsonToken.SeparatorComma) {
-          ValidateScope(m_nextIdent);
-          result = JsonToken.Break;
-          remainder = m_span;
-        }
+      if (result == JsonToken.SeparatorComma || result == JsonToken.SeparatorColon) {
+        result = JsonTokenizer.Next(m_source, remainder, out remainder, m_sb, out number);
       }
 
       if (result == JsonToken.Break && (m_nextIdent & 1) != 0) {
@@ -694,11 +677,11 @@ namespace Moon {
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     void PushScope(int ident) => m_scopes.Add(ident);
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    void PopScope(int ident) => m_scopes.RemoveAt(m_scopes.Count - 1);
+    void PopScope(int ident) => m_scopes.RemoveAt(m_scopes.LastIndexOf(ident));
 
     void ValidateScope(int ident) {
-      if (m_scopes[m_scopes.Count >> 1] != ident >> 1) {
-        throw new ArgumentException($"Tried to access {ident >> 1} scope but {m_scopes[m_scopes.Count >> 1]} was expected");
+      if (m_scopes[m_scopes.Count - 1] != ident) {
+        throw new ArgumentException($"Tried to access {ident} scope but {m_scopes[m_scopes.Count - 1]} was expected");
       }
     }
   }

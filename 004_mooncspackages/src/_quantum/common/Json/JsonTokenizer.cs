@@ -50,7 +50,7 @@ namespace Moon {
           number = default;
           return JsonToken.String;
         default:
-          number = ParseNumber(json, remainder, out remainder);
+          number = ParseNumber(json, remainder, out remainder, buffer);
           return JsonToken.Primitive;
       }
     }
@@ -125,9 +125,10 @@ namespace Moon {
       remainder = Substr.Empty;
     }
 
-    static JsonNumber ParseNumber(string json, Substr span, out Substr remainder) {
+    static JsonNumber ParseNumber(string json, Substr span, out Substr remainder, StringBuilder buffer) {
       var numberSpan = span.SkipWhile(static character => !JsonUtil.IsWhitespace(character) && character != ',' && character != '}' && character != ']');
       remainder = numberSpan.Remainder;
+      numberSpan.Found.ToStringInto(buffer.Clear());
       return new JsonNumber(json, numberSpan.Found);
     }
   }
