@@ -10,6 +10,27 @@ internal static class Program
         Console.WriteLine($"C1 read JSON: {json}");
         using (var shared = SharedJsonParser.Get(json))
             PrintJson(shared.Instance.RootSlot(), "  ");
+
+        using (var shared = SharedJsonBuilder.Get())
+        {
+            using (var obj = shared.Instance.RootSlot().BuildObject())
+            {
+                obj.Slot("length").Write(json.Length);
+                obj.Slot("text").Write(json);
+            }
+            Console.WriteLine($"C2 write JSON: {shared.Instance}");
+        }
+
+        var csv = new System.IO.StringWriter();
+        using (var writer = new CsvWriter(csv))
+        {
+            writer.WriteString("length");
+            writer.WriteI32(json.Length);
+            writer.FinishRow();
+        }
+        using (var reader = new CsvReader(new System.IO.StringReader(csv.ToString())))
+            foreach (var cell in reader.ReadToEnd())
+                Console.WriteLine($"C4 CSV cell ({cell.Row},{cell.Column}): {cell.Value}");
         return 0;
     }
 

@@ -30,5 +30,98 @@ namespace Program.Tests.MoonCommon
             }
             Assert.Null(obj.TryGetSlot(s_keys, out _, out _));
         }
+
+        [Fact]
+        public void C1_KeyNotFoundBehavior()
+        {
+            const string json = "{\"x\":{\"y\":[1,2]},\"z\":\"q\",\"b\":2.5}";
+            using (var shared = SharedJsonParser.Get(json))
+            using (var obj = shared.Instance.RootSlot().ReadObject())
+            {
+                // Return: nothing is consumed, the unknown key comes back and can then be read
+                Assert.Null(obj.TryGetSlot(s_keys, out _, out var key));
+                Assert.Equal("x", key);
+                Assert.Equal(JsonToken.ObjectBeg, obj.TryGetSlot(new[] { "x" }, out _, out _)!.Value.Peek());
+            }
+            using (var shared = SharedJsonParser.Get(json))
+            using (var obj = shared.Instance.RootSlot().ReadObject())
+            {
+                // Skip: unknown keys and their nested values are passed over
+                Assert.Equal(2.5, obj.TryGetSlot(s_keys, out _, out var key, JsonParser.KeyNotFoundBehavior.Skip)!.Value.ReadNumber().AsDouble);
+                Assert.Equal("b", key);
+                Assert.Null(obj.TryGetSlot(s_keys, out _, out _, JsonParser.KeyNotFoundBehavior.Skip));
+            }
+            using (var shared = SharedJsonParser.Get(json))
+            {
+                var obj = shared.Instance.RootSlot().ReadObject();
+                var error = Assert.Throws<ArgumentException>(() => obj.TryGetSlot(s_keys, out _, out _, JsonParser.KeyNotFoundBehavior.Throw));
+                Assert.Contains("\"x\"", error.Message);
+            }
+        }
+
+        [Fact]
+        public void C1_JsonTokenizer_TokensAndEscapes()
+        {
+            const string json = " [\"a\\n\\u0041\", -7 ]";
+            var sb = new System.Text.StringBuilder();
+            var span = new Substr(json);
+            Assert.Equal(JsonToken.ArrayBeg, JsonTokenizer.Next(json, span, out span, sb, out _));
+            Assert.Equal(JsonToken.String, JsonTokenizer.Next(json, span, out span, sb, out _));
+            Assert.Equal("a\nA", sb.ToString());
+            Assert.Equal(JsonToken.SeparatorComma, JsonTokenizer.Next(json, span, out span, sb, out _));
+            Assert.Equal(JsonToken.Primitive, JsonTokenizer.Next(json, span, out span, sb, out var number));
+            Assert.Equal(-7L, number.AsInt64);
+            Assert.Equal(JsonToken.ArrayEnd, JsonTokenizer.Next(json, span, out span, sb, out _));
+            Assert.Equal(JsonToken.Break, JsonTokenizer.Next(json, span, out _, sb, out _));
+        }
+
+        [Fact]
+        public void C2_SharedJsonBuilder_WritesEscapedJsonThatReadsBack()
+        {
+            string text;
+            using (var shared = SharedJsonBuilder.Get())
+            {
+                using (var obj = shared.Instance.RootSlot().BuildObject())
+                {
+                    obj.Slot("a").Write(1.5f);
+                    using (var array = obj.Slot("b").BuildArray())
+                    {
+                        array.Slot().Write(true);
+                        array.Slot().Write("q\"\n;");
+                    }
+                    obj.Slot("c\"").WriteNull();
+                }
+                text = shared.Instance.ToString();
+            }
+            Assert.Equal("{\"a\":1.5,\"b\":[true,\"q\\\"\\n;\"],\"c\\\"\":null}", text);
+            using var parser = SharedJsonParser.Get(text);
+            using var read = parser.Instance.RootSlot().ReadObject();
+            Assert.Equal(1.5, read.TryGetSlot(s_keys, out _, out _)!.Value.ReadNumber().AsDouble);
+            using var readArray = read.TryGetSlot(s_keys, out _, out _)!.Value.ReadArray();
+            Assert.True(readArray.TryGetSlot()!.Value.ReadBool());
+            Assert.Equal("q\"\n;", readArray.TryGetSlot()!.Value.ReadString());
+        }
+
+        [Fact]
+        public unsafe void C3_NumbersAndSubstrings()
+        {
+            const string text = "x 18446744073709551615 -2147483648 12a 18446744073709551616 2147483648 3.25";
+            var parts = new Substr(text).Split(text, " ", StringSplitOptions.RemoveEmptyEntries);
+            Assert.True(parts[1].TryParseU64(text, out var u64) && u64 == ulong.MaxValue);
+            Assert.True(parts[2].TryParseInt(text, out var i32) && i32 == int.MinValue);
+            Assert.False(parts[3].TryParseU64(text, out _));
+            Assert.False(parts[3].TryParseInt(text, out _));
+            Assert.False(parts[4].TryParseU64(text, out _));
+            Assert.False(parts[5].TryParseInt(text, out _));
+            Assert.True(parts[6].TryParseFloat(text, out var f32) && f32 == 3.25f);
+            Assert.Throws<FormatException>(() => parts[3].ParseInt(text));
+
+            Assert.Equal("-9223372036854775808", new JsonNumber(long.MinValue).ToString());
+            Assert.True(new JsonNumber(text, parts[6]).TryAsDouble(out var f64) && f64 == 3.25);
+            Assert.False(new JsonNumber(text, parts[6]).TryAsInt32(out _));
+            Assert.False(new JsonNumber(text, parts[3]).TryAsInt64(out _));
+            char* buffer = stackalloc char[UnsafeStringUtility.MaxLengthI16];
+            Assert.Equal("-32768", new string(buffer, 0, UnsafeStringUtility.WriteI16(buffer, short.MinValue)));
+        }
     }
 }

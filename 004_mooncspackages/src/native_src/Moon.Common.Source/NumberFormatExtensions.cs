@@ -2,10 +2,13 @@ using System.Globalization;
 
 namespace Moon
 {
+    /// <summary>
+    /// Text with at most 9 significant digits (a float round-trips), invariant culture.
+    /// </summary>
     public static class NumberFormatExtensions
     {
-        public static string ToStringF9(this float value) => value.ToString("F9", CultureInfo.InvariantCulture);
-        public static string ToStringF9(this double value) => value.ToString("F9", CultureInfo.InvariantCulture);
-        public static string ToStringF9(this decimal value) => value.ToString("F9", CultureInfo.InvariantCulture);
+        public static string ToStringF9(this float value) => value.ToString("G9", CultureInfo.InvariantCulture);
+        public static string ToStringF9(this double value) => value.ToString("G9", CultureInfo.InvariantCulture);
+        public static string ToStringF9(this decimal value) => value.ToString("G9", CultureInfo.InvariantCulture);
     }
 }

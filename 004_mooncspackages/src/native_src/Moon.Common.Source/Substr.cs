@@ -148,7 +148,7 @@ namespace Moon
 
                 if (idx == -1)
                 {
-                    if (i == strart && (opts & StringSplitOptions.RemoveEmptyEntries) != 0)
+                    if (strart == m_length && (opts & StringSplitOptions.RemoveEmptyEntries) != 0)
                         break;
 
                     length = m_length - strart;
@@ -209,6 +209,8 @@ namespace Moon
             int end = m_start + m_length;
             for (int i = start; i < end; ++i)
             {
+                if ((uint)(str[i] - '0') > 9 || value > (ulong.MaxValue - (uint)(str[i] - '0')) / 10)
+                    return false;
                 value *= 10;
                 value += (byte)str[i];
                 value -= 48;
@@ -257,6 +259,8 @@ namespace Moon
             {
                 for (int i = start; i < end; ++i)
                 {
+                    if ((uint)(str[i] - '0') > 9 || value > (int.MaxValue - (str[i] - '0')) / 10)
+                        return false;
                     value *= 10;
                     value += (byte)str[i];
                     value -= 48;
@@ -268,6 +272,8 @@ namespace Moon
             {
                 for (int i = start; i < end; ++i)
                 {
+                    if ((uint)(str[i] - '0') > 9 || value < (int.MinValue + (str[i] - '0')) / 10)
+                        return false;
                     value *= 10;
                     value += 48;
                     value -= (byte)str[i];

@@ -31,6 +31,7 @@ namespace Moon {
     // Position
     Int32 m_column;
     Int32 m_row;
+    Boolean m_afterCell;
 
     // All buffered data used for peaking
     Boolean    m_reachedEnd;
@@ -104,27 +105,42 @@ namespace Moon {
         var ch = (char)next;
         switch (ch) {
           case '\r':
-            reader.Read();
-            EnsureNextCharIsLf();
-            ++m_row;
-            m_column = 0;
-            continue;
           case '\n':
+            if (m_afterCell == false && m_column > 0) {
+              // A ';' ended the row: its last cell is empty
+              m_afterCell = true;
+              cell = new Cell(m_column++, m_row, "");
+              return true;
+            }
             reader.Read();
+            if (ch == '\r')
+              EnsureNextCharIsLf();
             ++m_row;
             m_column = 0;
+            m_afterCell = false;
             continue;
           case ' ':
-          case ';':
             reader.Read();
+            continue;
+          case ';':
+            if (m_afterCell == false) {
+              // No cell since the row start or the last ';': an empty cell
+              m_afterCell = true;
+              cell = new Cell(m_column++, m_row, "");
+              return true;
+            }
+            reader.Read();
+            m_afterCell = false;
             continue;
           
           case '"':
             reader.Read();
+            m_afterCell = true;
             cell = ReadQuotedCell();
             return true;
 
           default:
+            m_afterCell = true;
             cell = ReadUnquotedCell();
             return true;
         }
@@ -161,12 +177,9 @@ namespace Moon {
             return new Cell(column, row, m_sb.ToString());
 
           case '\n':
-            ++m_row;
             break;
 
           case '\r':
-            EnsureNextCharIsLf();
-            ++m_row;
             break;
         }
 

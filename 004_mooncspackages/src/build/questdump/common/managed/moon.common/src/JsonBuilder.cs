@@ -42,9 +42,7 @@ namespace Moon {
         Validate();
 
         var builder = m_builder;
-        builder.WriteString("\"");
-        builder.WriteString(value);
-        builder.WriteString("\"");
+        WriteEscaped(builder.m_sb, value);
       }
 
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -52,9 +50,7 @@ namespace Moon {
         Validate();
 
         var builder = m_builder;
-        builder.WriteString("\"");
-        builder.WriteString(value, start, length);
-        builder.WriteString("\"");
+        WriteEscaped(builder.m_sb, value.AsSpan(start, length));
       }
 
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -179,7 +175,7 @@ namespace Moon {
           builder.m_mustInsertSeparator = true;
         }
 
-        builder.WriteString("\"" + propertyName + "\":");
+        WriteEscaped(builder.m_sb, propertyName).Append(':');
 
         var slotIdent = ++builder.m_pendingSlot;
         return new Slot(slotIdent, builder);
@@ -241,7 +237,7 @@ namespace Moon {
     }
 
     public Slot RootSlot() {
-      return new Slot(1, this);
+      return new Slot(++m_pendingSlot, this);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)] 
@@ -252,7 +248,7 @@ namespace Moon {
         m_mustInsertSeparator = true;
       }
 
-      return new Slot(++m_nextIdent, this);
+      return new Slot(++m_pendingSlot, this);
     }
 
 
