@@ -42,9 +42,7 @@ namespace Moon {
         Validate();
 
         var builder = m_builder;
-        builder.WriteString("\"");
-        builder.WriteString(value);
-        builder.WriteString("\"");
+        WriteEscaped(builder.m_sb, value);
       }
 
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -52,9 +50,7 @@ namespace Moon {
         Validate();
 
         var builder = m_builder;
-        builder.WriteString("\"");
-        builder.WriteString(value, start, length);
-        builder.WriteString("\"");
+        WriteEscaped(builder.m_sb, value.AsSpan(start, length));
       }
 
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -179,7 +175,7 @@ namespace Moon {
           builder.m_mustInsertSeparator = true;
         }
 
-        builder.WriteString("\"" + propertyName + "\":");
+        WriteEscaped(builder.m_sb, propertyName).Append(':');
 
         var slotIdent = ++builder.m_pendingSlot;
         return new Slot(slotIdent, builder);
@@ -230,8 +226,18 @@ namespace Moon {
     Int32 m_pendingSlot;
     Int32 m_nextIdent;
 
+    public JsonBuilder(Int32 capacity) {
+      m_sb = new StringBuilder(capacity);
+      m_scopes = new Stack<Int32>();
+    }
+
+    /// Shrinks the buffer to at most maxCapacity.
+    public void Trim(Int32 maxCapacity) {
+      if (m_sb.Capacity > maxCapacity) m_sb.Capacity = Math.Max(maxCapacity, m_sb.Length);
+    }
+
     public Slot RootSlot() {
-      return new Slot(1, this);
+      return new Slot(++m_pendingSlot, this);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)] 
@@ -242,7 +248,7 @@ namespace Moon {
         m_mustInsertSeparator = true;
       }
 
-      return new Slot(++m_nextIdent, this);
+      return new Slot(++m_pendingSlot, this);
     }
 
 
