@@ -58,22 +58,18 @@ namespace Moon.Mellaren.DocModel
             //If we allocate more elements than expected, we need to grow by
             //at least a chunk size
             if(remains < count) {
-                int required = count - remains;
-                int additionalAllocs = ((required >> c_arenaBitSize) + 1);
-
-                //Init new chunks
-                for(int idx = 0; idx < additionalAllocs; ++idx) {
-                    m_data[cIndex + 1] = new T[c_arenaSize];
-
-                    cIndex++;
-                }
+                //The span must be contiguous, so it starts a new chunk which holds all of it
+                cIndex++;
+                residual = 0;
+                startIndex = m_count = cIndex << c_arenaBitSize;
+                m_data[cIndex] = new T[Math.Max(c_arenaSize, count)];
             }
 
             var outBuffer = m_data[cIndex].AsSpan()[residual..];
 
             //Bump count & stretch the outBuffer as far as we are allowed without overlapping multidimensional array
             m_count += count;
-            outBuffer = outBuffer[..Math.Min(m_count, outBuffer.Length)];
+            outBuffer = outBuffer[..Math.Min(count, outBuffer.Length)];
 
             //This would mean the outBuffer is not properly sized
             if(count > outBuffer.Length) throw new InvalidOperationException("Out buffer was not valid");

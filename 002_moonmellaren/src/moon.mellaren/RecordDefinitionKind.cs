@@ -17,5 +17,20 @@ public enum RecordDefinitionKind : byte {
 	/// <summary>
 	/// The record is a composite of multiple named fields.
 	/// </summary>
-	Field
+	Field,
+
+	/// <summary>
+	/// The name of <see cref="Sequence"/> in a binary document.
+	/// </summary>
+	List = Sequence,
+
+	/// <summary>
+	/// The name of <see cref="Map"/> in a binary document.
+	/// </summary>
+	Dictionary = Map,
+
+	/// <summary>
+	/// The name of <see cref="Field"/> in a binary document.
+	/// </summary>
+	Tuple = Field
 }

@@ -29,5 +29,30 @@ public enum TypeDefinitionKind : byte {
     /// <summary>
     /// The type definition is an enum type definition.
     /// </summary>
-    Enum
+    Enum,
+
+    /// <summary>
+    /// The type definition is a record type definition (a binary document's list, dictionary and tuple records).
+    /// </summary>
+    Record,
+
+    /// <summary>
+    /// The type definition is a flags enum type definition in a binary document.
+    /// </summary>
+    EnumFlags,
+
+    /// <summary>
+    /// The type definition is a plain enum type definition in a binary document.
+    /// </summary>
+    EnumRecord,
+
+    /// <summary>
+    /// The type definition is a variant type definition (one of several named, typed cases).
+    /// </summary>
+    Variant,
+
+    /// <summary>
+    /// The type definition stands for a <see cref="WellKnownType"/>.
+    /// </summary>
+    WellKnown
 }

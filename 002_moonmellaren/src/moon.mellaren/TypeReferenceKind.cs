@@ -22,5 +22,15 @@ public enum TypeReferenceKind : byte {
 	/// <summary>
 	/// The type reference is a reference to another type definition.
 	/// </summary>
-	TypeDefinition
+	TypeDefinition,
+
+	/// <summary>
+	/// The name of <see cref="Known"/> in a binary document.
+	/// </summary>
+	WellKnownType = Known,
+
+	/// <summary>
+	/// The name of <see cref="TypeDefinition"/> in a binary document.
+	/// </summary>
+	Reference = TypeDefinition
 }

@@ -97,5 +97,25 @@ public enum WellKnownType : byte {
 	/// <summary>
 	/// The well-known type is a reference to an asset.
 	/// </summary>
-	AssetGuid
+	AssetGuid,
+
+	/// <summary>
+	/// The well-known type is <see cref="System.Exception"/>.
+	/// </summary>
+	Exception,
+
+	/// <summary>
+	/// The well-known type is a generic array.
+	/// </summary>
+	GenericArray,
+
+	/// <summary>
+	/// The well-known type is a by-reference type.
+	/// </summary>
+	ByRef,
+
+	/// <summary>
+	/// The well-known type is <see cref="System.Collections.Generic.KeyValuePair{TKey, TValue}"/>.
+	/// </summary>
+	KeyValuePair
 }

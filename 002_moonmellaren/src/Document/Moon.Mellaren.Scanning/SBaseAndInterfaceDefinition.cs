@@ -25,17 +25,17 @@ namespace Moon.Mellaren.Scanning
             if (kind != TypeDefinitionKind.Variant)
             {
                 HasBaseType = data[0] == 1;
+                data = data[1..];
 
                 if (HasBaseType)
                 {
-                    BaseTypeMaybeUninitialized = new STypeReference(data, typeParameterCount);
-                    data = data[(3 + BaseTypeMaybeUninitialized.TypeArguments.RawData.Length)..];
+                    BaseTypeMaybeUninitialized = new STypeReference(ref data, typeParameterCount);
                 }
 
                 m_interfaceCount = data[0];
                 data = data[1..];
 
-                m_interfaceReferences = data[..^1];
+                m_interfaceReferences = data;
             }
         }
     }

@@ -21,19 +21,19 @@ namespace Moon.Mellaren.Util
 
         public readonly uint GetTargetOffset(int referencableObjectIndex)
         {
-            return unchecked((uint)(m_referencableObjects[referencableObjectIndex] & uint.MaxValue));
+            return unchecked((uint)(m_referencableObjects[referencableObjectIndex] >> 32));
         }
 
         public int AllocateReferencableObjectIndex(in BlockWriter content)
         {
             var key = unchecked((ulong)m_referencableObjects.Count);
-            m_referencableObjects.Add(key | (unchecked((ulong)content.Length << 32)));
+            m_referencableObjects.Add(c_notReferencedBackReferenceIndex | (unchecked((ulong)content.Length << 32)));
             return (int)key;
         }
 
         public void SerializeBackRef(int referencableObjectIndex, ref BlockWriter content)
         {
-            if (0 != (m_referencableObjects[referencableObjectIndex] & (c_notReferencedBackReferenceIndex << 32)))
+            if (c_notReferencedBackReferenceIndex == unchecked((uint)m_referencableObjects[referencableObjectIndex]))
             {
                 // this object is serialized the first time, has other objects on back-references to it.
                 // its index needs to be renamed to what it would be if all back-references were serialized
@@ -44,7 +44,7 @@ namespace Moon.Mellaren.Util
                 ++m_uniqueBackReferencedObjectCount;
             }
 
-            var encodedIndex = unchecked((uint)referencableObjectIndex + 1);
+            var encodedIndex = unchecked((uint)m_referencableObjects[referencableObjectIndex] + 1);
             var target = content.Get(HeaderEncoding.Get7BitIntegerByteCount(encodedIndex));
             HeaderEncoding.Write7BitInteger(ref target, encodedIndex);
         }
@@ -54,7 +54,7 @@ namespace Moon.Mellaren.Util
             // remove those references in the middle that weren't back referenced.
             RemoveNonReferencedObjects();
 
-            return ((1 + m_uniqueBackReferencedObjectCount) << 4) + (1 + m_uniqueBackReferencedObjectCount) * sizeof(uint);
+            return (1 + m_uniqueBackReferencedObjectCount) * sizeof(ulong);
         }
 
         public void WriteMappingTable(System.Span<byte> target)
@@ -73,42 +73,23 @@ namespace Moon.Mellaren.Util
 
         void RemoveNonReferencedObjects()
         {
-            if (m_referencableObjects.Count <= m_uniqueBackReferencedObjectCount)
+            if (m_referencableObjects.Count <= 1 + m_uniqueBackReferencedObjectCount)
             {
                 return;
             }
 
-            var uniqueIndex = 0;
-            var previousEnd = m_referencableObjects[uniqueIndex] >> 32;
             for (var rawIndex = 1; rawIndex < m_referencableObjects.Count; ++rawIndex)
             {
                 // skip/remove those that haven't been back-referenced.
-                if (1UL == (m_referencableObjects[rawIndex] >> 32))
+                if (c_notReferencedBackReferenceIndex == unchecked((uint)m_referencableObjects[rawIndex]))
                 {
                     m_referencableObjects.RemoveAt(rawIndex);
                     --rawIndex;
                     continue;
                 }
-
-                // if not removed, join together/optimize mapping table by removing
-                // redundant information
-                if (previousEnd == (m_referencableObjects[rawIndex] & 0xFF_FF_FF_FF))
-                {
-                    m_referencableObjects[uniqueIndex] = unchecked(
-                        (m_referencableObjects[uniqueIndex] & 0xFF_FF_FF_FF_00_00_00_00) |
-                        (m_referencableObjects[rawIndex] & 0xFF_FF_FF_FF_00_00_00_00));
-
-                    m_referencableObjects.RemoveAt(rawIndex);
-                    --rawIndex;
-                    continue;
-                }
-
-                // if not removed, advance to the next back-referenced object.
-                ++uniqueIndex;
-                previousEnd = m_referencableObjects[uniqueIndex] >> 32;
             }
 
-            if (m_referencableObjects.Count > m_uniqueBackReferencedObjectCount)
+            if (m_referencableObjects.Count > 1 + m_uniqueBackReferencedObjectCount)
             {
                 // this is not possible as m_uniqueBackReferencedObjectCount should always be
                 // equal or less the real remaining object count as we're removing all objects

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Moon.Collections;
-using Moon.Hashing;
+using System.IO.Hashing;
 
 namespace Moon.Mellaren.Util
 {
@@ -65,6 +65,17 @@ namespace Moon.Mellaren.Util
             }
         }
 
+        public void SerializeLittleEndian<T>(T value)
+            where T : unmanaged
+        {
+            var target = Get(unchecked((uint)Unsafe.SizeOf<T>()));
+            MemoryMarshal.Write(target, in value);
+            if (!BitConverter.IsLittleEndian)
+            {
+                target.Reverse();
+            }
+        }
+
         public Span<byte> Get(uint bytes)
         {
             if (m_activeBlockIndex < 0)
@@ -91,7 +102,7 @@ namespace Moon.Mellaren.Util
         Span<byte> GetFromNextBlock(uint bytes)
         {
             var blockSize = System.Math.Max(m_minimumBlockSize,
-                (bytes + m_minimumBlockSize - 1U) & ~(m_minimumBlockSize - 1U));
+                (bytes + m_minimumBlockSize - 1U) / m_minimumBlockSize * m_minimumBlockSize);
 
             if (m_activeBlockIndex >= 0)
             {
@@ -139,13 +150,13 @@ namespace Moon.Mellaren.Util
             {
                 if (block != m_activeBlockIndex)
                 {
-                    hasher.Absorb(m_blocks[block].AsSpan());
+                    hasher.Append(m_blocks[block].AsSpan());
                     at += m_blocks[block].Length;
                 }
                 else
                 {
-                    hasher.Absorb(unchecked((int)(Length - at)));
-                    hasher.Absorb(m_blocks[block].AsSpan(0, unchecked((int)(Length - at))));
+                    hasher.Append(BitConverter.GetBytes(unchecked((int)(Length - at))));
+                    hasher.Append(m_blocks[block].AsSpan(0, unchecked((int)(Length - at))));
                 }
             }
         }

@@ -60,12 +60,14 @@ namespace Moon.Mellaren.Util
 
         void GrowSnapshots(int minimumLength)
         {
-            var newScopes = new uint[Math.Max(m_snapshots.Length << 1, 1024)];
+            var newScopes = new uint[Math.Max(m_snapshots.Length << 1, Math.Max(minimumLength, 1024))];
             m_snapshots.CopyTo(newScopes, 0);
             m_snapshots = newScopes;
         }
 
         public readonly ReadOnlySpan<uint> Current => m_scopes.AsSpan(0, m_depth + 1);
+
+        public readonly int Depth => m_depth;
 
         public readonly ReadOnlySpan<uint> ResolveSnapshotWithoutContext(ulong key)
         {

@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using Moon.Collections.IntrusiveLinkedList;
+using static Moon.Collections.IntrusiveLinkedList;
 
 namespace Moon.Mellaren.DocModel
 {

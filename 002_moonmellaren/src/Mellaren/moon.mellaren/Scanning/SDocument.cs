@@ -43,6 +43,6 @@ public readonly ref struct SDocument
 		// we only support varint, v2.0 anyway
 		MellarenError.ThrowIf(metadataType != (byte)MellarenContentEncoding.Varint, MellarenErrorType.UnsupportedEncoding);
 
-		MellarenError.ThrowIf(!remainder.SliceSpan((int)(input.Length - metadataLength - (32 + 1)) /* 32 + 1 = 4 + 8 + 4 + 16 + 1 */, out content, out remainder), MellarenErrorType.NestedDataEndsUnexpectedly);
+		MellarenError.ThrowIf(!remainder.SliceSpan((int)(input.Length - metadataLength - (16 + 1)) /* 16 + 1 = 4 + 8 + 4 + 1 */, out content, out remainder), MellarenErrorType.NestedDataEndsUnexpectedly);
 	}
 }

@@ -55,7 +55,7 @@ public readonly ref struct STypeReference
 		get
 		{
 			MellarenError.ThrowIf(Kind != TypeReferenceKind.Reference, MellarenErrorType.WronglyInteractedWithUnion);
-			return new STypeReferenceList(m_data[16..], m_typeParameterCount);
+			return new STypeReferenceList(m_data[16], m_data[17..], m_typeParameterCount);
 		}
 	}
 
@@ -79,23 +79,34 @@ public readonly ref struct STypeReference
 		switch (remainder[0])
 		{
 			case 0:
-				m_data = remainder[..2];
+				m_data = remainder[1..2];
 
 				remainder = remainder[2..];
 
-				Throw.InvalidDataExceptionIf((WellKnownType)m_data[1] > WellKnownType.String, "Out of bounds encoding in TypeReference, invalid WellKnownType");
+				Throw.InvalidDataExceptionIf((WellKnownType)m_data[0] > WellKnownType.String, "Out of bounds encoding in TypeReference, invalid WellKnownType");
 				Kind = TypeReferenceKind.WellKnownType;
 				break;
 			case 1:
-				remainder.SliceSpan(17, out m_data, out remainder);
+				// tag, rank, element type
+				var elementData = remainder[2..];
+				_ = new STypeReference(ref elementData, typeParameterCount);
+				m_data = remainder[1..^elementData.Length];
+				remainder = elementData;
 
 				Throw.InvalidDataExceptionIf(m_data[0] == 0, "Invalid rank of zero in TypeReference encoding");
 				Kind = TypeReferenceKind.Array;
 				break;
 			case 2:
-				remainder.SliceSpan(17, out m_data, out remainder);
+				// tag, guid, type argument count, type arguments
+				var typeArgumentData = remainder[18..];
+				for (var index = 0; index < remainder[17]; ++index)
+				{
+					_ = new STypeReference(ref typeArgumentData, typeParameterCount);
+				}
+				m_data = remainder[1..^typeArgumentData.Length];
+				remainder = typeArgumentData;
 
-				var typeArguments = new STypeReferenceList(m_data[16..], typeParameterCount);
+				var typeArguments = new STypeReferenceList(m_data[16], m_data[17..], typeParameterCount);
 				foreach (var item in typeArguments)
 				{
 					// no-op, just loop to validate the type references
@@ -104,9 +115,9 @@ public readonly ref struct STypeReference
 				Kind = TypeReferenceKind.Reference;
 				break;
 			case 3:
-				remainder.SliceSpan(2, out m_data, out remainder);
+				remainder[1..].SliceSpan(1, out m_data, out remainder);
 
-				Throw.InvalidDataExceptionIf(m_data[1] >= typeParameterCount, "Out of bounds encoding in TypeReference, type argument index outside of type parameter list");
+				Throw.InvalidDataExceptionIf(m_data[0] >= typeParameterCount, "Out of bounds encoding in TypeReference, type argument index outside of type parameter list");
 				Kind = TypeReferenceKind.TypeArgument;
 				break;
 			default:
