@@ -29,7 +29,7 @@ public static partial class IntrusiveLinkedList
 
 
 	private static nint GetOffset<TBase, TTarget>(ref TBase @base, ref TTarget target)
-		where TBase : unmanaged
+		where TBase : struct
 		where TTarget : unmanaged
 	{
 		return Unsafe.ByteOffset(ref Unsafe.As<TBase, byte>(ref @base), ref Unsafe.As<TTarget, byte>(ref target));
@@ -40,8 +40,8 @@ public static partial class IntrusiveLinkedList
 	/// </summary>
 	/// <typeparam name="TContext">The type of the context the lists will use.</typeparam>
 	public readonly struct SingleFactory<TContext, TOwner, TElement, TElementIndex>
-		where TOwner : unmanaged
-		where TElement : unmanaged
+		where TOwner : struct
+		where TElement : struct
 		where TElementIndex : unmanaged
 	{
 		readonly Single<TContext, TOwner, TElement> m_value;
@@ -90,8 +90,8 @@ public static partial class IntrusiveLinkedList
 	/// </summary>
 	/// <typeparam name="TContext">The type of the context the lists will use.</typeparam>
 	public readonly struct SingleBackRefFactory<TContext, TOwner, TElement, TOwnerIndex, TElementIndex>
-		where TOwner : unmanaged
-		where TElement : unmanaged
+		where TOwner : struct
+		where TElement : struct
 		where TOwnerIndex : unmanaged
 		where TElementIndex : unmanaged
 	{
@@ -128,8 +128,8 @@ public static partial class IntrusiveLinkedList
 	/// </summary>
 	/// <typeparam name="TContext">The type of the context the lists will use.</typeparam>
 	public readonly struct SingleBackRefCountFactory<TContext, TOwner, TElement, TOwnerIndex, TElementIndex>
-		where TOwner : unmanaged
-		where TElement : unmanaged
+		where TOwner : struct
+		where TElement : struct
 		where TOwnerIndex : unmanaged
 		where TElementIndex : unmanaged
 	{
@@ -158,8 +158,8 @@ public static partial class IntrusiveLinkedList
 	/// </summary>
 	/// <typeparam name="TContext">The type of the context the lists will use.</typeparam>
 	public readonly struct DoubleFactory<TContext, TOwner, TElement, TElementIndex>
-		where TOwner : unmanaged
-		where TElement : unmanaged
+		where TOwner : struct
+		where TElement : struct
 		where TElementIndex : unmanaged
 	{
 		readonly Double<TContext, TOwner, TElement> m_value;
@@ -207,8 +207,8 @@ public static partial class IntrusiveLinkedList
 	/// </summary>
 	/// <typeparam name="TContext">The type of the context the lists will use.</typeparam>
 	public readonly struct DoubleBackRefFactory<TContext, TOwner, TElement, TOwnerIndex, TElementIndex>
-		where TOwner : unmanaged
-		where TElement : unmanaged
+		where TOwner : struct
+		where TElement : struct
 		where TOwnerIndex : unmanaged
 		where TElementIndex : unmanaged
 	{
@@ -246,8 +246,8 @@ public static partial class IntrusiveLinkedList
 	/// </summary>
 	/// <typeparam name="TContext">The type of the context the lists will use.</typeparam>
 	public readonly struct DoubleBackRefCountFactory<TContext, TOwner, TElement, TOwnerIndex, TElementIndex>
-		where TOwner : unmanaged
-		where TElement : unmanaged
+		where TOwner : struct
+		where TElement : struct
 		where TOwnerIndex : unmanaged
 		where TElementIndex : unmanaged
 	{
@@ -281,8 +281,8 @@ public static partial class IntrusiveLinkedList
 			ref TElement element,
 			in TElementIndex elementIndex, ref TElementIndex elementNext, nint getElement
 		)
-			where TOwner : unmanaged
-			where TElement : unmanaged
+			where TOwner : struct
+			where TElement : struct
 			where TElementIndex : unmanaged
 		{
 			AssertValidIndexType<TElementIndex>();
@@ -302,8 +302,8 @@ public static partial class IntrusiveLinkedList
 			ref TOwner owner, ref TElementIndex ownerFirstElement, ref TElementIndex ownerLastElement, ref TElement element,
 			in TElementIndex elementIndex, ref TElementIndex elementPrevious, ref TElementIndex elementNext, nint getElement
 		)
-			where TOwner : unmanaged
-			where TElement : unmanaged
+			where TOwner : struct
+			where TElement : struct
 			where TElementIndex : unmanaged
 		{
 			AssertValidIndexType<TElementIndex>();
@@ -325,8 +325,8 @@ public static partial class IntrusiveLinkedList
 	/// </summary>
 	/// <typeparam name="TContext">The type of the context associated with the list.</typeparam>
 	public sealed unsafe partial class Single<TContext, TOwner, TElement>
-		where TOwner : unmanaged
-		where TElement : unmanaged
+		where TOwner : struct
+		where TElement : struct
 	{
 		readonly nint m_ownerHead;
 		readonly nint m_elementIndex;
@@ -394,8 +394,8 @@ public static partial class IntrusiveLinkedList
 	/// </summary>
 	/// <typeparam name="TContext">The type of the context associated with the list.</typeparam>
 	public sealed unsafe partial class SingleBackRef<TContext, TOwner, TElement>
-		where TOwner : unmanaged
-		where TElement : unmanaged
+		where TOwner : struct
+		where TElement : struct
 	{
 		public readonly Single<TContext, TOwner, TElement> Base;
 		readonly nint m_ownerIndex;
@@ -445,8 +445,8 @@ public static partial class IntrusiveLinkedList
 	/// </summary>
 	/// <typeparam name="TContext">The type of the context associated with the list.</typeparam>
 	public sealed unsafe partial class SingleBackRefCount<TContext, TOwner, TElement>
-		where TOwner : unmanaged
-		where TElement : unmanaged
+		where TOwner : struct
+		where TElement : struct
 	{
 		public readonly SingleBackRef<TContext, TOwner, TElement> Base;
 		readonly nint m_ownerCount;
@@ -485,8 +485,8 @@ public static partial class IntrusiveLinkedList
 	/// </summary>
 	/// <typeparam name="TContext">The type of the context associated with the list.</typeparam>
 	public sealed unsafe partial class Double<TContext, TOwner, TElement>
-		where TOwner : unmanaged
-		where TElement : unmanaged
+		where TOwner : struct
+		where TElement : struct
 	{
 		internal readonly nint OwnerFirstElement;
 		internal readonly nint OwnerLastElement;
@@ -719,8 +719,8 @@ public static partial class IntrusiveLinkedList
 	/// </summary>
 	/// <typeparam name="TContext">The type of the context associated with the list.</typeparam>
 	public sealed unsafe partial class DoubleBackRef<TContext, TOwner, TElement>
-		where TOwner : unmanaged
-		where TElement : unmanaged
+		where TOwner : struct
+		where TElement : struct
 	{
 		public readonly Double<TContext, TOwner, TElement> Base;
 		readonly nint m_ownerIndex;
@@ -843,8 +843,8 @@ public static partial class IntrusiveLinkedList
 	/// </summary>
 	/// <typeparam name="TContext">The type of the context associated with the list.</typeparam>
 	public sealed unsafe partial class DoubleBackRefCount<TContext, TOwner, TElement>
-		where TOwner : unmanaged
-		where TElement : unmanaged
+		where TOwner : struct
+		where TElement : struct
 	{
 		public readonly DoubleBackRef<TContext, TOwner, TElement> Base;
 		readonly nint m_ownerElementCount;
