@@ -8,6 +8,12 @@ internal static class Program
     {
         string json = args.Length > 0 ? args[0] : "{\"name\":\"Forsaken\",\"level\":3}";
         Console.WriteLine($"C1 read JSON: {json}");
+
+        var blocks = new Moon.Mellaren.Util.BlockWriter();
+        var target = blocks.Get(Moon.Mellaren.Util.HeaderEncoding.Get7BitIntegerByteCount(300));
+        Moon.Mellaren.Util.HeaderEncoding.Write7BitInteger(ref target, 300);
+        ReadOnlySpan<byte> written = blocks.ToArray();
+        Console.WriteLine($"M1 write blocks: {blocks.Length} bytes, read back {Moon.Mellaren.Util.HeaderEncoding.Read7BitInteger(ref written)}");
         return 0;
     }
 }
