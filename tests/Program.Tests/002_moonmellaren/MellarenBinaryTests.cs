@@ -248,6 +248,14 @@ public class MellarenBinaryTests
         Assert.False(EnumUnderlyingType.UInt32.DoesValueFit(unchecked((ulong)-1L)));
         Assert.True(EnumUnderlyingType.Int32.DoesValueFit(unchecked((ulong)int.MinValue)));
         Assert.Throws<InvalidOperationException>(() => ((EnumUnderlyingType)9).GetSize());
+
+        var metadata = new EnumMetadata { IsFlags = true, UnderlyingType = EnumUnderlyingType.UInt64, DefinedOnly = true };
+        metadata.DefinedOnly = false;
+        Assert.Equal("(UnderlyingType = UInt64, DefinedOnly = false, IsFlags = true)", metadata.ToString());
+        var report = new MetadataCompatibilityReport();
+        report.ReportNotFound(s_enum);
+        report.ReportNotFound(s_enum);
+        Assert.Equal((false, 1), (report.IsCompatible, report.MissingTypes.Length));
     }
 
     [Fact]
