@@ -8,6 +8,29 @@ internal static class Program
     {
         string json = args.Length > 0 ? args[0] : "{\"name\":\"Forsaken\",\"level\":3}";
         Console.WriteLine($"C1 read JSON: {json}");
+        using (var shared = SharedJsonParser.Get(json))
+            PrintJson(shared.Instance.RootSlot(), "  ");
+
+        using (var shared = SharedJsonBuilder.Get())
+        {
+            using (var obj = shared.Instance.RootSlot().BuildObject())
+            {
+                obj.Slot("length").Write(json.Length);
+                obj.Slot("text").Write(json);
+            }
+            Console.WriteLine($"C2 write JSON: {shared.Instance}");
+        }
+
+        var csv = new System.IO.StringWriter();
+        using (var writer = new CsvWriter(csv))
+        {
+            writer.WriteString("length");
+            writer.WriteI32(json.Length);
+            writer.FinishRow();
+        }
+        using (var reader = new CsvReader(new System.IO.StringReader(csv.ToString())))
+            foreach (var cell in reader.ReadToEnd())
+                Console.WriteLine($"C4 CSV cell ({cell.Row},{cell.Column}): {cell.Value}");
 
         var blocks = new Moon.Mellaren.Util.BlockWriter();
         var target = blocks.Get(Moon.Mellaren.Util.HeaderEncoding.Get7BitIntegerByteCount(300));
@@ -15,5 +38,29 @@ internal static class Program
         ReadOnlySpan<byte> written = blocks.ToArray();
         Console.WriteLine($"M1 write blocks: {blocks.Length} bytes, read back {Moon.Mellaren.Util.HeaderEncoding.Read7BitInteger(ref written)}");
         return 0;
+    }
+
+    // Walks any JSON value: an unknown key comes back from TryGetSlot (KeyNotFoundBehavior.Return), then is read as a known key.
+    private static void PrintJson(JsonParser.Slot slot, string indent)
+    {
+        switch (slot.Peek())
+        {
+            case JsonToken.ObjectBeg:
+                using (var obj = slot.ReadObject())
+                    while (obj.TryGetSlot(Array.Empty<string>(), out _, out var key) == null && key != null)
+                    {
+                        Console.WriteLine($"{indent}{key}:");
+                        PrintJson(obj.TryGetSlot(new[] { key }, out _, out _)!.Value, indent + "  ");
+                    }
+                break;
+            case JsonToken.ArrayBeg:
+                using (var array = slot.ReadArray())
+                    while (array.TryGetSlot() is { } item)
+                        PrintJson(item, indent + "- ");
+                break;
+            default:
+                Console.WriteLine($"{indent}{slot.ReadString()}");
+                break;
+        }
     }
 }
