@@ -38,6 +38,12 @@ internal static class Program
             foreach (var cell in reader.ReadToEnd())
                 Console.WriteLine($"C4 CSV cell ({cell.Row},{cell.Column}): {cell.Value}");
         RunTelemetriaAndBackend();
+
+        var blocks = new Moon.Mellaren.Util.BlockWriter();
+        var target = blocks.Get(Moon.Mellaren.Util.HeaderEncoding.Get7BitIntegerByteCount(300));
+        Moon.Mellaren.Util.HeaderEncoding.Write7BitInteger(ref target, 300);
+        ReadOnlySpan<byte> written = blocks.ToArray();
+        Console.WriteLine($"M1 write blocks: {blocks.Length} bytes, read back {Moon.Mellaren.Util.HeaderEncoding.Read7BitInteger(ref written)}");
         return 0;
     }
 
