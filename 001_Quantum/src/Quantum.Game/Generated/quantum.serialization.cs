@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using Photon.Deterministic;
-using Quantum.Inspector;
 using MessagePack;
 using MessagePack.Formatters;
 using MessagePack.Internal;
@@ -191,7 +190,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
             var startOffset = offset;
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 9);
-            offset += MessagePack.Formatters.StringFormatter.Instance.Serialize(ref bytes, offset, value.Worldname, formatterResolver);
+            offset += MessagePack.Formatters.NullableStringFormatter.Instance.Serialize(ref bytes, offset, value.Worldname, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, value.SpawnPoints.GetLength(0));
             for (int i = 0; i < value.SpawnPoints.GetLength(0); i++)
             {
@@ -267,7 +266,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
             var startOffset = offset;
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 2);
-            offset += MessagePack.Formatters.StringFormatter.Instance.Serialize(ref bytes, offset, value.SpawnPointName, formatterResolver);
+            offset += MessagePack.Formatters.NullableStringFormatter.Instance.Serialize(ref bytes, offset, value.SpawnPointName, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.ZoneId>().Serialize(ref bytes, offset, value.ZoneId, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
             return offset - startOffset;
@@ -458,8 +457,8 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
         {
             var startOffset = offset;
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
-            offset += MessagePack.Formatters.StringFormatter.Instance.Serialize(ref bytes, offset, value.Name, formatterResolver);
-            offset += MessagePack.Formatters.StringFormatter.Instance.Serialize(ref bytes, offset, value.Description, formatterResolver);
+            offset += MessagePack.Formatters.NullableStringFormatter.Instance.Serialize(ref bytes, offset, value.Name, formatterResolver);
+            offset += MessagePack.Formatters.NullableStringFormatter.Instance.Serialize(ref bytes, offset, value.Description, formatterResolver);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.IsLabelled, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
             return offset - startOffset;
@@ -543,7 +542,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             var startOffset = offset;
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 6);
             offset += global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.MapAssetRef>.Instance.Serialize(ref bytes, offset, value.MapPrototype, formatterResolver);
-            offset += MessagePack.Formatters.StringFormatter.Instance.Serialize(ref bytes, offset, value.SceneName, formatterResolver);
+            offset += MessagePack.Formatters.NullableStringFormatter.Instance.Serialize(ref bytes, offset, value.SceneName, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldState>().Serialize(ref bytes, offset, value.WorldState, formatterResolver);
             offset += global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.ZoneAlwaysOnLayerDataAsset>.Instance.Serialize(ref bytes, offset, value.AlwaysOnLayer, formatterResolver);
             offset += global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioReverbPresetAsset>.Instance.Serialize(ref bytes, offset, value.AudioReverb, formatterResolver);

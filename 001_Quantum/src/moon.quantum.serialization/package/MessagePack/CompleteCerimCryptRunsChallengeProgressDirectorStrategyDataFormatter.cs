@@ -1,16 +1,9 @@
 #nullable disable
 namespace MessagePack.Quantum.Extension.Formatters.Quantum{using System;using System.Buffers;using System.Collections.Generic;using System.CodeDom.Compiler;using MessagePack;using MessagePack.Formatters;
-using Quantum;
-using Quantum.Commands;
-using Quantum.Systems;
-using Quantum.Core;
-using Quantum.Physics2D;
-using Quantum.Physics3D;
-using Quantum.Prototypes;
-using Photon.Deterministic;
-using Quantum.Inspector;
-using Quantum.Task;
-using Quantum.Collections;
+using global::Quantum;
+using global::Quantum.Core;
+using global::Photon.Deterministic;
+using global::Quantum.Collections;
 using System.Runtime.CompilerServices;
 
     [GeneratedCodeAttribute("moon.quantum.mpc", "")]

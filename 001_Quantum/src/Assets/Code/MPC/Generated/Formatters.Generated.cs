@@ -1,9 +1,8 @@
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -21,14 +20,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CrossBossGateActionData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CrossBossGateActionData);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -46,14 +50,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CrucibleAltarInteractableData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CrucibleAltarInteractableData);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -71,14 +80,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CrucibleConfig Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CrucibleConfig);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -96,14 +110,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CrucibleEndOfFloorCinematicActionData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CrucibleEndOfFloorCinematicActionData);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -121,14 +140,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CrucibleFloorFinishedLeverData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CrucibleFloorFinishedLeverData);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -146,14 +170,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CrucibleFloorFinishedLeverStaticInstanceData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CrucibleFloorFinishedLeverStaticInstanceData);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -171,14 +200,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CruciblePlayerControllerPlugin Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CruciblePlayerControllerPlugin);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -196,14 +230,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CrucibleTeleportActionData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CrucibleTeleportActionData);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -221,14 +260,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CrucibleUpgradesQuestDirector Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CrucibleUpgradesQuestDirector);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -246,14 +290,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CrucibleUpgradesQuestDirectorStrategyData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CrucibleUpgradesQuestDirectorStrategyData);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -271,14 +320,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CullingGroupSettings Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CullingGroupSettings);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -296,14 +350,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CurveData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CurveData);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -321,14 +380,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CurveEvent Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CurveEvent);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -346,14 +410,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CustomAmountScaler Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CustomAmountScaler);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -371,14 +440,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CustomDamageModifier Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CustomDamageModifier);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -396,14 +470,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.CuttableTreeTrunkEntityData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.CuttableTreeTrunkEntityData);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -421,14 +500,19 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     {
       return default(int);
     }
+
+    public global::Quantum.DamageAmountCondition Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.DamageAmountCondition);
+    }
   }
 }
 namespace MessagePack.Quantum.Extension.Formatters.Quantum {
   using global::System;
   using global::System.Collections.Generic;
-  using Quantum;
-  using Photon.Deterministic;
-  using cerulean;
+  using global::Quantum;
+  using global::Photon.Deterministic;
 
   using global::Cysharp.Text;
   using global::MessagePack;
@@ -445,6 +529,12 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
     public int Serialize(ref byte[] bytes, int offset, global::Quantum.DamageBalanceData value, global::MessagePack.IFormatterResolver formatterResolver)
     {
       return default(int);
+    }
+
+    public global::Quantum.DamageBalanceData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      readSize = 0;
+      return default(global::Quantum.DamageBalanceData);
     }
   }
 }

@@ -4,7 +4,6 @@ using MessagePack;
 using MessagePack.Formatters;
 using Quantum.Collections;
 using UnityEngine.Scripting;
-using RobinHoodHashMap;
 
 namespace Quantum {
   /// <summary>

@@ -2,7 +2,6 @@ namespace Moon {
   using System;
   using System.Collections.Generic;
   using System.Runtime.CompilerServices;
-  using UnityEngine.Assertions;
 
   internal static class GenericComparer
   {

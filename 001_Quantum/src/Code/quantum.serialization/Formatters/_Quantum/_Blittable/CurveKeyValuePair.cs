@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using MessagePack.Formatters;
-using MessagePack.ImmutableCollection;
 using MessagePack.Internal;
 using Quantum;
 

@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using JetBrains.Annotations;
 using MessagePack.Formatters;
-using MessagePack.ImmutableCollection;
 using MessagePack.Internal;
 using Moon.Collections;
 

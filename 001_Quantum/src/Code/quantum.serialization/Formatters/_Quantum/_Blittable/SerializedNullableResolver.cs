@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using MessagePack.Formatters;
-using MessagePack.ImmutableCollection;
 using MessagePack.Internal;
 using Quantum;
 

@@ -20,7 +20,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
             var startOffset = offset;
             offset += global::MessagePack.MessagePackBinary.WriteArrayHeader(ref bytes, offset, 3);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.ActionList>().Serialize(ref bytes, offset, value.RangedAttackActions, formatterResolver);
-            offset += formatterResolver.GetFormatterWithVerify<global::Quantum.RangedAttackData.BakedData>().Serialize(ref bytes, offset, value.BakedData, formatterResolver);
+            offset += formatterResolver.GetFormatterWithVerify<global::Quantum.RangedAttackData.BakedData>().Serialize(ref bytes, offset, value.bakedData, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<Int32>().Serialize(ref bytes, offset, value.ActionsLength, formatterResolver);
             return offset - startOffset;
         }
