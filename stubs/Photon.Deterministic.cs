@@ -7,7 +7,7 @@ namespace Photon.Deterministic
     public struct FPVector3 { public FP X, Y, Z; }
     public struct FPQuaternion { public FP X, Y, Z, W; }
     public struct FPMatrix4x4 { }
-    public struct FPBounds2 { public FPVector2 Center, Extents; }
+    public struct FPBounds2 { }
     public struct NullableFP { public long _hasValue; public FP _value; }
     public struct NullableFPVector2 { public long _hasValue; public FPVector2 _value; }
     public struct NullableFPVector3 { public long _hasValue; public FPVector3 _value; }

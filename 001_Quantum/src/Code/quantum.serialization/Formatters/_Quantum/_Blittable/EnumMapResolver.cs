@@ -64,9 +64,45 @@ namespace MessagePack.Quantum.Extension.Resolvers
 		private readonly System.Threading.ReaderWriterLockSlim m_cacheLock;
 		private readonly Dictionary< Type, IMessagePackFormatter > m_formattersCache;
 
+		public QuantumCompositeResolver( params IFormatterResolver[] resolvers )
+		{
+			m_resolvers = resolvers;
+			m_cacheLock = new System.Threading.ReaderWriterLockSlim();
+			m_formattersCache = new Dictionary< Type, IMessagePackFormatter >();
+		}
+
+		/// <summary>The first resolver, in order, that has a formatter for <typeparamref name="T"/>; the answer is cached.</summary>
 		public IMessagePackFormatter< T > GetFormatter< T >()
 		{
-			return null;
+			IMessagePackFormatter formatter;
+			m_cacheLock.EnterReadLock();
+			try
+			{
+				if ( m_formattersCache.TryGetValue( typeof( T ), out formatter ) )
+					return ( IMessagePackFormatter< T > )formatter;
+			}
+			finally
+			{
+				m_cacheLock.ExitReadLock();
+			}
+
+			foreach ( var resolver in m_resolvers )
+			{
+				formatter = resolver.GetFormatter< T >();
+				if ( formatter != null )
+					break;
+			}
+
+			m_cacheLock.EnterWriteLock();
+			try
+			{
+				m_formattersCache[ typeof( T ) ] = formatter;
+			}
+			finally
+			{
+				m_cacheLock.ExitWriteLock();
+			}
+			return ( IMessagePackFormatter< T > )formatter;
 		}
 	}
 
