@@ -52,11 +52,6 @@ namespace MessagePack.Unity.Extension
             global::MemoryPack.MemoryPackSerializer.Deserialize(data, ref value);
             return readSize;
         }
-
-        public static int DeserializeMemoryPackable<T>(byte[] bytes, int offset, IFormatterResolver formatterResolver, ref T value)
-        {
-            return DeserializeMemoryPackableValue(bytes, offset, formatterResolver, ref value);
-        }
     }
 }
 

@@ -69,6 +69,16 @@ namespace Quantum.Collections
             readSize = sizeof(int) + length;
             return new UnmanagedList<T> { Items = items };
         }
+
+        /// <summary>Writes what <see cref="FromByteArray"/> reads.</summary>
+        public static int ToByteArray<T>(UnmanagedList<T> list, ref byte[] bytes, int offset) where T : unmanaged
+        {
+            var data = System.Runtime.InteropServices.MemoryMarshal.AsBytes(new System.ReadOnlySpan<T>(list.Items));
+            MessagePack.MessagePackBinary.EnsureCapacity(ref bytes, offset, sizeof(int) + data.Length);
+            System.BitConverter.TryWriteBytes(new System.Span<byte>(bytes, offset, sizeof(int)), list.Count);
+            data.CopyTo(new System.Span<byte>(bytes, offset + sizeof(int), data.Length));
+            return sizeof(int) + data.Length;
+        }
     }
 }
 

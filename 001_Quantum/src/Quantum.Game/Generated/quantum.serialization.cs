@@ -44,7 +44,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 1);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 2);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventCondition>().Serialize(ref bytes, offset, value, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
             return offset - startOffset;
@@ -70,7 +70,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 1);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 2);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventCondition>().Serialize(ref bytes, offset, value, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
             return offset - startOffset;
@@ -96,7 +96,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 4);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.ShouldBeTrue, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventTriggerType>().Serialize(ref bytes, offset, value.ConditionType, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventCondition.WorldEventContainer>().Serialize(ref bytes, offset, value.data, formatterResolver);
@@ -118,7 +118,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.WorldEventCondition.WorldEventContainer value, global::MessagePack.IFormatterResolver formatterResolver)
         {
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 19);
+            offset += global::MessagePack.MessagePackBinary.WriteArrayHeader(ref bytes, offset, 19);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.ShouldBeTrue, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventStageType>().Serialize(ref bytes, offset, value.StageToComplete, formatterResolver);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.StageSubTypeToMatch, formatterResolver);
@@ -161,7 +161,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 4);
             offset += MessagePack.Formatters.Int32Formatter.Instance.Serialize(ref bytes, offset, value.IssuerEntityIndex, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventType>().Serialize(ref bytes, offset, value.FunctionType, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEvent>().Serialize(ref bytes, offset, value.FunctionState, formatterResolver);
@@ -227,7 +227,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 4);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, value.WorldEvents.GetLength(0));
             for (int i = 0; i < value.WorldEvents.GetLength(0); i++)
             {
@@ -265,7 +265,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 2);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
             offset += MessagePack.Formatters.NullableStringFormatter.Instance.Serialize(ref bytes, offset, value.SpawnPointName, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.ZoneId>().Serialize(ref bytes, offset, value.ZoneId, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
@@ -287,7 +287,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.WorldState value, global::MessagePack.IFormatterResolver formatterResolver)
         {
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 5);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 6);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, value.Layers.GetLength(0));
             for (int i = 0; i < value.Layers.GetLength(0); i++)
             {
@@ -395,7 +395,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 1);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 2);
             offset += global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.WorldStateConditionFunctionAsset>.Instance.Serialize(ref bytes, offset, value.ConditionFunction, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
             return offset - startOffset;
@@ -421,7 +421,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 5);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 6);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, value.LayerData.GetLength(0));
             for (int i = 0; i < value.LayerData.GetLength(0); i++)
             {
@@ -456,7 +456,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.WorldStateData.WorldStateLabel value, global::MessagePack.IFormatterResolver formatterResolver)
         {
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 4);
             offset += MessagePack.Formatters.NullableStringFormatter.Instance.Serialize(ref bytes, offset, value.Name, formatterResolver);
             offset += MessagePack.Formatters.NullableStringFormatter.Instance.Serialize(ref bytes, offset, value.Description, formatterResolver);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.IsLabelled, formatterResolver);
@@ -484,7 +484,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 4);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.CheckWorldBeforeStageEvent, formatterResolver);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.LabelComplete, formatterResolver);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.CheckWorldEvents, formatterResolver);
@@ -512,7 +512,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 4);
             offset += formatterResolver.GetFormatterWithVerify<global::Photon.Deterministic.FPVector3>().Serialize(ref bytes, offset, value.VictoryPointPosition, formatterResolver);
             offset += MessagePack.Formatters.FP_TFormatter.Instance.Serialize(ref bytes, offset, value.VictoryPointRadius, formatterResolver);
             offset += MessagePack.Formatters.Int32Formatter.Instance.Serialize(ref bytes, offset, value.Requirement, formatterResolver);
@@ -540,7 +540,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 6);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 7);
             offset += global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.MapAssetRef>.Instance.Serialize(ref bytes, offset, value.MapPrototype, formatterResolver);
             offset += MessagePack.Formatters.NullableStringFormatter.Instance.Serialize(ref bytes, offset, value.SceneName, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldState>().Serialize(ref bytes, offset, value.WorldState, formatterResolver);
@@ -566,7 +566,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.ZoneId value, global::MessagePack.IFormatterResolver formatterResolver)
         {
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 6);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 7);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.PersistentBuildingId>().Serialize(ref bytes, offset, value.BuildingId, formatterResolver);
             offset += MessagePack.Formatters.Int32Formatter.Instance.Serialize(ref bytes, offset, value.VisitCount, formatterResolver);
             offset += MessagePack.Formatters.AssetRefFormatter<global::Quantum.MapAssetRef>.Instance.Serialize(ref bytes, offset, value.MapAssetRef, formatterResolver);
@@ -665,7 +665,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum.Timeline {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 1);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 2);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.Timeline.ActionActorReference>().Serialize(ref bytes, offset, value.actorReference, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
             return offset - startOffset;
@@ -716,7 +716,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum.Timeline {
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.Timeline.ActionActorReference value, global::MessagePack.IFormatterResolver formatterResolver)
         {
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 1);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 2);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.Timeline.ActionActorGenerator>().Serialize(ref bytes, offset, value.Generator, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
             return offset - startOffset;

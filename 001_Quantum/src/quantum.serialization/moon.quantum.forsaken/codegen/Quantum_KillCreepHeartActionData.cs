@@ -15,8 +15,8 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 		}
 
 	    public global::Quantum.KillCreepHeartActionData Deserialize(byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize) {
-			if (bytes[offset] == 255 && bytes[offset + 1] == 255) {
-				readSize = 2;
+			if (MessagePackBinary.IsNil(bytes, offset)) {
+				readSize = 1;
 				return default(global::Quantum.KillCreepHeartActionData);
 			}
 

@@ -139,7 +139,6 @@ namespace MessagePack.Quantum.Extension.Formatters
 
             var __Value__ = new global::Quantum.AnimatedActionDataCommon();
             readSize = global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackableValue(bytes, offset, formatterResolver, ref __Value__);
-            global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackable(bytes, offset, formatterResolver, ref __Value__);
             return __Value__;
         }
     }
@@ -160,7 +159,6 @@ namespace MessagePack.Quantum.Extension.Formatters
         {
             var result = default(global::Quantum.ActionCost);
             readSize = global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackableValue(bytes, offset, formatterResolver, ref result);
-            global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackable(bytes, offset, formatterResolver, ref result);
             return result;
         }
     }
@@ -192,7 +190,6 @@ namespace MessagePack.Quantum.Extension.Formatters
 
             var __Value__ = new global::Quantum.ActionExecutionCondition();
             readSize = global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackableValue(bytes, offset, formatterResolver, ref __Value__);
-            global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackable(bytes, offset, formatterResolver, ref __Value__);
             return __Value__;
         }
     }
@@ -224,7 +221,6 @@ namespace MessagePack.Quantum.Extension.Formatters
 
             var __Value__ = new global::Quantum.ActionExecutionConditionHelper();
             readSize = global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackableValue(bytes, offset, formatterResolver, ref __Value__);
-            global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackable(bytes, offset, formatterResolver, ref __Value__);
             return __Value__;
         }
     }
@@ -256,7 +252,6 @@ namespace MessagePack.Quantum.Extension.Formatters
 
             var __Value__ = new global::Quantum.ArmamentRemapData();
             readSize = global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackableValue(bytes, offset, formatterResolver, ref __Value__);
-            global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackable(bytes, offset, formatterResolver, ref __Value__);
             return __Value__;
         }
     }
@@ -288,7 +283,6 @@ namespace MessagePack.Quantum.Extension.Formatters
 
             var __Value__ = new global::Quantum.ArmamentRemapInfo();
             readSize = global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackableValue(bytes, offset, formatterResolver, ref __Value__);
-            global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackable(bytes, offset, formatterResolver, ref __Value__);
             return __Value__;
         }
     }
@@ -320,7 +314,6 @@ namespace MessagePack.Quantum.Extension.Formatters
 
             var __Value__ = new global::Quantum.AssetGuidModel();
             readSize = global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackableValue(bytes, offset, formatterResolver, ref __Value__);
-            global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackable(bytes, offset, formatterResolver, ref __Value__);
             return __Value__;
         }
     }
@@ -352,7 +345,6 @@ namespace MessagePack.Quantum.Extension.Formatters
 
             var __Value__ = new global::Quantum.BackendDrivenAsset();
             readSize = global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackableValue(bytes, offset, formatterResolver, ref __Value__);
-            global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackable(bytes, offset, formatterResolver, ref __Value__);
             return __Value__;
         }
     }
@@ -384,7 +376,6 @@ namespace MessagePack.Quantum.Extension.Formatters
 
             var __Value__ = new global::Quantum.BackendDrivenAssets();
             readSize = global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackableValue(bytes, offset, formatterResolver, ref __Value__);
-            global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackable(bytes, offset, formatterResolver, ref __Value__);
             return __Value__;
         }
     }
@@ -405,7 +396,6 @@ namespace MessagePack.Quantum.Extension.Formatters
         {
             var result = default(global::Quantum.CascadeDamageAreaSettings);
             readSize = global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackableValue(bytes, offset, formatterResolver, ref result);
-            global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackable(bytes, offset, formatterResolver, ref result);
             return result;
         }
     }
@@ -425,7 +415,6 @@ namespace MessagePack.Quantum.Extension.Formatters
         {
             var result = default(global::Quantum.CascadeDamageSettings);
             readSize = global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackableValue(bytes, offset, formatterResolver, ref result);
-            global::MessagePack.Unity.Extension.MessagePackExtensions.DeserializeMemoryPackable(bytes, offset, formatterResolver, ref result);
             return result;
         }
     }

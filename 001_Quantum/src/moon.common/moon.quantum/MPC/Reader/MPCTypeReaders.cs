@@ -11,6 +11,12 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
+		public RuntimeArmamentFilterIdFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "ArmamentFilterGuids", 0 } };
+			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("ArmamentFilterGuids") };
+		}
+
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeArmamentFilterId value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
             var offsetIndex = offset;
@@ -57,7 +63,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 						__ArmamentFilterGuids__ = MessagePack.FormatterResolverExtensions.GetFormatterWithVerify<List<System.Guid>>(formatterResolver).Deserialize(bytes, offset, formatterResolver, out readSize);
 						break;
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -75,7 +81,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public RuntimeArmamentIdFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "ArmamentGuid", 0 }, { "FilterIds", 1 } };
+			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("ArmamentGuid"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("FilterIds") };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeArmamentId value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -129,7 +139,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 						__FilterIds__ = MessagePack.FormatterResolverExtensions.GetFormatterWithVerify<List<global::Quantum.RuntimeArmamentFilterId>>(formatterResolver).Deserialize(bytes, offset, formatterResolver, out readSize);
 						break;
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -147,7 +157,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public RuntimeConfigFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { };
+			____stringByteKeys = new byte[][] { };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeConfig value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -188,7 +202,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 				switch (key)
 				{
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -206,7 +220,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public RuntimeConfigUserDataFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { };
+			____stringByteKeys = new byte[][] { };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeConfigUserData value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -247,7 +265,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 				switch (key)
 				{
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -265,7 +283,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public RuntimeDirectorIdFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "Ids", 0 } };
+			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("Ids") };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeDirectorId value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -313,7 +335,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 						__Ids__ = MessagePack.FormatterResolverExtensions.GetFormatterWithVerify<List<System.Guid>>(formatterResolver).Deserialize(bytes, offset, formatterResolver, out readSize);
 						break;
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -334,7 +356,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public RuntimeDirectorRefFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "Guid", 0 } };
+			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("Guid") };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeDirectorRef value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -382,7 +408,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 						__Guid__ = MessagePack.FormatterResolverExtensions.GetFormatterWithVerify<System.Guid>(formatterResolver).Deserialize(bytes, offset, formatterResolver, out readSize);
 						break;
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -403,7 +429,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public RuntimeNavigationDataIdFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "Guid", 0 } };
+			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("Guid") };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeNavigationDataId value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -451,7 +481,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 						__Guid__ = MessagePack.FormatterResolverExtensions.GetFormatterWithVerify<System.Guid>(formatterResolver).Deserialize(bytes, offset, formatterResolver, out readSize);
 						break;
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -472,7 +502,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public RuntimeNpcAttachmentsIdFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "NpcAttachmentsIds", 0 } };
+			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("NpcAttachmentsIds") };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeNpcAttachmentsId value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -520,7 +554,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 						__NpcAttachmentsIds__ = MessagePack.FormatterResolverExtensions.GetFormatterWithVerify<List<System.Guid>>(formatterResolver).Deserialize(bytes, offset, formatterResolver, out readSize);
 						break;
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -541,7 +575,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public RuntimePlayerFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { };
+			____stringByteKeys = new byte[][] { };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimePlayer value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -582,7 +620,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 				switch (key)
 				{
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -600,7 +638,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public RuntimeStaticCollisionDataIdFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "Guid", 0 } };
+			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("Guid") };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeStaticCollisionDataId value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -648,7 +690,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 						__Guid__ = MessagePack.FormatterResolverExtensions.GetFormatterWithVerify<System.Guid>(formatterResolver).Deserialize(bytes, offset, formatterResolver, out readSize);
 						break;
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -669,7 +711,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public RuntimeStreamingNodeIdFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "Guid", 0 }, { "ParentIds", 1 } };
+			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("Guid"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("ParentIds") };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeStreamingNodeId value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -723,7 +769,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 						__ParentIds__ = MessagePack.FormatterResolverExtensions.GetFormatterWithVerify<List<global::Quantum.RuntimeStreamingNodeId>>(formatterResolver).Deserialize(bytes, offset, formatterResolver, out readSize);
 						break;
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -745,7 +791,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public RushEffectBoonLogicFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { };
+			____stringByteKeys = new byte[][] { };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RushEffectBoonLogic value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -786,7 +836,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 				switch (key)
 				{
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -804,7 +854,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public SacramentEntranceCinematicSetupDataFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "ContenderCameraGenerator", 0 }, { "NarratorCameraGenerator", 1 }, { "GuardCameraGenerator", 2 } };
+			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("ContenderCameraGenerator"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("NarratorCameraGenerator"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("GuardCameraGenerator") };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.SacramentEntranceCinematicSetupData value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -864,7 +918,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 						__GuardCameraGenerator__ = MessagePack.FormatterResolverExtensions.GetFormatterWithVerify<System.Guid>(formatterResolver).Deserialize(bytes, offset, formatterResolver, out readSize);
 						break;
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -887,7 +941,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public SacramentQuestDirectorFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "State", 0 }, { "RushWindowDuration", 1 }, { "CinematicEntranceEndDelay", 2 }, { "CinematicEntranceId", 3 }, { "SkipCinematicPlayersEntityViews", 4 } };
+			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("State"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("RushWindowDuration"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("CinematicEntranceEndDelay"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("CinematicEntranceId"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("SkipCinematicPlayersEntityViews") };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.SacramentQuestDirector value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -959,7 +1017,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 						__SkipCinematicPlayersEntityViews__ = MessagePack.FormatterResolverExtensions.GetFormatterWithVerify<List<System.Guid>>(formatterResolver).Deserialize(bytes, offset, formatterResolver, out readSize);
 						break;
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -984,7 +1042,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public SacramentQuestDirectorStrategyDataFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "EncounterCinematicSetups", 0 }, { "CinematicArgueSetups", 1 } };
+			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("EncounterCinematicSetups"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("CinematicArgueSetups") };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.SacramentQuestDirectorStrategyData value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -1038,7 +1100,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 						__CinematicArgueSetups__ = MessagePack.FormatterResolverExtensions.GetFormatterWithVerify<List<global::Quantum.SacramentSoldiersArguingCinematicSetupData>>(formatterResolver).Deserialize(bytes, offset, formatterResolver, out readSize);
 						break;
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -1060,7 +1122,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public SacramentSoldierDataFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "PartnerIsAlwaysAttackable", 0 }, { "PlayerIsAlwaysAttackable", 1 }, { "GuardIsAlwaysAttackable", 2 }, { "AimTarget", 3 }, { "NavMeshAgent", 4 }, { "OverrideInitialDashCooldownDuration", 5 } };
+			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("PartnerIsAlwaysAttackable"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("PlayerIsAlwaysAttackable"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("GuardIsAlwaysAttackable"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("AimTarget"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("NavMeshAgent"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("OverrideInitialDashCooldownDuration") };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.SacramentSoldierData value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -1138,7 +1204,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 						__OverrideInitialDashCooldownDuration__ = MessagePack.FormatterResolverExtensions.GetFormatterWithVerify<global::Quantum.QBoolean>(formatterResolver).Deserialize(bytes, offset, formatterResolver, out readSize);
 						break;
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -1163,6 +1229,12 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 	{
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
+
+		public SacramentSoldiersArguingCinematicSetupDataFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "AngryCameraGenerator", 0 }, { "VeryAngryCameraGenerator", 1 }, { "ArguingSoldierInstances", 2 } };
+			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("AngryCameraGenerator"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("VeryAngryCameraGenerator"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("ArguingSoldierInstances") };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.SacramentSoldiersArguingCinematicSetupData value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -1222,7 +1294,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 						__ArguingSoldierInstances__ = MessagePack.FormatterResolverExtensions.GetFormatterWithVerify<List<global::Quantum.SacramentSoldiersArguingStaticInstanceData>>(formatterResolver).Deserialize(bytes, offset, formatterResolver, out readSize);
 						break;
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 
@@ -1245,7 +1317,11 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
 		private readonly byte[][] ____stringByteKeys;
 
-		
+		public SacramentSoldiersArguingStaticInstanceDataFormatter()
+		{
+			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "ArguingSoldierStaticInstanceId", 0 } };
+			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("ArguingSoldierStaticInstanceId") };
+		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.SacramentSoldiersArguingStaticInstanceData value, global::MessagePack.IFormatterResolver formatterResolver)
 		{
@@ -1293,7 +1369,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 						__ArguingSoldierStaticInstanceId__ = MessagePack.FormatterResolverExtensions.GetFormatterWithVerify<global::System.Guid>(formatterResolver).Deserialize(bytes, offset, formatterResolver, out readSize);
 						break;
 					default:
-						offset += MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+						readSize = MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
 						break;
 				}
 

@@ -13,7 +13,7 @@ namespace Quantum {
   public class GenericStorageDataSerializer : ICustomJsonSerializer {
     
     public System.Type SerializeType() {
-      return null;
+      return typeof(GenericStorageData);
     }
 
     public JsonObject ToJson(object o) {

@@ -13,7 +13,7 @@ namespace Quantum {
   public class MeshDataSerializer : ICustomJsonSerializer {
     
     public System.Type SerializeType() {
-      return null;
+      return typeof(MeshData);
     }
 
     public JsonObject ToJson(object o) {

@@ -13,7 +13,7 @@ namespace Quantum {
   public class MeshSerializer : ICustomJsonSerializer {
     
     public virtual System.Type SerializeType() {
-      return null;
+      return typeof(Mesh);
     }
 
     public virtual JsonObject ToJson(object o) {

@@ -13,7 +13,7 @@ namespace Quantum {
   public sealed class PolyNavMeshDataSerializer : ICustomJsonSerializer {
     
     public System.Type SerializeType() {
-      return null;
+      return typeof(PolyNavMeshData);
     }
 
     public JsonObject ToJson(object o) {

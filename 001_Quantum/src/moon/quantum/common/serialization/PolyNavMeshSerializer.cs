@@ -12,7 +12,7 @@ namespace Quantum {
   public sealed class PolyNavMeshSerializer : MeshSerializer {
     
     public override System.Type SerializeType() {
-      return null;
+      return typeof(PolyNavMesh);
     }
 
     public override JsonObject ToJson(object o) {

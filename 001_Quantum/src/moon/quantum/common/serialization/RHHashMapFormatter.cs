@@ -11,8 +11,19 @@ namespace Quantum {
   /// </summary>
   public sealed class RhHashMapFormatter<TValueType> : IMessagePackFormatter<HashMap<TValueType>> where TValueType : unmanaged {
     
-    public int Serialize(ref byte[] bytes, int offset, HashMap<TValueType> value, IFormatterResolver formatterResolver) {
-      return 0;
+    /// <summary>Writes the raw layout <see cref="Deserialize"/> reads: the capacity, then the keys, then the values.</summary>
+    public unsafe int Serialize(ref byte[] bytes, int offset, HashMap<TValueType> value, IFormatterResolver formatterResolver) {
+      var capacity = value != null && value._isValid ? (ulong)value.Capacity : 0;
+      var length   = sizeof(ulong) + (int)capacity * (sizeof(ulong) + sizeof(TValueType));
+      MessagePackBinary.EnsureCapacity(ref bytes, offset, length);
+      fixed (byte* start = &bytes[offset]) {
+        *(ulong*)start = capacity;
+        if (capacity > 0) {
+          Buffer.MemoryCopy(value._keys, start + sizeof(ulong), capacity * sizeof(ulong), capacity * sizeof(ulong));
+          Buffer.MemoryCopy(value._values, start + sizeof(ulong) + capacity * sizeof(ulong), capacity * (ulong)sizeof(TValueType), capacity * (ulong)sizeof(TValueType));
+        }
+      }
+      return length;
     }
 
     /// <inheritdoc/>

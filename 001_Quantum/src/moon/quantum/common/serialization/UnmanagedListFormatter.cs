@@ -10,7 +10,7 @@ namespace Quantum {
   public sealed class UnmanagedListFormatter<TValueType> : IMessagePackFormatter<UnmanagedList<TValueType>> where TValueType : unmanaged {
     
     public int Serialize(ref byte[] bytes, int offset, UnmanagedList<TValueType> value, IFormatterResolver formatterResolver) {
-      return 0;
+      return UnmanagedListSerializer.ToByteArray(value, ref bytes, offset);
     }
 
     /// <inheritdoc/>

@@ -108,51 +108,63 @@ namespace MessagePack.Quantum.Extension.Resolvers
 
 	public class QuantumUnsafeBlitResolver : IFormatterResolver
 	{
-		public static readonly IFormatterResolver Instance;
+		public static readonly IFormatterResolver Instance = new QuantumUnsafeBlitResolver();
 
 		public IMessagePackFormatter< T > GetFormatter< T >()
 		{
-			return null;
+			return FormatterCache< T >.formatter;
 		}
 
 		private static class FormatterCache< T >
 		{
-			public static readonly IMessagePackFormatter< T > formatter;
+			public static readonly IMessagePackFormatter< T > formatter = ( IMessagePackFormatter< T > )QuantumBlitResolverGetFormatterHelper.GetFormatter( typeof( T ) );
 		}
 	}
 
 	public class QuantumBlitWithPrimitiveArrayResolver : IFormatterResolver
 	{
-		public static readonly IFormatterResolver Instance;
+		public static readonly IFormatterResolver Instance = new QuantumBlitWithPrimitiveArrayResolver();
 
 		public IMessagePackFormatter< T > GetFormatter< T >()
 		{
-			return null;
+			return FormatterCache< T >.formatter;
 		}
 
 		private static class FormatterCache< T >
 		{
-			public static readonly IMessagePackFormatter< T > formatter;
+			public static readonly IMessagePackFormatter< T > formatter = ( IMessagePackFormatter< T > )QuantumBlitWithPrimitiveResolverGetFormatterHelper.GetFormatter( typeof( T ) );
 		}
 	}
 
 	internal static class QuantumBlitResolverGetFormatterHelper
 	{
-		private static readonly Dictionary< Type, Type > m_formatterMap;
+		private static readonly Dictionary< Type, Type > m_formatterMap = new Dictionary< Type, Type >
+		{
+			{ typeof( global::Quantum.NavLink[] ), typeof( Formatters.NavLinkArrayBlitFormatter ) },
+			{ typeof( global::Quantum.NavVertex[] ), typeof( Formatters.NavVertexArrayBlitFormatter ) },
+			{ typeof( global::Quantum.MeshGrid.Cell[] ), typeof( Formatters.MeshGridCellArrayBlitFormatter ) },
+		};
 
 		internal static object GetFormatter( Type t )
 		{
-			return null;
+			return m_formatterMap.TryGetValue( t, out var formatterType ) ? Activator.CreateInstance( formatterType ) : null;
 		}
 	}
 
 	internal static class QuantumBlitWithPrimitiveResolverGetFormatterHelper
 	{
-		private static readonly Dictionary< Type, Type > m_formatterMap;
+		// the blit arrays, then arrays of primitives through MessagePack's own array formatters
+		private static readonly Dictionary< Type, Type > m_formatterMap = new Dictionary< Type, Type >
+		{
+			{ typeof( bool[] ), typeof( BooleanArrayFormatter ) }, { typeof( sbyte[] ), typeof( SByteArrayFormatter ) }, { typeof( char[] ), typeof( CharArrayFormatter ) },
+			{ typeof( short[] ), typeof( Int16ArrayFormatter ) }, { typeof( ushort[] ), typeof( UInt16ArrayFormatter ) }, { typeof( int[] ), typeof( Int32ArrayFormatter ) },
+			{ typeof( uint[] ), typeof( UInt32ArrayFormatter ) }, { typeof( long[] ), typeof( Int64ArrayFormatter ) }, { typeof( ulong[] ), typeof( UInt64ArrayFormatter ) },
+			{ typeof( float[] ), typeof( SingleArrayFormatter ) }, { typeof( double[] ), typeof( DoubleArrayFormatter ) },
+		};
 
 		internal static object GetFormatter( Type t )
 		{
-			return null;
+			return QuantumBlitResolverGetFormatterHelper.GetFormatter( t ) ?? ( m_formatterMap.TryGetValue( t, out var formatterType ) ? Activator.CreateInstance( formatterType ) : null );
 		}
 	}
 }
