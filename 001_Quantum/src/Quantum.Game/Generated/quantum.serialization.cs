@@ -96,7 +96,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 4);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.ShouldBeTrue, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventTriggerType>().Serialize(ref bytes, offset, value.ConditionType, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventCondition.WorldEventContainer>().Serialize(ref bytes, offset, value.data, formatterResolver);

@@ -14,7 +14,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		public RuntimeArmamentFilterIdFormatter()
 		{
 			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "ArmamentFilterGuids", 0 } };
-			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("ArmamentFilterGuids") };
+			____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("ArmamentFilterGuids") };
 		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeArmamentFilterId value, global::MessagePack.IFormatterResolver formatterResolver)
@@ -84,7 +84,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		public RuntimeArmamentIdFormatter()
 		{
 			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "ArmamentGuid", 0 }, { "FilterIds", 1 } };
-			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("ArmamentGuid"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("FilterIds") };
+			____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("ArmamentGuid"), global::System.Text.Encoding.UTF8.GetBytes("FilterIds") };
 		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeArmamentId value, global::MessagePack.IFormatterResolver formatterResolver)
@@ -286,7 +286,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		public RuntimeDirectorIdFormatter()
 		{
 			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "Ids", 0 } };
-			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("Ids") };
+			____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("Ids") };
 		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeDirectorId value, global::MessagePack.IFormatterResolver formatterResolver)
@@ -359,7 +359,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		public RuntimeDirectorRefFormatter()
 		{
 			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "Guid", 0 } };
-			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("Guid") };
+			____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("Guid") };
 		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeDirectorRef value, global::MessagePack.IFormatterResolver formatterResolver)
@@ -432,7 +432,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		public RuntimeNavigationDataIdFormatter()
 		{
 			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "Guid", 0 } };
-			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("Guid") };
+			____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("Guid") };
 		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeNavigationDataId value, global::MessagePack.IFormatterResolver formatterResolver)
@@ -505,7 +505,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		public RuntimeNpcAttachmentsIdFormatter()
 		{
 			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "NpcAttachmentsIds", 0 } };
-			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("NpcAttachmentsIds") };
+			____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("NpcAttachmentsIds") };
 		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeNpcAttachmentsId value, global::MessagePack.IFormatterResolver formatterResolver)
@@ -641,7 +641,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		public RuntimeStaticCollisionDataIdFormatter()
 		{
 			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "Guid", 0 } };
-			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("Guid") };
+			____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("Guid") };
 		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeStaticCollisionDataId value, global::MessagePack.IFormatterResolver formatterResolver)
@@ -714,7 +714,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		public RuntimeStreamingNodeIdFormatter()
 		{
 			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "Guid", 0 }, { "ParentIds", 1 } };
-			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("Guid"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("ParentIds") };
+			____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("Guid"), global::System.Text.Encoding.UTF8.GetBytes("ParentIds") };
 		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.RuntimeStreamingNodeId value, global::MessagePack.IFormatterResolver formatterResolver)
@@ -857,7 +857,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		public SacramentEntranceCinematicSetupDataFormatter()
 		{
 			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "ContenderCameraGenerator", 0 }, { "NarratorCameraGenerator", 1 }, { "GuardCameraGenerator", 2 } };
-			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("ContenderCameraGenerator"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("NarratorCameraGenerator"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("GuardCameraGenerator") };
+			____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("ContenderCameraGenerator"), global::System.Text.Encoding.UTF8.GetBytes("NarratorCameraGenerator"), global::System.Text.Encoding.UTF8.GetBytes("GuardCameraGenerator") };
 		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.SacramentEntranceCinematicSetupData value, global::MessagePack.IFormatterResolver formatterResolver)
@@ -944,7 +944,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		public SacramentQuestDirectorFormatter()
 		{
 			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "State", 0 }, { "RushWindowDuration", 1 }, { "CinematicEntranceEndDelay", 2 }, { "CinematicEntranceId", 3 }, { "SkipCinematicPlayersEntityViews", 4 } };
-			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("State"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("RushWindowDuration"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("CinematicEntranceEndDelay"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("CinematicEntranceId"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("SkipCinematicPlayersEntityViews") };
+			____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("State"), global::System.Text.Encoding.UTF8.GetBytes("RushWindowDuration"), global::System.Text.Encoding.UTF8.GetBytes("CinematicEntranceEndDelay"), global::System.Text.Encoding.UTF8.GetBytes("CinematicEntranceId"), global::System.Text.Encoding.UTF8.GetBytes("SkipCinematicPlayersEntityViews") };
 		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.SacramentQuestDirector value, global::MessagePack.IFormatterResolver formatterResolver)
@@ -1045,7 +1045,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		public SacramentQuestDirectorStrategyDataFormatter()
 		{
 			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "EncounterCinematicSetups", 0 }, { "CinematicArgueSetups", 1 } };
-			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("EncounterCinematicSetups"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("CinematicArgueSetups") };
+			____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("EncounterCinematicSetups"), global::System.Text.Encoding.UTF8.GetBytes("CinematicArgueSetups") };
 		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.SacramentQuestDirectorStrategyData value, global::MessagePack.IFormatterResolver formatterResolver)
@@ -1125,7 +1125,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		public SacramentSoldierDataFormatter()
 		{
 			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "PartnerIsAlwaysAttackable", 0 }, { "PlayerIsAlwaysAttackable", 1 }, { "GuardIsAlwaysAttackable", 2 }, { "AimTarget", 3 }, { "NavMeshAgent", 4 }, { "OverrideInitialDashCooldownDuration", 5 } };
-			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("PartnerIsAlwaysAttackable"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("PlayerIsAlwaysAttackable"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("GuardIsAlwaysAttackable"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("AimTarget"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("NavMeshAgent"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("OverrideInitialDashCooldownDuration") };
+			____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("PartnerIsAlwaysAttackable"), global::System.Text.Encoding.UTF8.GetBytes("PlayerIsAlwaysAttackable"), global::System.Text.Encoding.UTF8.GetBytes("GuardIsAlwaysAttackable"), global::System.Text.Encoding.UTF8.GetBytes("AimTarget"), global::System.Text.Encoding.UTF8.GetBytes("NavMeshAgent"), global::System.Text.Encoding.UTF8.GetBytes("OverrideInitialDashCooldownDuration") };
 		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.SacramentSoldierData value, global::MessagePack.IFormatterResolver formatterResolver)
@@ -1233,7 +1233,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		public SacramentSoldiersArguingCinematicSetupDataFormatter()
 		{
 			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "AngryCameraGenerator", 0 }, { "VeryAngryCameraGenerator", 1 }, { "ArguingSoldierInstances", 2 } };
-			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("AngryCameraGenerator"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("VeryAngryCameraGenerator"), global::MessagePack.MessagePackBinary.GetEncodedStringBytes("ArguingSoldierInstances") };
+			____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("AngryCameraGenerator"), global::System.Text.Encoding.UTF8.GetBytes("VeryAngryCameraGenerator"), global::System.Text.Encoding.UTF8.GetBytes("ArguingSoldierInstances") };
 		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.SacramentSoldiersArguingCinematicSetupData value, global::MessagePack.IFormatterResolver formatterResolver)
@@ -1320,7 +1320,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 		public SacramentSoldiersArguingStaticInstanceDataFormatter()
 		{
 			____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "ArguingSoldierStaticInstanceId", 0 } };
-			____stringByteKeys = new byte[][] { global::MessagePack.MessagePackBinary.GetEncodedStringBytes("ArguingSoldierStaticInstanceId") };
+			____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("ArguingSoldierStaticInstanceId") };
 		}
 
 		public int Serialize(ref byte[] bytes, int offset, global::Quantum.SacramentSoldiersArguingStaticInstanceData value, global::MessagePack.IFormatterResolver formatterResolver)

@@ -164,7 +164,7 @@ namespace MessagePack.Quantum.Extension.Resolvers
 
 		internal static object GetFormatter( Type t )
 		{
-			return QuantumBlitResolverGetFormatterHelper.GetFormatter( t ) ?? ( m_formatterMap.TryGetValue( t, out var formatterType ) ? Activator.CreateInstance( formatterType ) : null );
+			return QuantumBlitResolverGetFormatterHelper.GetFormatter( t ) ?? ( m_formatterMap.TryGetValue( t, out var formatterType ) ? Activator.CreateInstance( formatterType, true ) : null );
 		}
 	}
 }
