@@ -87,18 +87,24 @@ namespace Program.Tests.Quantum
         }
 
         [Fact]
-        public void WorldFormatters_RoundTripValues_AndWriteWholeArrays()
+        public void WorldFormatters_RoundTrip_AsWholeArrays()
         {
             var zoneId = new ZoneId { BuildingId = new PersistentBuildingId(), VisitCount = 2, MapAssetRef = new MapAssetRef { Guid = new AssetGuid { Value = 77 } }, Seed = -5, Challenge = 3, WildCards = 1 };
-            AssertRoundTrips(zoneId, new global::Quantum.Timeline.ActionActor(new global::Quantum.Timeline.ActionActorReference { Generator = new global::Quantum.Timeline.ActionActorGenerator() }));
+            var container = new WorldEventCondition.WorldEventContainer { Count = 3, TargetZoneId = zoneId, Boon = new BoonAsset { Guid = new AssetGuid { Value = 5 } }, ActionActorReference = new global::Quantum.Timeline.ActionActorReference() };
+            var layer = new WorldLayerData { WorldEvents = new[] { new WorldEvent() }, LayerItems = new WorldLayerItemData[0], PropPrototype = new PrototypeAsset() };
+            var state = new WorldState { Layers = new[] { layer }, VisibleLayers = new[] { true, false }, Label = new WorldStateData.WorldStateLabel { Name = "n", IsLabelled = true } };
+            var zone = new Zone { SceneName = "scene", WorldState = state, WorldLUT = new WorldLUT { Worldname = "w", SpawnPoints = new[] { new WorldSpawnPointData { SpawnPointName = "s", ZoneId = zoneId } } } };
+            var trigger = new WorldEventCinematicTrigger { ShouldBeTrue = true, ConditionType = new WorldEventTriggerType(), data = container };
+            var objects = new object[] { zone, trigger, new WorldEventBoonAvailabilityCondition { data = container }, new WorldEventData { IssuerEntityIndex = 4, FunctionState = new WorldEvent() },
+                new WorldStateCondition(), new WorldStateData { LayerData = new WorldLayerData[0], LayerVisibility = new[] { true }, Label = state.Label }, new WorldStateUtilsData { LabelComplete = true },
+                new XPPickupData { VictoryPointPosition = V3(1, 2, 3), VictoryPointRadius = F(9), Requirement = 2 },
+                new global::Quantum.Timeline.ActionActor(new global::Quantum.Timeline.ActionActorReference { Generator = new global::Quantum.Timeline.ActionActorGenerator() }) };
+            AssertRoundTrips(objects);
 
-            // each value reads as one whole block: its header counts every element, the trailer included
-            var condition = new WorldEventCinematicTrigger { ShouldBeTrue = true, ConditionType = new WorldEventTriggerType(), data = new WorldEventCondition.WorldEventContainer { Count = 3, TargetZoneId = zoneId, Boon = new BoonAsset() } };
-            var state = new WorldState { Layers = new WorldLayerData[0], VisibleLayers = new[] { true }, Label = new WorldStateData.WorldStateLabel { Name = "n" } };
-            var zone = new Zone { SceneName = "scene", WorldState = state, WorldLUT = new WorldLUT { Worldname = "w", SpawnPoints = new[] { new WorldSpawnPointData { ZoneId = zoneId } } } };
-            foreach (var bytes in new[] { MessagePackSerializer.Serialize(condition, Resolver), MessagePackSerializer.Serialize(zone, Resolver) })
-                Assert.Equal(bytes.Length, MessagePackBinary.ReadNextBlock(bytes, 0));
-            Assert.Equal(19, MessagePackBinary.ReadArrayHeader(MessagePackSerializer.Serialize(condition.data, Resolver), 0, out _));
+            // each value reads as one whole block, and one inside an array reads back too: headers count every element, the trailer included
+            Assert.Equal(19, MessagePackBinary.ReadArrayHeader(MessagePackSerializer.Serialize(container, Resolver), 0, out _));
+            var pair = MessagePackSerializer.Deserialize<ZoneId[]>(MessagePackSerializer.Serialize(new[] { zoneId, zoneId }, Resolver), Resolver);
+            Assert.Equivalent(new[] { zoneId, zoneId }, pair, strict: true);
         }
 
         [Fact]

@@ -52,7 +52,37 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldEventBoonAvailabilityCondition Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldEventBoonAvailabilityCondition();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        var __base__ = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventCondition>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        value.ShouldBeTrue = __base__.ShouldBeTrue;
+                        value.ConditionType = __base__.ConditionType;
+                        value.data = __base__.data;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -78,7 +108,37 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldEventCinematicTrigger Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldEventCinematicTrigger();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        var __base__ = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventCondition>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        value.ShouldBeTrue = __base__.ShouldBeTrue;
+                        value.ConditionType = __base__.ConditionType;
+                        value.data = __base__.data;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -105,7 +165,42 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldEventCondition Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldEventCondition();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.ShouldBeTrue = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.ConditionType = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventTriggerType>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 2:
+                        value.data = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventCondition.WorldEventContainer>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -143,7 +238,102 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldEventCondition.WorldEventContainer Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return default;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = default(global::Quantum.WorldEventCondition.WorldEventContainer);
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.ShouldBeTrue = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.StageToComplete = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventStageType>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 2:
+                        value.StageSubTypeToMatch = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 3:
+                        value.Count = MessagePack.Formatters.Int32Formatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 4:
+                        value.ActionActorReference = formatterResolver.GetFormatterWithVerify<global::Quantum.Timeline.ActionActorReference>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 5:
+                        value.HeroTimelineAsset = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.HeroTimelineAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 6:
+                        value.HeroType = formatterResolver.GetFormatterWithVerify<global::Quantum.HeroType>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 7:
+                        value.CompletedCount = MessagePack.Formatters.Int32Formatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 8:
+                        value.RequiredCount = MessagePack.Formatters.Int32Formatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 9:
+                        value.Boon = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.BoonAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 10:
+                        value.Curse = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.CurseAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 11:
+                        value.Weapon = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.WeaponAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 12:
+                        value.DialogueSequenceNetId = formatterResolver.GetFormatterWithVerify<global::Quantum.DialogueSequenceNetId>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 13:
+                        value.DialogueTimelineAudioActorRole = formatterResolver.GetFormatterWithVerify<global::Quantum.DialogueTimelineAudioActorRole>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 14:
+                        value.InteractableCategory = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventInteractableCategory>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 15:
+                        value.EnemyDropPool = MessagePack.Formatters.AssetRefFormatter<global::Quantum.EnemyDropPoolAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 16:
+                        value.TargetZoneId = formatterResolver.GetFormatterWithVerify<global::Quantum.ZoneId>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 17:
+                        value.WorldCinematic = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.WorldEventCinematicAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -171,7 +361,42 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldEventData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldEventData();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.IssuerEntityIndex = MessagePack.Formatters.Int32Formatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.FunctionType = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventType>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 2:
+                        value.FunctionState = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEvent>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -209,7 +434,68 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldLUT Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldLUT();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.Worldname = MessagePack.Formatters.NullableStringFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        var __SpawnPoints__length__ = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+                        offset += readSize;
+                        value.SpawnPoints = new global::Quantum.WorldSpawnPointData[__SpawnPoints__length__];
+                        for (int j = 0; j < __SpawnPoints__length__; j++)
+                        {
+                            value.SpawnPoints[j] = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldSpawnPointData>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                            offset += readSize;
+                        }
+                        break;
+                    case 2:
+                        value.AudioSnapshot = MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioSnapshotAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 3:
+                        value.AudioReverb = MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioReverbPresetAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 4:
+                        value.AudioFilter = MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioFilterAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 5:
+                        value.AudioResonator = MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioResonatorAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 6:
+                        value.AudioEcho = MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioEchoAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 7:
+                        value.AudioDistortion = MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioDistortionAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -247,7 +533,54 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldLayerData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldLayerData();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        var __WorldEvents__length__ = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+                        offset += readSize;
+                        value.WorldEvents = new global::Quantum.WorldEvent[__WorldEvents__length__];
+                        for (int j = 0; j < __WorldEvents__length__; j++)
+                        {
+                            value.WorldEvents[j] = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEvent>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                            offset += readSize;
+                        }
+                        break;
+                    case 1:
+                        var __LayerItems__length__ = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+                        offset += readSize;
+                        value.LayerItems = new global::Quantum.WorldLayerItemData[__LayerItems__length__];
+                        for (int j = 0; j < __LayerItems__length__; j++)
+                        {
+                            value.LayerItems[j] = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldLayerItemData>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                            offset += readSize;
+                        }
+                        break;
+                    case 2:
+                        value.PropPrototype = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.PrototypeAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -274,7 +607,38 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldSpawnPointData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldSpawnPointData();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.SpawnPointName = MessagePack.Formatters.NullableStringFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.ZoneId = formatterResolver.GetFormatterWithVerify<global::Quantum.ZoneId>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -403,7 +767,34 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldStateCondition Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldStateCondition();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.ConditionFunction = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.WorldStateConditionFunctionAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -443,7 +834,62 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldStateData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldStateData();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        var __LayerData__length__ = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+                        offset += readSize;
+                        value.LayerData = new global::Quantum.WorldLayerData[__LayerData__length__];
+                        for (int j = 0; j < __LayerData__length__; j++)
+                        {
+                            value.LayerData[j] = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldLayerData>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                            offset += readSize;
+                        }
+                        break;
+                    case 1:
+                        var __LayerVisibility__length__ = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+                        offset += readSize;
+                        value.LayerVisibility = new bool[__LayerVisibility__length__];
+                        for (int j = 0; j < __LayerVisibility__length__; j++)
+                        {
+                            value.LayerVisibility[j] = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                            offset += readSize;
+                        }
+                        break;
+                    case 2:
+                        value.Label = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldStateData.WorldStateLabel>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 3:
+                        value.ConditionFunction = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.WorldStateConditionFunctionAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 4:
+                        value.AssociatedLevel = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.LevelAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -466,7 +912,42 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldStateData.WorldStateLabel Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return default;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = default(global::Quantum.WorldStateData.WorldStateLabel);
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.Name = MessagePack.Formatters.NullableStringFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.Description = MessagePack.Formatters.NullableStringFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 2:
+                        value.IsLabelled = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -494,7 +975,42 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldStateUtilsData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldStateUtilsData();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.CheckWorldBeforeStageEvent = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.LabelComplete = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 2:
+                        value.CheckWorldEvents = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -522,7 +1038,42 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.XPPickupData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.XPPickupData();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.VictoryPointPosition = formatterResolver.GetFormatterWithVerify<global::Photon.Deterministic.FPVector3>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.VictoryPointRadius = MessagePack.Formatters.FP_TFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 2:
+                        value.Requirement = MessagePack.Formatters.Int32Formatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -553,7 +1104,54 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.Zone Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.Zone();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.MapPrototype = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.MapAssetRef>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.SceneName = MessagePack.Formatters.NullableStringFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 2:
+                        value.WorldState = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldState>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 3:
+                        value.AlwaysOnLayer = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.ZoneAlwaysOnLayerDataAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 4:
+                        value.AudioReverb = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioReverbPresetAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 5:
+                        value.WorldLUT = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldLUT>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
