@@ -37,6 +37,17 @@ internal static class Program
         Moon.Mellaren.Util.HeaderEncoding.Write7BitInteger(ref target, 300);
         ReadOnlySpan<byte> written = blocks.ToArray();
         Console.WriteLine($"M1 write blocks: {blocks.Length} bytes, read back {Moon.Mellaren.Util.HeaderEncoding.Read7BitInteger(ref written)}");
+
+        var resolver = new MessagePack.Quantum.Extension.Resolvers.QuantumCompositeResolver(MessagePack.Quantum.Extension.Resolvers.QuantumGeneratedResolver.Instance,
+            MessagePack.Quantum.Extension.Resolvers.QuantumUnsafeBlitResolver.Instance, MessagePack.Resolvers.ContractlessStandardResolver.Instance);
+        var item = new Quantum.QuickItemData(Photon.Deterministic.FP.FromRaw(65536), default, Photon.Deterministic.FP.FromRaw(json.Length), 3, default, default, default, null, true);
+        var itemBytes = MessagePack.MessagePackSerializer.Serialize(item, resolver);
+        var itemBack = MessagePack.MessagePackSerializer.Deserialize<Quantum.QuickItemData>(itemBytes, resolver);
+        Console.WriteLine($"Q1 QuickItemData: {BitConverter.ToString(itemBytes)} -> cool-down raw {itemBack.CoolDown.RawValue}, lifetime {itemBack.UsageLifetime}");
+        var state = new Quantum.WorldState { Layers = new Quantum.WorldLayerData[0], VisibleLayers = new[] { true, false }, Label = new Quantum.WorldStateData.WorldStateLabel { Name = "Forsaken", IsLabelled = true } };
+        var stateBytes = MessagePack.MessagePackSerializer.Serialize(state, resolver);
+        var stateBack = MessagePack.MessagePackSerializer.Deserialize<Quantum.WorldState>(stateBytes, resolver);
+        Console.WriteLine($"Q1 WorldState: {BitConverter.ToString(stateBytes)} -> label {stateBack.Label.Name}, visible {string.Join(",", stateBack.VisibleLayers)}");
         return 0;
     }
 
