@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using Photon.Deterministic;
-using Quantum.Inspector;
 using MessagePack;
 using MessagePack.Formatters;
 using MessagePack.Internal;
@@ -45,7 +44,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 1);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 2);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventCondition>().Serialize(ref bytes, offset, value, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
             return offset - startOffset;
@@ -53,7 +52,37 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldEventBoonAvailabilityCondition Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldEventBoonAvailabilityCondition();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        var __base__ = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventCondition>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        value.ShouldBeTrue = __base__.ShouldBeTrue;
+                        value.ConditionType = __base__.ConditionType;
+                        value.data = __base__.data;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -71,7 +100,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 1);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 2);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventCondition>().Serialize(ref bytes, offset, value, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
             return offset - startOffset;
@@ -79,7 +108,37 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldEventCinematicTrigger Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldEventCinematicTrigger();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        var __base__ = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventCondition>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        value.ShouldBeTrue = __base__.ShouldBeTrue;
+                        value.ConditionType = __base__.ConditionType;
+                        value.data = __base__.data;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -106,7 +165,42 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldEventCondition Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldEventCondition();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.ShouldBeTrue = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.ConditionType = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventTriggerType>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 2:
+                        value.data = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventCondition.WorldEventContainer>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -119,7 +213,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.WorldEventCondition.WorldEventContainer value, global::MessagePack.IFormatterResolver formatterResolver)
         {
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 19);
+            offset += global::MessagePack.MessagePackBinary.WriteArrayHeader(ref bytes, offset, 19);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.ShouldBeTrue, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventStageType>().Serialize(ref bytes, offset, value.StageToComplete, formatterResolver);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.StageSubTypeToMatch, formatterResolver);
@@ -144,7 +238,102 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldEventCondition.WorldEventContainer Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return default;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = default(global::Quantum.WorldEventCondition.WorldEventContainer);
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.ShouldBeTrue = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.StageToComplete = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventStageType>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 2:
+                        value.StageSubTypeToMatch = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 3:
+                        value.Count = MessagePack.Formatters.Int32Formatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 4:
+                        value.ActionActorReference = formatterResolver.GetFormatterWithVerify<global::Quantum.Timeline.ActionActorReference>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 5:
+                        value.HeroTimelineAsset = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.HeroTimelineAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 6:
+                        value.HeroType = formatterResolver.GetFormatterWithVerify<global::Quantum.HeroType>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 7:
+                        value.CompletedCount = MessagePack.Formatters.Int32Formatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 8:
+                        value.RequiredCount = MessagePack.Formatters.Int32Formatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 9:
+                        value.Boon = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.BoonAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 10:
+                        value.Curse = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.CurseAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 11:
+                        value.Weapon = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.WeaponAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 12:
+                        value.DialogueSequenceNetId = formatterResolver.GetFormatterWithVerify<global::Quantum.DialogueSequenceNetId>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 13:
+                        value.DialogueTimelineAudioActorRole = formatterResolver.GetFormatterWithVerify<global::Quantum.DialogueTimelineAudioActorRole>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 14:
+                        value.InteractableCategory = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventInteractableCategory>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 15:
+                        value.EnemyDropPool = MessagePack.Formatters.AssetRefFormatter<global::Quantum.EnemyDropPoolAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 16:
+                        value.TargetZoneId = formatterResolver.GetFormatterWithVerify<global::Quantum.ZoneId>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 17:
+                        value.WorldCinematic = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.WorldEventCinematicAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -162,7 +351,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 4);
             offset += MessagePack.Formatters.Int32Formatter.Instance.Serialize(ref bytes, offset, value.IssuerEntityIndex, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventType>().Serialize(ref bytes, offset, value.FunctionType, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEvent>().Serialize(ref bytes, offset, value.FunctionState, formatterResolver);
@@ -172,7 +361,42 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldEventData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldEventData();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.IssuerEntityIndex = MessagePack.Formatters.Int32Formatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.FunctionType = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEventType>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 2:
+                        value.FunctionState = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEvent>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -191,7 +415,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
             var startOffset = offset;
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 9);
-            offset += MessagePack.Formatters.StringFormatter.Instance.Serialize(ref bytes, offset, value.Worldname, formatterResolver);
+            offset += MessagePack.Formatters.NullableStringFormatter.Instance.Serialize(ref bytes, offset, value.Worldname, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, value.SpawnPoints.GetLength(0));
             for (int i = 0; i < value.SpawnPoints.GetLength(0); i++)
             {
@@ -210,7 +434,68 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldLUT Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldLUT();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.Worldname = MessagePack.Formatters.NullableStringFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        var __SpawnPoints__length__ = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+                        offset += readSize;
+                        value.SpawnPoints = new global::Quantum.WorldSpawnPointData[__SpawnPoints__length__];
+                        for (int j = 0; j < __SpawnPoints__length__; j++)
+                        {
+                            value.SpawnPoints[j] = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldSpawnPointData>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                            offset += readSize;
+                        }
+                        break;
+                    case 2:
+                        value.AudioSnapshot = MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioSnapshotAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 3:
+                        value.AudioReverb = MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioReverbPresetAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 4:
+                        value.AudioFilter = MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioFilterAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 5:
+                        value.AudioResonator = MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioResonatorAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 6:
+                        value.AudioEcho = MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioEchoAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 7:
+                        value.AudioDistortion = MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioDistortionAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -228,7 +513,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 4);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, value.WorldEvents.GetLength(0));
             for (int i = 0; i < value.WorldEvents.GetLength(0); i++)
             {
@@ -248,7 +533,54 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldLayerData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldLayerData();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        var __WorldEvents__length__ = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+                        offset += readSize;
+                        value.WorldEvents = new global::Quantum.WorldEvent[__WorldEvents__length__];
+                        for (int j = 0; j < __WorldEvents__length__; j++)
+                        {
+                            value.WorldEvents[j] = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldEvent>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                            offset += readSize;
+                        }
+                        break;
+                    case 1:
+                        var __LayerItems__length__ = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+                        offset += readSize;
+                        value.LayerItems = new global::Quantum.WorldLayerItemData[__LayerItems__length__];
+                        for (int j = 0; j < __LayerItems__length__; j++)
+                        {
+                            value.LayerItems[j] = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldLayerItemData>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                            offset += readSize;
+                        }
+                        break;
+                    case 2:
+                        value.PropPrototype = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.PrototypeAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -266,8 +598,8 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 2);
-            offset += MessagePack.Formatters.StringFormatter.Instance.Serialize(ref bytes, offset, value.SpawnPointName, formatterResolver);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
+            offset += MessagePack.Formatters.NullableStringFormatter.Instance.Serialize(ref bytes, offset, value.SpawnPointName, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.ZoneId>().Serialize(ref bytes, offset, value.ZoneId, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
             return offset - startOffset;
@@ -275,7 +607,38 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldSpawnPointData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldSpawnPointData();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.SpawnPointName = MessagePack.Formatters.NullableStringFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.ZoneId = formatterResolver.GetFormatterWithVerify<global::Quantum.ZoneId>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -288,7 +651,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.WorldState value, global::MessagePack.IFormatterResolver formatterResolver)
         {
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 5);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 6);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, value.Layers.GetLength(0));
             for (int i = 0; i < value.Layers.GetLength(0); i++)
             {
@@ -396,7 +759,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 1);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 2);
             offset += global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.WorldStateConditionFunctionAsset>.Instance.Serialize(ref bytes, offset, value.ConditionFunction, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
             return offset - startOffset;
@@ -404,7 +767,34 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldStateCondition Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldStateCondition();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.ConditionFunction = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.WorldStateConditionFunctionAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -422,7 +812,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 5);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 6);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, value.LayerData.GetLength(0));
             for (int i = 0; i < value.LayerData.GetLength(0); i++)
             {
@@ -444,7 +834,62 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldStateData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldStateData();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        var __LayerData__length__ = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+                        offset += readSize;
+                        value.LayerData = new global::Quantum.WorldLayerData[__LayerData__length__];
+                        for (int j = 0; j < __LayerData__length__; j++)
+                        {
+                            value.LayerData[j] = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldLayerData>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                            offset += readSize;
+                        }
+                        break;
+                    case 1:
+                        var __LayerVisibility__length__ = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+                        offset += readSize;
+                        value.LayerVisibility = new bool[__LayerVisibility__length__];
+                        for (int j = 0; j < __LayerVisibility__length__; j++)
+                        {
+                            value.LayerVisibility[j] = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                            offset += readSize;
+                        }
+                        break;
+                    case 2:
+                        value.Label = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldStateData.WorldStateLabel>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 3:
+                        value.ConditionFunction = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.WorldStateConditionFunctionAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 4:
+                        value.AssociatedLevel = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.LevelAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -457,9 +902,9 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.WorldStateData.WorldStateLabel value, global::MessagePack.IFormatterResolver formatterResolver)
         {
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
-            offset += MessagePack.Formatters.StringFormatter.Instance.Serialize(ref bytes, offset, value.Name, formatterResolver);
-            offset += MessagePack.Formatters.StringFormatter.Instance.Serialize(ref bytes, offset, value.Description, formatterResolver);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 4);
+            offset += MessagePack.Formatters.NullableStringFormatter.Instance.Serialize(ref bytes, offset, value.Name, formatterResolver);
+            offset += MessagePack.Formatters.NullableStringFormatter.Instance.Serialize(ref bytes, offset, value.Description, formatterResolver);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.IsLabelled, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
             return offset - startOffset;
@@ -467,7 +912,42 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldStateData.WorldStateLabel Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return default;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = default(global::Quantum.WorldStateData.WorldStateLabel);
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.Name = MessagePack.Formatters.NullableStringFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.Description = MessagePack.Formatters.NullableStringFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 2:
+                        value.IsLabelled = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -485,7 +965,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 4);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.CheckWorldBeforeStageEvent, formatterResolver);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.LabelComplete, formatterResolver);
             offset += MessagePack.Formatters.BooleanFormatter.Instance.Serialize(ref bytes, offset, value.CheckWorldEvents, formatterResolver);
@@ -495,7 +975,42 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.WorldStateUtilsData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.WorldStateUtilsData();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.CheckWorldBeforeStageEvent = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.LabelComplete = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 2:
+                        value.CheckWorldEvents = MessagePack.Formatters.BooleanFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -513,7 +1028,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 3);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 4);
             offset += formatterResolver.GetFormatterWithVerify<global::Photon.Deterministic.FPVector3>().Serialize(ref bytes, offset, value.VictoryPointPosition, formatterResolver);
             offset += MessagePack.Formatters.FP_TFormatter.Instance.Serialize(ref bytes, offset, value.VictoryPointRadius, formatterResolver);
             offset += MessagePack.Formatters.Int32Formatter.Instance.Serialize(ref bytes, offset, value.Requirement, formatterResolver);
@@ -523,7 +1038,42 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.XPPickupData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.XPPickupData();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.VictoryPointPosition = formatterResolver.GetFormatterWithVerify<global::Photon.Deterministic.FPVector3>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.VictoryPointRadius = MessagePack.Formatters.FP_TFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 2:
+                        value.Requirement = MessagePack.Formatters.Int32Formatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -541,9 +1091,9 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 6);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 7);
             offset += global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.MapAssetRef>.Instance.Serialize(ref bytes, offset, value.MapPrototype, formatterResolver);
-            offset += MessagePack.Formatters.StringFormatter.Instance.Serialize(ref bytes, offset, value.SceneName, formatterResolver);
+            offset += MessagePack.Formatters.NullableStringFormatter.Instance.Serialize(ref bytes, offset, value.SceneName, formatterResolver);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.WorldState>().Serialize(ref bytes, offset, value.WorldState, formatterResolver);
             offset += global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.ZoneAlwaysOnLayerDataAsset>.Instance.Serialize(ref bytes, offset, value.AlwaysOnLayer, formatterResolver);
             offset += global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioReverbPresetAsset>.Instance.Serialize(ref bytes, offset, value.AudioReverb, formatterResolver);
@@ -554,7 +1104,54 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 
         public global::Quantum.Zone Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
-            throw new System.NotSupportedException("no deserialization implemented by default");
+            if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset))
+            {
+                readSize = 1;
+                return null;
+            }
+
+            var startOffset = offset;
+            var length = global::MessagePack.MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
+            offset += readSize;
+            var value = new global::Quantum.Zone();
+
+            for (int i = 0; i < length; i++)
+            {
+                switch (i)
+                {
+                    case 0:
+                        value.MapPrototype = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.MapAssetRef>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 1:
+                        value.SceneName = MessagePack.Formatters.NullableStringFormatter.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 2:
+                        value.WorldState = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldState>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 3:
+                        value.AlwaysOnLayer = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.ZoneAlwaysOnLayerDataAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 4:
+                        value.AudioReverb = global::MessagePack.Formatters.AssetRefFormatter<global::Quantum.AudioReverbPresetAsset>.Instance.Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    case 5:
+                        value.WorldLUT = formatterResolver.GetFormatterWithVerify<global::Quantum.WorldLUT>().Deserialize(bytes, offset, formatterResolver, out readSize);
+                        offset += readSize;
+                        break;
+                    default:
+                        readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                        offset += readSize;
+                        break;
+                }
+            }
+
+            readSize = offset - startOffset;
+            return value;
         }
     }
 
@@ -567,7 +1164,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.ZoneId value, global::MessagePack.IFormatterResolver formatterResolver)
         {
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 6);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 7);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.PersistentBuildingId>().Serialize(ref bytes, offset, value.BuildingId, formatterResolver);
             offset += MessagePack.Formatters.Int32Formatter.Instance.Serialize(ref bytes, offset, value.VisitCount, formatterResolver);
             offset += MessagePack.Formatters.AssetRefFormatter<global::Quantum.MapAssetRef>.Instance.Serialize(ref bytes, offset, value.MapAssetRef, formatterResolver);
@@ -666,7 +1263,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum.Timeline {
             }
 
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 1);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 2);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.Timeline.ActionActorReference>().Serialize(ref bytes, offset, value.actorReference, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
             return offset - startOffset;
@@ -717,7 +1314,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum.Timeline {
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.Timeline.ActionActorReference value, global::MessagePack.IFormatterResolver formatterResolver)
         {
             var startOffset = offset;
-            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 1);
+            offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 2);
             offset += formatterResolver.GetFormatterWithVerify<global::Quantum.Timeline.ActionActorGenerator>().Serialize(ref bytes, offset, value.Generator, formatterResolver);
             offset += global::MessagePack.MessagePackBinary.WriteFixedArrayHeaderUnsafe(ref bytes, offset, 0);
             return offset - startOffset;
