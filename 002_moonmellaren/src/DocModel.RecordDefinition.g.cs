@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
-using Moon.Mellaren.IL2CPPTypes;
 
 namespace Moon.Mellaren.DocModel
 {
@@ -47,7 +46,7 @@ namespace Moon.Mellaren.DocModel
         /// <summary>
         /// Gets a weak reference to the current record.
         /// </summary>
-        public RecordDefinitionRef Ref => default;
+        public RecordDefinitionRef Ref => Index.ToRef(Document);
 
         /// <summary>
         /// Gets a weak reference to the current record.
@@ -58,14 +57,12 @@ namespace Moon.Mellaren.DocModel
         /// <summary>
         /// Gets the owner of the field or element.
         /// </summary>
-        public TypeDefinitionRef Owner => default;
+        public TypeDefinitionRef Owner => m_ownerIndex.ToRef(Document);
 
         internal TypeReference.Raw FieldTypeRaw
         {
-            readonly get => default;
-            set
-            {
-            }
+            readonly get => m_fieldElementOrKeyType;
+            set => m_fieldElementOrKeyType = value;
         }
 
         /// <summary>
@@ -73,11 +70,9 @@ namespace Moon.Mellaren.DocModel
         /// </summary>
         public TypeReference FieldType
         {
-            readonly get => default;
+            readonly get => TypeReference.FromRaw(Document, FieldTypeRaw);
 
-            set
-            {
-            }
+            set => FieldTypeRaw = value.ToRaw();
         }
 
         /// <summary>
@@ -85,19 +80,15 @@ namespace Moon.Mellaren.DocModel
         /// </summary>
         public string? FieldName
         {
-            readonly get => null;
+            readonly get => m_fieldName;
 
-            set
-            {
-            }
+            set => m_fieldName = value;
         }
 
         internal TypeReference.Raw ElementTypeRaw
         {
-            readonly get => default;
-            set
-            {
-            }
+            readonly get => m_fieldElementOrKeyType;
+            set => m_fieldElementOrKeyType = value;
         }
 
         /// <summary>
@@ -105,19 +96,15 @@ namespace Moon.Mellaren.DocModel
         /// </summary>
         public TypeReference ElementType
         {
-            readonly get => default;
+            readonly get => TypeReference.FromRaw(Document, ElementTypeRaw);
 
-            set
-            {
-            }
+            set => ElementTypeRaw = value.ToRaw();
         }
 
         internal TypeReference.Raw KeyTypeRaw
         {
-            readonly get => default;
-            set
-            {
-            }
+            readonly get => m_fieldElementOrKeyType;
+            set => m_fieldElementOrKeyType = value;
         }
 
         /// <summary>
@@ -125,19 +112,15 @@ namespace Moon.Mellaren.DocModel
         /// </summary>
         public TypeReference KeyType
         {
-            readonly get => default;
+            readonly get => TypeReference.FromRaw(Document, KeyTypeRaw);
 
-            set
-            {
-            }
+            set => KeyTypeRaw = value.ToRaw();
         }
 
         internal TypeReference.Raw ValueTypeRaw
         {
-            readonly get => default;
-            set
-            {
-            }
+            readonly get => m_valueType;
+            set => m_valueType = value;
         }
 
         /// <summary>
@@ -145,14 +128,12 @@ namespace Moon.Mellaren.DocModel
         /// </summary>
         public TypeReference ValueType
         {
-            readonly get => default;
+            readonly get => TypeReference.FromRaw(Document, ValueTypeRaw);
 
-            set
-            {
-            }
+            set => ValueTypeRaw = value.ToRaw();
         }
 
-        RecordDefinition(
+        internal RecordDefinition(
             Document document,
             RecordDefinitionIndex index,
             RecordDefinitionKind kind,
@@ -160,6 +141,12 @@ namespace Moon.Mellaren.DocModel
             TypeReference.Raw valueType,
             string? fieldName)
         {
+            Document = document;
+            Index = index;
+            Kind = kind;
+            m_fieldElementOrKeyType = fieldElementOrKeyType;
+            m_valueType = valueType;
+            m_fieldName = fieldName;
         }
     }
 } // namespace Moon.Mellaren.DocModel

@@ -19,6 +19,8 @@ namespace Moon.Mellaren.DocModel
 
         public readonly int Count => m_count;
 
+        public readonly ref T this[int index] => ref m_data[index >> c_arenaBitSize][index & c_arenaIndexMask];
+
         public Span<T> AllocateMany(int count, out int startIndex)
         {
             startIndex = m_count;

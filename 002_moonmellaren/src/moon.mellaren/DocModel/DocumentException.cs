@@ -7,6 +7,10 @@ namespace Moon.Mellaren.DocModel
 #pragma warning disable CA1064 // Exceptions should be public
 	public sealed partial class DocumentException : InvalidOperationException
 	{
+		public DocumentException(string message) : base(message)
+		{
+		}
+
 		internal static DocumentException IncorrectNode(NodeRef node, NodeKind expectedKind)
 		{
 			return new DocumentException(

@@ -26,6 +26,11 @@ public struct EnumMetadata
 
 	private byte m_packed;
 
+	// An enum variant's entry in the JSON text: its underlying type (as a number), raw value and name.
+	public uint Size;
+	public ulong Value;
+	public string Name;
+
 	public EnumUnderlyingType UnderlyingType
 	{
 		readonly get => (EnumUnderlyingType)(byte)(m_packed & c_underlyingTypeMask);

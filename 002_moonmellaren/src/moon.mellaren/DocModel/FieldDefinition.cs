@@ -23,6 +23,9 @@ public struct FieldDefinition
 
 	internal TypeReference.Raw TypeRaw;
 
+	// The field's offset as the JSON text gives it.
+	internal uint Offset;
+
 	private string m_name;
 
 	public FieldDefinitionRef Ref => this;
@@ -40,7 +43,7 @@ public struct FieldDefinition
 		set => m_name = value;
 	}
 
-	private FieldDefinition(Document document, FieldDefinitionIndex index, TypeReference.Raw type, string name)
+	internal FieldDefinition(Document document, FieldDefinitionIndex index, TypeReference.Raw type, string name)
 	{
 		Document = document;
 		Index    = index;

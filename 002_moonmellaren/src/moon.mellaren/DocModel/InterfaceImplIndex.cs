@@ -26,6 +26,8 @@ internal struct InterfaceImplIndex : IEquatable<InterfaceImplIndex>
 
 	public readonly bool IsEmpty => Index < 0;
 
+	public static implicit operator int(InterfaceImplIndex index) => index.Index;
+
 	public readonly bool Equals(InterfaceImplIndex other) => Index == other.Index;
 
 	public override readonly bool Equals([NotNullWhen(true)] object? obj) => obj is InterfaceImplIndex index && Equals(index);

@@ -25,6 +25,8 @@ public struct TypeDefinitionRef : IEquatable<TypeDefinitionRef>
 
 	internal readonly TypeDefinitionIndex ToIndex(Document document) => new(Index);
 
+	internal readonly ref TypeDefinition TypeDef => ref Document[this];
+
 	public readonly bool Equals(TypeDefinitionRef other) => Document == other.Document && Index == other.Index;
 
 	public override readonly bool Equals([NotNullWhen(true)] object? obj) => obj is TypeDefinitionRef other && Equals(other);

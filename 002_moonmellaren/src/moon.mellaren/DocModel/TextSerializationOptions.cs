@@ -34,6 +34,11 @@ public enum TextSerializationOptions : byte {
 	ResolveEnumVariants = 1 << 1,
 
 	/// <summary>
+	/// Specifies that the content nodes should be serialized, after the metadata and type definitions.
+	/// </summary>
+	Content = 1 << 2,
+
+	/// <summary>
 	/// Specifies that all serialization features should be enabled.
 	/// </summary>
 	All = FriendlyTypeNames | ResolveEnumVariants

@@ -42,7 +42,7 @@ public struct VariantDefinition {
     /// Obtains a reference to a variant definition.
     /// </summary>
     /// <param name="node">A variant definition.</param>
-    public static implicit operator VariantDefinitionRef(in VariantDefinition node) => new(node.Document, node.Index);
+    public static implicit operator VariantDefinitionRef(in VariantDefinition node) => new(node.Document, node.Index.Index);
 
     #endregion
 
@@ -124,7 +124,7 @@ public struct VariantDefinition {
 
     [SuppressMessage("ReSharper", "UnusedParameter.Local")]
     private VariantDefinition(Document document, VariantDefinitionIndex index, string name, ulong rawValue) {
-        Debug.Assert(index.IsValid);
+        Debug.Assert(!index.IsEmpty);
         Document = document;
         Index = index;
         m_name = name;

@@ -92,7 +92,7 @@ namespace Moon.Mellaren.DocModel
         where T : struct
     {
         readonly Span<TypeDefinition> m_typeSpan;
-        internal static readonly DoubleBackRefCount<Document, TypeDefinition, T> List = new();
+        internal static readonly DoubleBackRefCount<Document, TypeDefinition, T> List = (DoubleBackRefCount<Document, TypeDefinition, T>)TypeDefinition.MemberListFor(typeof(T));
         int m_version;
 
         internal MemberList(ref TypeDefinition type)
@@ -123,7 +123,7 @@ namespace Moon.Mellaren.DocModel
         {
             if (!IsMemberOwnedByThisList(ref existingMember))
                 throw new ArgumentException("The existing element specified is not part of the list to insert into.");
-            List.InsertBefore(ref existingMember, ref memberToInsert);
+            List.InsertBefore(m_typeSpan[0].Document, ref existingMember, ref memberToInsert);
             IncrementVersion();
         }
 
@@ -131,7 +131,7 @@ namespace Moon.Mellaren.DocModel
         {
             if (!IsMemberOwnedByThisList(ref existingMember))
                 throw new ArgumentException("The existing element specified is not part of the list to insert into.");
-            List.InsertAfter(ref existingMember, ref memberToInsert);
+            List.InsertAfter(m_typeSpan[0].Document, ref existingMember, ref memberToInsert);
             IncrementVersion();
         }
 
@@ -154,11 +154,13 @@ namespace Moon.Mellaren.DocModel
         {
             if (!IsMemberOwnedByThisList(ref member))
                 throw new ArgumentException("Cannot remove the member because it is not a member of this list.");
-            List.Remove(ref member);
+            List.Remove(m_typeSpan[0].Document, ref member);
             IncrementVersion();
         }
 
         public int Count => List.Count(ref m_typeSpan[0]);
+
+        public readonly ref T this[int index] => ref m_typeSpan[0].Member<T>(index);
 
         public Enumerator GetEnumerator() => new(this);
 
@@ -186,6 +188,8 @@ namespace Moon.Mellaren.DocModel
                 return true;
             }
 
+            public readonly T Current => new MemberList<T>(ref m_typeSpan[0])[m_currentIndex];
+
             public void RemoveCurrent()
             {
                 var list = new MemberList<T>(ref m_typeSpan[0]);
@@ -202,7 +206,7 @@ namespace Moon.Mellaren.DocModel
             int index = 0;
             foreach (var record in records)
             {
-                if (record.Name == name)
+                if (record.FieldName == name)
                     return (index, record);
                 index++;
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
-using Moon.Blueprint;
 
 namespace Moon.Mellaren.DocModel
 {
@@ -35,7 +34,7 @@ namespace Moon.Mellaren.DocModel
         [Private] internal InterfaceImplIndex m_next;
         [Private] internal TypeReference.Raw m_interface;
 
-        private InterfaceImpl(InterfaceImplIndex index)
+        internal InterfaceImpl(InterfaceImplIndex index)
         {
             Index = index;
         }

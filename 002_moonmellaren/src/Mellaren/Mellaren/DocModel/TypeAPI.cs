@@ -19,9 +19,9 @@ namespace Moon.Mellaren.DocModel
         public bool TryLookup(Guid guid, out TypeDefinitionRef typeDefinition)
         {
             var found = m_document.TryGet(guid);
-            if (found.IsValid)
+            if (!found.IsEmpty)
             {
-                typeDefinition = new TypeDefinitionRef(m_document, found);
+                typeDefinition = found.ToRef(m_document);
                 return true;
             }
 
@@ -57,12 +57,21 @@ namespace Moon.Mellaren.DocModel
             {
                 return m_typeEnumerator.MoveNext();
             }
+
+            public TypeDefinitionRef Current => m_typeEnumerator.Current.Value.ToRef(m_document);
         }
 
         private partial class RefEnumerator : IEnumerator<TypeDefinitionRef>
         {
             private readonly Document m_document;
             private Dictionary<Guid, TypeDefinitionIndex>.Enumerator m_typeEnumerator;
+
+            internal RefEnumerator(Document document)
+            {
+                m_document = document;
+                m_typeEnumerator = document.HashMap.GetEnumerator();
+            }
+
             public bool MoveNext() => m_typeEnumerator.MoveNext();
             public void Reset() { }
 
@@ -71,7 +80,7 @@ namespace Moon.Mellaren.DocModel
                 m_typeEnumerator.Dispose();
             }
 
-            public TypeDefinitionRef Current => new TypeDefinitionRef(m_document, m_typeEnumerator.Current.Value);
+            public TypeDefinitionRef Current => m_typeEnumerator.Current.Value.ToRef(m_document);
             object IEnumerator.Current => Current;
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Text;
@@ -9,6 +10,8 @@ using Moon.Tools;
 
 namespace Moon.Mellaren.DocModel
 {
+    using JsonParser = Moon.Tools.JsonParser;
+
     internal static partial class TextSerialization
     {
         static readonly string[] s_metadata = new[]
@@ -151,7 +154,7 @@ namespace Moon.Mellaren.DocModel
             foreach (var obj in metadata.RequireArray("items"))
             {
                 var itemSet = (JsonParser.Object)obj;
-                var name = itemSet.Key;
+                var name = new SettablesId(itemSet.RequireString("name"), itemSet.RequireString("setting_id"), itemSet.RequireGuid("set_uuid"));
 
                 var (permanentSet, permanent) = CreateMetadataSet(document, name);
 
@@ -203,7 +206,7 @@ namespace Moon.Mellaren.DocModel
 
         static void DeserializeTypeDefinitionScan(Document document, JsonParser.Object definition)
         {
-            return;
+            document.UpdateOrCreateTypeDefinition(DeserializeTypeDefinitionGuid(definition));
         }
 
         static void DeserializeTypeDefinition(Document document, JsonParser.Object definition)
@@ -237,6 +240,9 @@ namespace Moon.Mellaren.DocModel
                 default:
                     throw new InvalidDataException(TextValidation.UnknownKind(kind));
             }
+
+            if (definition.HasKey("base_type"))
+                typeDef.BaseType = DeserializeTypeReference(document, definition["base_type"]!, 0);
 
             if (definition.HasKey("interfaces"))
             {
@@ -292,8 +298,8 @@ namespace Moon.Mellaren.DocModel
             var isMultiDim = typeDef.RankOrGenericArg != 0;
             if (isMultiDim)
             {
-                var jsonArraySizes = definition.RequireObject("array_sizes");
-                var arraySizes = new uint[jsonArraySizes.Count];
+                var jsonArraySizes = definition.RequireArray("array_sizes");
+                var arraySizes = new uint[jsonArraySizes.Length];
                 typeDef.ArraySizes = arraySizes;
 
                 for (var idx = 0; idx < arraySizes.Length; idx++)
@@ -313,6 +319,8 @@ namespace Moon.Mellaren.DocModel
                 var isSerializableObject = definition.RequireBool("is_serializable_object", out _);
                 typeDef.IsSerializableObject = isSerializableObject;
             }
+
+            DeserializeFields(ref typeDef, definition);
         }
 
         static void DeserializeEnumTypeDefinition(ref TypeDefinition typeDef, JsonParser.Object definition)
@@ -355,6 +363,7 @@ namespace Moon.Mellaren.DocModel
             var list = interfacesSlot.AsObject();
             var arr = list.RequireArray("data");
             var arena = typeDef.Document;
+            typeDef.Interfaces = arena.AddTypeReferenceList((uint)arr.Length);
 
             for (var idx = 0; idx < arr.Length; idx++)
             {
@@ -472,7 +481,7 @@ namespace Moon.Mellaren.DocModel
                     else
                         throw new InvalidDataException(TextValidation.UnimplementedValueType(document, jsonType.TypeDef));
 
-                    if (node.Type != type)
+                    if (node.NodeType != type)
                         throw new InvalidDataException("Invalid or mismatched typed content.");
                     break;
                 }
@@ -485,10 +494,10 @@ namespace Moon.Mellaren.DocModel
             var obj = slot.AsObject();
             var children = (JsonParser.Slot[])obj["children"]!.AsArray().Entries;
 
-            node.Children = (uint)children.Length;
+            node.ChildCount = (uint)children.Length;
             for (var idx = 0uL; idx < (uint)children.Length; idx++)
             {
-                if (node.Type == Node.Type.Sequence)
+                if (node.NodeType == Node.Type.Sequence)
                     DeserializeNode(document, node.Location, children[idx]);
                 else
                 {
@@ -591,12 +600,12 @@ namespace Moon.Mellaren.DocModel
                         var itemIndex = DeserializeNode(node.Document, node.Location, key.Value);
 
                         ref var itemNode = ref node.Document[itemIndex];
-                        if (itemNode.Type != Node.Type.Typed && itemNode.Type != Node.Type.BackReference)
-                            throw new InvalidDataException($"Expected node of type {Node.Type.Typed} but got {itemNode.Type.ToString()}.");
+                        if (itemNode.NodeType != Node.Type.Typed && itemNode.NodeType != Node.Type.BackReference)
+                            throw new InvalidDataException($"Expected node of type {Node.Type.Typed} but got {itemNode.NodeType.ToString()}.");
                     }
 
                     idx++;
-                    arrayItem = ref node.Document.NextItem(arrayItem, elementTypeRefRaw.TypeDef.Size);
+                    arrayItem = ref node.Document.NextItem(arrayItem, 1);
                 }
 
                 return;
@@ -623,7 +632,7 @@ namespace Moon.Mellaren.DocModel
                         TypeArgs = objTypeArgs,
                         RankOrGenericArg = node.Document[refRaw].RankOrGenericArg,
                     };
-                    node.Type = Node.Type.Typed;
+                    node.NodeType = Node.Type.Typed;
                     return;
                 }
 
@@ -646,7 +655,7 @@ namespace Moon.Mellaren.DocModel
 
                 var jsonValue = (JsonParser.Object)nodeObject["value"]!;
 
-                ref var objMeta = ref node.Document[type.TypeDef.GuidRankOrArg];
+                var objMeta = type.TypeDef.Fields;
                 var childNodeIndex = node.Document.AllocateChildren(objMeta.Count, type);
                 node.Child = childNodeIndex;
 
@@ -655,7 +664,7 @@ namespace Moon.Mellaren.DocModel
 
                 for (var idx = 0; idx < objMeta.Count; idx++)
                 {
-                    ref var childType = ref node.Document[type.TypeDef[idx].Type];
+                    ref var childType = ref objMeta[idx].TypeRaw;
                     ref var childTypeDef = ref node.Document[childType.DefinitionRef];
 
                     ref var child = ref node.Document.NextItem(firstChild, idx);
@@ -682,7 +691,7 @@ namespace Moon.Mellaren.DocModel
                 node.RawValue = DeserializeEnumRawValue(type.TypeDef.EnumUnderlyingType, nodeObject);
             }
 
-            node.Type = Node.Type.Typed;
+            node.NodeType = Node.Type.Typed;
             node.TypeReference = type;
         }
 
@@ -794,13 +803,12 @@ namespace Moon.Mellaren.DocModel
 
             sb.Append("\t\"metadata\": {");
             context.Depth += 1;
-            context.Newline().Append("\t\t\"items\": [{");
+            context.Newline().Append("\t\t\"items\": [");
             context.Depth += 2;
 
             for (var itemIdx = 0; itemIdx < context.Document.Metadata.Length; itemIdx++)
             {
-                if (itemIdx > 0)
-                    context.Newline().Append(", {");
+                context.Newline().Append(itemIdx > 0 ? ", {" : "{");
                 context.Newline().Append("\t\t\"name\": ");
                 var setName = context.Document.Metadata[itemIdx].SettablesId;
                 JsonParser.String.Append(sb, setName.Name);
@@ -860,6 +868,8 @@ namespace Moon.Mellaren.DocModel
                 context.Depth += 1;
                 context.Newline();
                 SerializeTypeDefinition(ref context, ref types[idx]);
+                if (context.Output[^1] == ',')
+                    context.Output.Length--;
                 context.Depth -= 1;
 
                 context.Newline().Append('}');
@@ -880,6 +890,13 @@ namespace Moon.Mellaren.DocModel
             sb.Append(type.Kind.ToString());
             sb.Append("\",");
 
+            if (type.Name is { } name)
+            {
+                context.Newline().Append("\t\"name\": { \"full\": ");
+                JsonParser.String.Append(sb, name);
+                sb.Append(" },");
+            }
+
             var unmanagedSerializableObject = type.Kind is TypeDefinitionKind.Unmanaged && type.IsSerializableObject;
             if (type.Kind is not TypeDefinitionKind.Reference)
             {
@@ -888,7 +905,7 @@ namespace Moon.Mellaren.DocModel
                     context.Newline().Append("\t\"remote_type\": {");
                     sb.Append("\"address\": \"");
                     sb.Append($"0x{type.RemoteTypeAddress:X16}");
-                    sb.Append("\",");
+                    sb.Append('"');
                     context.Newline().Append("\t}");
                     sb.Append(",");
                 }
@@ -929,10 +946,9 @@ namespace Moon.Mellaren.DocModel
             if (type.Kind is TypeDefinitionKind.Reference)
             {
                 // Type parameters
-                if (type.TypeArgCount != 0)
                 {
                     var genericParams = new string[type.TypeArgCount];
-                    var end = GenericParamsWriter.Write((Span<string?>)genericParams, type.Name.Span);
+                    var end = GenericParamsWriter.Write((Span<string?>)genericParams, type.Name);
 
                     context.Newline().Append("\t\"type_arguments\": [");
                     context.Depth += 1;
@@ -952,7 +968,7 @@ namespace Moon.Mellaren.DocModel
                 }
 
                 // Partial abstract syntax tree
-                if (type.ElementType is var element)
+                if (type.ElementType is { } element)
                 {
                     context.Newline().Append("\t\"element_type\": ");
 
@@ -960,7 +976,6 @@ namespace Moon.Mellaren.DocModel
                     sb.Append(",");
                 }
 
-                if (type.RankOrGenericArg > 0)
                 {
                     context.Newline().Append("\t\"rank_or_arg\": ");
                     sb.Append(type.RankOrGenericArg);
@@ -1003,13 +1018,13 @@ namespace Moon.Mellaren.DocModel
                 context.Depth += 1;
 
                 var enumMeta = type.EnumMetadata;
-                for (var idx2 = 0; idx2 < enumMeta.Length; idx2++)
+                for (var idx2 = 0; idx2 < enumMeta.Length - 1; idx2++)
                 {
                     if (idx2 > 0)
                         sb.Append(',');
                     context.Newline().Append("\t{ \"size\": ");
                     JsonParser.String.Append(sb, enumMeta[idx2].Size);
-                    sb.Append(", \"value\": ");
+                    sb.Append(", \"raw_value\": ");
 
                     switch (type.EnumUnderlyingType)
                     {
@@ -1026,7 +1041,7 @@ namespace Moon.Mellaren.DocModel
                     }
 
                     sb.Append(", \"name\": \"");
-                    sb.Append(enumMeta[idx2].Name.Span);
+                    sb.Append(enumMeta[idx2].Name);
                     sb.Append("\" }");
                 }
 
@@ -1035,40 +1050,15 @@ namespace Moon.Mellaren.DocModel
                 return;
             }
 
-            if (type.Variants is {} variants)
+            if (type.Kind == TypeDefinitionKind.Variant)
             {
-                context.Newline().Append("\t\"variants\": [{");
-                context.Depth += 1;
-
-                for (var idx = 0; idx < variants.Length; idx++)
-                {
-                    if (idx > 0)
-                        context.Newline().Append("\t}, {");
-
-                    context.Newline().Append("\t\"name\": \"");
-                    sb.Append(variants[idx].Name.Span);
-                    sb.Append("\", ");
-
-                    context.Newline().Append("\t\"type\": ");
-                    JsonParser.String.Append(sb, variants[idx].Guid.ToString());
-                    sb.Append(", ");
-
-                    if (variants[idx].Number is {} num)
-                    {
-                        context.Newline().Append("\t\"number\": ");
-                        sb.Append(num);
-                        sb.Append(",");
-                    }
-                }
-
-                context.Depth -= 1;
-                context.Newline().Append("\t}]");
+                WriteVariants(ref context, ref type);
                 return;
             }
 
-            if (type.Records is {} records)
+            if (type.Kind == TypeDefinitionKind.Record)
                 WriteRecords(ref context, ref type);
-            else if (type.Fields is {} fields)
+            else if (type.Fields.Count > 0)
                 WriteFields(ref context, ref type);
         }
 
@@ -1165,7 +1155,7 @@ namespace Moon.Mellaren.DocModel
 
             if (typeDef.RankOrGenericArg is > 0)
             {
-                WriteFriendlyTypeReference(document, output, document[typeDef.RankOrGenericArg ]);
+                WriteFriendlyTypeReference(document, output, typeDef.ElementType.GetValueOrDefault());
                 return;
             }
 
@@ -1198,7 +1188,7 @@ namespace Moon.Mellaren.DocModel
             context.Newline().Append("\t\"records\": [{");
             context.Depth += 1;
 
-            var records = context.Document[type.Records];
+            var records = type.Records;
             for (var idx = 0; idx < records.Count; idx++)
             {
                 if (idx > 0)
@@ -1209,13 +1199,11 @@ namespace Moon.Mellaren.DocModel
                 sb.Append(',');
 
                 context.Newline().Append("\t\"name\": \"");
-                sb.Append(records[idx].Name.Span);
+                sb.Append(records[idx].FieldName);
                 sb.Append("\",");
 
                 context.Newline().Append("\t\"type\": ");
-                WriteTypeReference(ref context, records[idx].Type);
-
-                sb.Append(',');
+                WriteTypeReference(ref context, records[idx].FieldTypeRaw);
             }
 
             context.Depth -= 1;
@@ -1229,7 +1217,7 @@ namespace Moon.Mellaren.DocModel
             context.Newline().Append("\t\"fields\": [{");
             context.Depth += 1;
 
-            var fields = context.Document[type.Fields];
+            var fields = type.Fields;
             for (var idx = 0; idx < fields.Count; idx++)
             {
                 if (idx > 0)
@@ -1244,13 +1232,11 @@ namespace Moon.Mellaren.DocModel
                 sb.Append(',');
 
                 context.Newline().Append("\t\"name\": \"");
-                sb.Append(fields[idx].Name.Span);
+                sb.Append(fields[idx].Name);
                 sb.Append("\",");
 
                 context.Newline().Append("\t\"type\": ");
-                WriteTypeReference(ref context, fields[idx].Type);
-
-                sb.Append(',');
+                WriteTypeReference(ref context, fields[idx].TypeRaw);
             }
 
             context.Depth -= 1;
@@ -1260,7 +1246,7 @@ namespace Moon.Mellaren.DocModel
         static void WriteVariants(ref SContext context, ref TypeDefinition type)
         {
             var sb = context.Output;
-            var variants = context.Document[type.Variants];
+            var variants = type.Variants;
 
             context.Newline().Append("\t\"variants\": [{");
             context.Depth += 1;
@@ -1271,8 +1257,8 @@ namespace Moon.Mellaren.DocModel
                     context.Newline().Append("\t}, {");
 
                 context.Newline().Append("\t\"name\": \"");
-                sb.Append(variants[idx].Name.Span);
-                sb.Append("\",");
+                sb.Append(variants[idx].Name);
+                sb.Append('"');
             }
 
             context.Depth -= 1;
@@ -1290,6 +1276,8 @@ namespace Moon.Mellaren.DocModel
             context.Depth += 1;
             if (context.Document.RootIndex is { } index)
                 SerializeNode(ref context, ref context.Document[index]);
+            else
+                sb.Append("null");
             context.Depth -= 1;
 
             sb.Append(",");
@@ -1302,10 +1290,10 @@ namespace Moon.Mellaren.DocModel
         {
             var sb = context.Output;
             sb.Append("{\"type\":\"");
-            sb.Append(node.Type.ToString());
+            sb.Append(node.NodeType.ToString());
             sb.Append('"');
 
-            switch (node.Type)
+            switch (node.NodeType)
             {
                 case Node.Type.Value:
                 case Node.Type.Sequence:
@@ -1355,26 +1343,26 @@ namespace Moon.Mellaren.DocModel
             sb.Append(",\"value\":");
             context.Depth += 1;
 
-            if (node.Type == Node.Type.Map)
+            if (node.NodeType == Node.Type.Map)
                 sb.Append("{}");
             else
                 sb.Append("[]");
 
             context.Depth -= 1;
 
-            if (node.Type == Node.Type.Map)
+            if (node.NodeType == Node.Type.Map)
             {
-                var mapChildren = context.Document.NavigateNodeInternal(node.Child, n => n.Next.Index, n => n.Index.IsValid);
+                var mapChildren = context.Document.NavigateNodeInternal(node.Child, n => n.Next.Index, n => !n.Location.IsEmpty);
                 var totalCount = 0;
                 foreach (var item in mapChildren)
                     totalCount++;
 
-                if (totalCount / 2 != node.Children)
-                    Debug.LogWarning($"Map node at {node.Location.Index} has invalid child count {node.Children}, should be {totalCount}");
+                if (totalCount / 2 != node.ChildCount)
+                    Debug.LogWarning($"Map node at {node.Location.Index} has invalid child count {node.ChildCount}, should be {totalCount}");
             }
             else
             {
-                var arrayChildren = context.Document.NavigateNodeInternal(node.Child, n => n.Next.Index, n => n.Index.IsValid);
+                var arrayChildren = context.Document.NavigateNodeInternal(node.Child, n => n.Next.Index, n => !n.Location.IsEmpty);
                 using var enumerator = arrayChildren.GetEnumerator();
                 if (!enumerator.MoveNext())
                 {
@@ -1425,7 +1413,7 @@ namespace Moon.Mellaren.DocModel
                 if (nodeTypeDef.IsSerializableObject && baseType is not null)
                 {
                     sb.Append(", \"base_type\": ");
-                    WriteTypeReference(ref context, baseType);
+                    WriteTypeReference(ref context, baseType.Value);
                 }
 
                 if (nodeTypeDef.Kind is TypeDefinitionKind.Reference)
@@ -1536,7 +1524,7 @@ namespace Moon.Mellaren.DocModel
             sb.Append("[");
             context.Depth += 1;
 
-            var children = context.Document.NavigateNodeInternal(node.Child, n => n.Next.Index, n => n.Index.IsValid);
+            var children = context.Document.NavigateNodeInternal(node.Child, n => n.Next.Index, n => !n.Location.IsEmpty);
 
             using var enumerator = children.GetEnumerator();
             if (!enumerator.MoveNext())
