@@ -51,10 +51,16 @@ public class DocumentTests
         record.Fields.AddLast(ref element);
         record.Fields.AddFirst(ref hp);
 
-        Assert.Equal(2, document.Types.Count);
+        ref var tuple = ref document.UpdateOrCreateTypeDefinition(s_class);
+        tuple.Kind = TypeDefinitionKind.Record;
+        tuple.Records.AddLast(ref document.AddRecord(RecordDefinitionKind.Field, hp.TypeRaw, default, "Left"));
+        tuple.Records.AddLast(ref document.AddRecord(RecordDefinitionKind.Field, hp.TypeRaw, default, "Right"));
+
+        Assert.Equal(3, document.Types.Count);
         Assert.True(document.Types.Contains(s_enum));
-        Assert.False(document.Types.Contains(s_class));
+        Assert.False(document.Types.Contains(Guid.Empty));
         Assert.True(document.Types.TryLookup(s_record, out var recordRef));
+        Assert.Contains(recordRef, document.Types);
         ref var found = ref recordRef.TypeDef;
         Assert.Equal(TypeDefinitionKind.Value, found.Kind);
         Assert.Equal(new[] { "Hp", "Element" }, Array.ConvertAll(found.Fields.ToArray(), f => document[f.ToIndex(document)].Name));
@@ -67,6 +73,8 @@ public class DocumentTests
         Assert.Equal(TypeDefinitionKind.Enum, elementField.TypeRaw.TypeDef.Kind);
         Assert.Equal("Fire", elementField.TypeRaw.TypeDef.EnumMetadata![0].Name);
         Assert.Null(found.Fields.GetByName("Mp"));
+        Assert.Equal(1, tuple.Records.GetByName("Right")!.Value.Item1);
+        Assert.Contains("\"name\": \"Right\",\n\t\t\t\t\"type\": { \"wk\": \"Int32\"", document.ToJson());
 
         found.Fields.Remove(ref hp);
         Assert.Equal(1, found.Fields.Count);
@@ -129,6 +137,7 @@ public class DocumentTests
     {
         var document = new Document();
         Assert.Equal(0, Document.LoadJson(document.ToJson()).Types.Count);
+        System.Text.Json.JsonDocument.Parse(document.ToJson(TextSerializationOptions.Content));
 
         document.UpdateOrCreateTypeDefinition(s_class).Kind = TypeDefinitionKind.Reference;
         var reloaded = Document.LoadJson(document.ToJson());
