@@ -124,7 +124,6 @@ namespace Moon.Tools
                     m_members.Add(new(property.Name, Create(property.Value)));
             }
 
-            public int Count => m_members.Count;
             public Slot this[int index] => m_members[index].Value;
             public Slot? this[string key] => TryGetValue(key, out var value) ? value : null;
 

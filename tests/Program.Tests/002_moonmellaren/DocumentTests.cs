@@ -139,6 +139,9 @@ public class DocumentTests
         Assert.Equal(0, Document.LoadJson(document.ToJson()).Types.Count);
         System.Text.Json.JsonDocument.Parse(document.ToJson(TextSerializationOptions.Content));
 
+        var scanned = Document.LoadJson($"{{ \"metadata\": {{ \"items\": [] }}, \"type_definitions\": [ {{ \"uuid\": \"{s_enum}\" }} ] }}");
+        Assert.True(Document.LoadJson(scanned.ToJson()).Types.Contains(s_enum));
+
         document.UpdateOrCreateTypeDefinition(s_class).Kind = TypeDefinitionKind.Reference;
         var reloaded = Document.LoadJson(document.ToJson());
         Assert.True(reloaded.Types.TryLookup(s_class, out var classRef));

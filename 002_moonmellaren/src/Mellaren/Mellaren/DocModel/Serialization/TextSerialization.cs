@@ -885,6 +885,8 @@ namespace Moon.Mellaren.DocModel
             sb.Append("\t\"uuid\": ");
             JsonParser.String.Append(sb, type.Uuid.ToString());
             sb.Append(",");
+            if (type.Kind == default) // known by its uuid only, as DeserializeTypeDefinitionScan reads it
+                return;
             context.Newline().Append("\t\"kind\": ");
             sb.Append('"');
             sb.Append(type.Kind.ToString());
