@@ -55,6 +55,7 @@ internal static class Program
         var stateBytes = MessagePack.MessagePackSerializer.Serialize(state, resolver);
         var stateBack = MessagePack.MessagePackSerializer.Deserialize<Quantum.WorldState>(stateBytes, resolver);
         Console.WriteLine($"Q1 WorldState: {BitConverter.ToString(stateBytes)} -> label {stateBack.Label.Name}, visible {string.Join(",", stateBack.VisibleLayers)}");
+        MellarenJsonText();
         return 0;
     }
 
@@ -78,6 +79,18 @@ internal static class Program
             (ms, response) => Console.WriteLine($"B3 {response.RequestMessage.Method} {response.RequestMessage.RequestUri} -> {(int)response.StatusCode} in {ms} ms"));
         client.SendAsync(new HttpRequestMessage(HttpMethod.Get, url + "realms")).Wait();
         serve.Wait();
+    }
+
+    // M3/M4: loads a small Mellaren JSON text into a Document, looks a type up and writes the document back.
+    private static void MellarenJsonText()
+    {
+        const string text = "{ \"metadata\": { \"items\": [] }, \"type_definitions\": [ { \"uuid\": \"6b1f0a43-2f1c-4c57-9b8e-0b0f8f6f1a10\", "
+            + "\"kind\": \"Value\", \"name\": { \"full\": \"Stats\" }, \"remote_type\": { \"address\": \"0x10\" }, "
+            + "\"fields\": [ { \"offset\": 0, \"flags\": null, \"name\": \"Hp\", \"type\": { \"wk\": \"Int32\", \"args\": 0 } } ] } ] }";
+        var document = Moon.Mellaren.DocModel.Document.LoadJson(text);
+        var found = document.Types.TryLookup(Guid.Parse("6b1f0a43-2f1c-4c57-9b8e-0b0f8f6f1a10"), out _);
+        Console.WriteLine($"M4 load JSON text: {document.Types.Count} type, Stats found: {found}; written back:");
+        Console.WriteLine(document.ToJson());
     }
 
     // Walks any JSON value: an unknown key comes back from TryGetSlot (KeyNotFoundBehavior.Return), then is read as a known key.
