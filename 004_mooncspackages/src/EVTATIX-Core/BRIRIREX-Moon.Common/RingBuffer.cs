@@ -244,13 +244,14 @@ namespace Moon.Collections
                     return false;
 
                 --m_end;
+                ++m_next;
                 return true;
             }
 
             /// <summary>
             /// Get next element in sequential order.
             /// </summary>
-            public T Current => m_ringBuffer.Values[m_next++ & m_ringBuffer.Mask];
+            public T Current => m_ringBuffer.Values[(m_next - 1) & m_ringBuffer.Mask];
 
             object IEnumerator.Current => Current;
 

@@ -236,6 +236,27 @@ namespace Moon.Collections {
         }
 
         /// <summary>
+        /// Add a value to the storage, reusing a freed handle if there is one.
+        /// </summary>
+        /// <param name="value">The value to add.</param>
+        /// <returns>The handle of the added value.</returns>
+        public DenseStorageHandle Add(T value) {
+            if (m_count == m_entryIdentifiers.Length)
+                Grow();
+
+            int identifier = m_freeHandle;
+            if (identifier > 0)
+                m_freeHandle = -m_entryIdentifiers[m_count];
+            else
+                identifier = m_count + 1;
+
+            m_entryIdentifiers[m_count] = identifier;
+            m_entryValues[m_count] = value;
+            m_handles[identifier] = m_count++;
+            return new DenseStorageHandle(identifier);
+        }
+
+        /// <summary>
         /// Free an element identified by the handle from the storage.
         /// </summary>
         /// <param name="handle"></param>
@@ -262,6 +283,7 @@ namespace Moon.Collections {
 
                     m_entryIdentifiers[lastElementIndex] = -m_freeHandle;
                     m_entryValues[lastElementIndex] = default;
+                    m_handles[handle.Identifier] = -1;
                     m_freeHandle = handle.Identifier;
 
                     Assert(m_entryIdentifiers[valueIndex] == lastElementIdentifier);
@@ -281,6 +303,7 @@ namespace Moon.Collections {
 
             Array.Resize(ref m_entryIdentifiers, newSize);
             Array.Resize(ref m_entryValues, newSize);
+            Array.Resize(ref m_handles, newSize + 1);
         }
 
         /// <summary>

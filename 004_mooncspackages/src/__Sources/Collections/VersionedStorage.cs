@@ -60,6 +60,29 @@ public sealed class VersionedStorage<T>
 		}
 	}
 
+	public VersionedStorageHandle Add(T value)
+	{
+		if (m_count == m_entryIdentifiers.Length)
+		{
+			Grow();
+		}
+
+		// Take a handle from the freelist and put the value at the end of the dense entries:
+		var indexHandle = m_freeHandle;
+		m_freeHandle = m_handles[indexHandle];
+
+		m_handles[indexHandle] = m_count;
+		m_entryIdentifiers[m_count] = indexHandle;
+		m_entryValues[m_count] = value;
+		m_count++;
+
+		return new VersionedStorageHandle
+		{
+			Index = indexHandle,
+			Version = m_handleVersions[indexHandle],
+		};
+	}
+
 	public void Free(VersionedStorageHandle handle)
 	{
 		var success = TryFree(handle);

@@ -15,7 +15,7 @@ namespace Moon.Threading
         /// </summary>
         public AutoLockGuard Lock()
         {
-            return new AutoLockGuard(ValueBypassLock);
+            return new AutoLockGuard(this);
         }
 
         /// <summary>
@@ -23,8 +23,9 @@ namespace Moon.Threading
         /// </summary>
         public AutoLockGuard Lock(out T value)
         {
+            var guard = new AutoLockGuard(this);
             value = ValueBypassLock;
-            return new AutoLockGuard(value);
+            return guard;
         }
     }
 
@@ -39,10 +40,12 @@ namespace Moon.Threading
         public AutoLockGuard(object objectToLock)
         {
             m_objectToUnlock = objectToLock;
+            Monitor.Enter(objectToLock);
         }
         
         public void Dispose()
         {
+            Monitor.Exit(m_objectToUnlock);
         }
     }
     #pragma warning restore
@@ -51,12 +54,14 @@ namespace Moon.Threading
     {
         public static void Enqueue<T>(this AutoLock<Queue<T>> queue, T value)
         {
+            using (queue.Lock(out var items))
+                items.Enqueue(value);
         }
 
         public static bool TryDequeue<T>(this AutoLock<Queue<T>> queue, out T value)
         {
-            value = default;
-            return false;
+            using (queue.Lock(out var items))
+                return items.TryDequeue(out value);
         }
     }
 }
