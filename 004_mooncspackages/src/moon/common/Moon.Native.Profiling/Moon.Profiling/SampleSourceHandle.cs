@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace Moon.Profiling {
   public readonly partial struct SampleSourceHandle : IEquatable<SampleSourceHandle>, IComparable<SampleSourceHandle> {
@@ -337,6 +338,62 @@ namespace Moon.Profiling {
 
     static Dictionary<string, int>                 s_nameToIndex;
     static string[]                                s_names;
+
+    // Each source is named after its Index_* constant, except where its handle property names it otherwise (SampleSourceHandle.2.cs).
+    static SampleSourceHandle() {
+      s_names = new string[TotalCount];
+      foreach (var field in typeof(SampleSourceHandle).GetFields(BindingFlags.Public | BindingFlags.Static))
+        if (field.IsLiteral && field.Name.StartsWith("Index_"))
+          s_names[(Int32)field.GetRawConstantValue()] = field.Name.Substring("Index_".Length);
+      s_names[Index_BloodSpawnerUpdate] = "BloodSpawner::Update";
+      s_names[Index_BloodSpillSpawnerUpdate] = "BloodSpillSpawner::Update";
+      s_names[Index_RiggedParticlesUpdate] = "RiggedParticles_Update";
+      s_names[Index_ClothSimulationTotal] = "ClothSimulation_Total";
+      s_names[Index_MoonClothForceFields] = "MoonCloth_ForceFields";
+      s_names[Index_Stat_WwisePositionSyncTasks] = "WwisePositionSync.Tasks";
+      s_names[Index_QuantumThreadLock] = "QuantumThread->Lock()";
+      s_names[Index_AudioManager_SpacialRoomUpdate] = "AudioManager.SpacialRoomUpdate";
+      s_names[Index_AudioManager_SoundHostUpdate] = "AudioManager.SoundHostUpdate";
+      s_names[Index_HumanoidViewAvatar_BoneIterator] = "HumanoidViewAvatar.BoneIterator";
+      s_names[Index_HandleTelemetryUpdate] = "HandleTelemetry_Update";
+      s_names[Index_NpcInstances] = "NPC Instances";
+      s_names[Index_GibSystems] = "GibSystem";
+      s_names[Index_FluxySolverUpdate] = "FluxySolver_Update";
+      s_names[Index_PreCullPass_ActiveRenderers] = "PreCullPass::ActiveRenderers";
+      s_names[Index_PreCullPass_TotalRenderers] = "PreCullPass::TotalRenderers";
+      s_names[Index_PreCullPass_ActiveClusters] = "PreCullPass::ActiveClusters";
+      s_names[Index_PreCullPass_TotalClusters] = "PreCullPass::TotalClusters";
+      s_names[Index_PreCullPass_ActiveScenes] = "PreCullPass::ActiveScenes";
+      s_names[Index_PreCullPass_TotalScenes] = "PreCullPass::TotalScenes";
+      s_names[Index_TotalTimeslicingBudgetUsed] = "Timeslicing::TotalBudgetUsed";
+      s_names[Index_Timeslicing_UnityPreload] = "Timeslicing::UnityPreload";
+      s_names[Index_Timeslicing_ViewInstantiation] = "Timeslicing::ViewInstantiation";
+      s_names[Index_Timeslicing_ViewDestruction] = "Timeslicing::ViewDestruction";
+      s_names[Index_Timeslicing_ViewBinding] = "Timeslicing::ViewBinding";
+      s_names[Index_Timeslicing_UnloadScene] = "Timeslicing::UnloadScene";
+      s_names[Index_Timeslicing_CinematicCastPreload] = "Timeslicing::CinematicCastPreload";
+      s_names[Index_Timeslicing_Enable] = "Timeslicing::Enable";
+      s_names[Index_Timeslicing_GC] = "Timeslicing::GC";
+      s_names[Index_Timeslicing_AsyncInstantiationAwake] = "Timeslicing::AsyncInstantiationAwake";
+      s_names[Index_InstantiationPooled] = "Instantiation(pooled)";
+      s_names[Index_InstantiationUnpooled] = "Instantiation(unpooled)";
+      s_names[Index_InstantiationUnpooledIntentional] = "Instantiation(unpooled) - intentional";
+      s_names[Index_DestructionPooled] = "Destruction(pooled)";
+      s_names[Index_DestructionUnpooled] = "Destruction(unpooled)";
+      s_names[Index_PoolingSystem_Activate] = "PoolingSystem_ActivateSpawnedInstances";
+      s_names[Index_CharacterView_OnDied] = "CharacterView.OnDied";
+      s_names[Index_GibSystem_GibBone] = "GibSystem.GibBone";
+      s_names[Index_DisabledSceneLoadingProcessor] = "Disabled_SceneLoadingProcessor";
+      s_names[Index_BatchedShaderApi_Execute] = "BatchedShaderApi.Execute";
+      s_names[Index_BatchedShaderApi_Customization] = "BatchedShaderApi.Customization";
+      s_names[Index_MoonAnimator_OnPrepare] = "MoonAnimator.OnPrepare";
+      s_names[Index_MoonAnimator_OnPostPrepare] = "MoonAnimator.OnPostPrepare";
+      s_names[Index_MoonAnimator_OnProcessEvents] = "MoonAnimator.OnProcessEvents";
+      s_names[Index_DecalManager_KillNotVisibleOrOldest] = "DecalManager_KillNotVisbleOrOldest";
+      s_nameToIndex = new Dictionary<string, int>(TotalCount);
+      for (var i = 0; i < TotalCount; i++)
+        s_nameToIndex[s_names[i]] = i;
+    }
 
     SampleSourceHandle(UInt32 index) {
       Index = (Int32)index;

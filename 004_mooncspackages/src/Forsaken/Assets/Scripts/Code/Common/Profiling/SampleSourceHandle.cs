@@ -4,78 +4,78 @@ namespace Moon.Profiling
 {
     public readonly partial struct SampleSourceHandle : IEquatable<SampleSourceHandle>, IComparable<SampleSourceHandle>
     {
-        public static SampleSourceHandle SynchronizeStaticEntitiesVtQ { get; }
-        public static SampleSourceHandle UnloadSceneTimesliced { get; }
-        public static SampleSourceHandle UpdateStreamingGraph { get; }
-        public static SampleSourceHandle UpdateWorldStreaming { get; }
-        public static SampleSourceHandle DestructibleViewUpdate { get; }
-        public static SampleSourceHandle LocalPhysicObjectsUpdate { get; }
-        public static SampleSourceHandle LocalPhysicGroupUpdate { get; }
-        public static SampleSourceHandle ViewSidePickupOrbsUpdate { get; }
-        public static SampleSourceHandle DebrisUpdate { get; }
-        public static SampleSourceHandle FarmableResourceViewUpdate { get; }
-        public static SampleSourceHandle CuttableTreeViewUpdate { get; }
-        public static SampleSourceHandle StaticPickupViewUpdate { get; }
-        public static SampleSourceHandle TriggerZoneViewUpdate { get; }
-        public static SampleSourceHandle LadderViewUpdate { get; }
-        public static SampleSourceHandle BonfireViewUpdate { get; }
-        public static SampleSourceHandle MovingPlatformViewUpdate { get; }
-        public static SampleSourceHandle GeneralInteractableViewUpdate { get; }
-        public static SampleSourceHandle ContainerViewUpdate { get; }
-        public static SampleSourceHandle CinematicSetupViewUpdate { get; }
-        public static SampleSourceHandle PlayerControllerViewUpdate { get; }
-        public static SampleSourceHandle CharacterViewUpdate { get; }
-        public static SampleSourceHandle NpcInstanceViewUpdate { get; }
-        public static SampleSourceHandle AimDataViewUpdate { get; }
-        public static SampleSourceHandle PairedActionViewUpdate { get; }
-        public static SampleSourceHandle StaticAnimatedEntityViewUpdate { get; }
-        public static SampleSourceHandle TimelineEntityViewUpdate { get; }
-        public static SampleSourceHandle CinematicVisibilityUpdate { get; }
-        public static SampleSourceHandle DroppedItemBagViewUpdate { get; }
-        public static SampleSourceHandle HouseItemViewUpdate { get; }
-        public static SampleSourceHandle ProjectileViewUpdate { get; }
-        public static SampleSourceHandle ChainedMagicCascadeViewUpdate { get; }
-        public static SampleSourceHandle DamageTotemEntityViewUpdate { get; }
-        public static SampleSourceHandle ExplosiveTrapViewUpdate { get; }
-        public static SampleSourceHandle GenericMagicCascadeViewUpdate { get; }
-        public static SampleSourceHandle LinearShockwaveViewUpdate { get; }
-        public static SampleSourceHandle SimplifiedStartLoopEndEntityViewUpdate { get; }
-        public static SampleSourceHandle PickupViewUpdate { get; }
-        public static SampleSourceHandle ObjectFaderSystemUpdate { get; }
-        public static SampleSourceHandle DitheredTransparencyAnimatorSystemUpdate { get; }
-        public static SampleSourceHandle PlayerCameraMeshTrailManagerUpdate { get; }
-        public static SampleSourceHandle RevisedInputManualPollerUpdate { get; }
-        public static SampleSourceHandle CoreUpdate { get; }
-        public static SampleSourceHandle ParticlesKillboxManagerUpdate { get; }
-        public static SampleSourceHandle ForsakenStandaloneInputModuleProcess { get; }
-        public static SampleSourceHandle PlayerControllerViewLateUpdate { get; }
-        public static SampleSourceHandle StatusEffectsHUD { get; }
-        public static SampleSourceHandle ZoneSystemPositionPass { get; }
-        public static SampleSourceHandle ZoneSystemUpdatePass { get; }
-        public static SampleSourceHandle WriteCameraInfoSharingWithQuantum { get; }
-        public static SampleSourceHandle ReadCameraInfoSharingWithQuantum { get; }
-        public static SampleSourceHandle GameStateMachine_Update { get; }
-        public static SampleSourceHandle EntityStatsView { get; }
-        public static SampleSourceHandle DelayedFillImage { get; }
-        public static SampleSourceHandle CharacterBloodAmount { get; }
-        public static SampleSourceHandle Birds { get; }
-        public static SampleSourceHandle FluxyContainers { get; }
-        public static SampleSourceHandle FluxyTargets { get; }
-        public static SampleSourceHandle SplineComputer { get; }
-        public static SampleSourceHandle SplineUser { get; }
-        public static SampleSourceHandle SolverManager { get; }
-        public static SampleSourceHandle Fluids { get; }
-        public static SampleSourceHandle CritterSpawnPoints { get; }
-        public static SampleSourceHandle HintZoneViews { get; }
-        public static SampleSourceHandle TutorialZones { get; }
-        public static SampleSourceHandle WeaponEnchantmentEffects { get; }
-        public static SampleSourceHandle WeaponEnchantments { get; }
-        public static SampleSourceHandle CharacterAffixViews { get; }
-        public static SampleSourceHandle CharacterViewEffectsUpdate { get; }
-        public static SampleSourceHandle CharacterViewEffectsLateUpdate { get; }
-        public static SampleSourceHandle CharacterReactiveForcesUpdate { get; }
-        public static SampleSourceHandle ActivateViewBasedOnCondition { get; }
-        public static SampleSourceHandle ParameterZones { get; }
-        public static SampleSourceHandle ApplyForces { get; }
+        public static SampleSourceHandle SynchronizeStaticEntitiesVtQ { get; } = new SampleSourceHandle((uint)Index_SynchronizeStaticEntitiesVtQ);
+        public static SampleSourceHandle UnloadSceneTimesliced { get; } = new SampleSourceHandle((uint)Index_UnloadSceneTimesliced);
+        public static SampleSourceHandle UpdateStreamingGraph { get; } = new SampleSourceHandle((uint)Index_UpdateStreamingGraph);
+        public static SampleSourceHandle UpdateWorldStreaming { get; } = new SampleSourceHandle((uint)Index_UpdateWorldStreaming);
+        public static SampleSourceHandle DestructibleViewUpdate { get; } = new SampleSourceHandle((uint)Index_DestructibleViewUpdate);
+        public static SampleSourceHandle LocalPhysicObjectsUpdate { get; } = new SampleSourceHandle((uint)Index_LocalPhysicObjectsUpdate);
+        public static SampleSourceHandle LocalPhysicGroupUpdate { get; } = new SampleSourceHandle((uint)Index_LocalPhysicGroupUpdate);
+        public static SampleSourceHandle ViewSidePickupOrbsUpdate { get; } = new SampleSourceHandle((uint)Index_ViewSidePickupOrbsUpdate);
+        public static SampleSourceHandle DebrisUpdate { get; } = new SampleSourceHandle((uint)Index_DebrisUpdate);
+        public static SampleSourceHandle FarmableResourceViewUpdate { get; } = new SampleSourceHandle((uint)Index_FarmableResourceViewUpdate);
+        public static SampleSourceHandle CuttableTreeViewUpdate { get; } = new SampleSourceHandle((uint)Index_CuttableTreeViewUpdate);
+        public static SampleSourceHandle StaticPickupViewUpdate { get; } = new SampleSourceHandle((uint)Index_StaticPickupViewUpdate);
+        public static SampleSourceHandle TriggerZoneViewUpdate { get; } = new SampleSourceHandle((uint)Index_TriggerZoneViewUpdate);
+        public static SampleSourceHandle LadderViewUpdate { get; } = new SampleSourceHandle((uint)Index_LadderViewUpdate);
+        public static SampleSourceHandle BonfireViewUpdate { get; } = new SampleSourceHandle((uint)Index_BonfireViewUpdate);
+        public static SampleSourceHandle MovingPlatformViewUpdate { get; } = new SampleSourceHandle((uint)Index_MovingPlatformViewUpdate);
+        public static SampleSourceHandle GeneralInteractableViewUpdate { get; } = new SampleSourceHandle((uint)Index_GeneralInteractableViewUpdate);
+        public static SampleSourceHandle ContainerViewUpdate { get; } = new SampleSourceHandle((uint)Index_ContainerViewUpdate);
+        public static SampleSourceHandle CinematicSetupViewUpdate { get; } = new SampleSourceHandle((uint)Index_CinematicSetupViewUpdate);
+        public static SampleSourceHandle PlayerControllerViewUpdate { get; } = new SampleSourceHandle((uint)Index_PlayerControllerViewUpdate);
+        public static SampleSourceHandle CharacterViewUpdate { get; } = new SampleSourceHandle((uint)Index_CharacterViewUpdate);
+        public static SampleSourceHandle NpcInstanceViewUpdate { get; } = new SampleSourceHandle((uint)Index_NpcInstanceViewUpdate);
+        public static SampleSourceHandle AimDataViewUpdate { get; } = new SampleSourceHandle((uint)Index_AimDataViewUpdate);
+        public static SampleSourceHandle PairedActionViewUpdate { get; } = new SampleSourceHandle((uint)Index_PairedActionViewUpdate);
+        public static SampleSourceHandle StaticAnimatedEntityViewUpdate { get; } = new SampleSourceHandle((uint)Index_StaticAnimatedEntityViewUpdate);
+        public static SampleSourceHandle TimelineEntityViewUpdate { get; } = new SampleSourceHandle((uint)Index_TimelineEntityViewUpdate);
+        public static SampleSourceHandle CinematicVisibilityUpdate { get; } = new SampleSourceHandle((uint)Index_CinematicVisibilityUpdate);
+        public static SampleSourceHandle DroppedItemBagViewUpdate { get; } = new SampleSourceHandle((uint)Index_DroppedItemBagViewUpdate);
+        public static SampleSourceHandle HouseItemViewUpdate { get; } = new SampleSourceHandle((uint)Index_HouseItemViewUpdate);
+        public static SampleSourceHandle ProjectileViewUpdate { get; } = new SampleSourceHandle((uint)Index_ProjectileViewUpdate);
+        public static SampleSourceHandle ChainedMagicCascadeViewUpdate { get; } = new SampleSourceHandle((uint)Index_ChainedMagicCascadeViewUpdate);
+        public static SampleSourceHandle DamageTotemEntityViewUpdate { get; } = new SampleSourceHandle((uint)Index_DamageTotemEntityViewUpdate);
+        public static SampleSourceHandle ExplosiveTrapViewUpdate { get; } = new SampleSourceHandle((uint)Index_ExplosiveTrapViewUpdate);
+        public static SampleSourceHandle GenericMagicCascadeViewUpdate { get; } = new SampleSourceHandle((uint)Index_GenericMagicCascadeViewUpdate);
+        public static SampleSourceHandle LinearShockwaveViewUpdate { get; } = new SampleSourceHandle((uint)Index_LinearShockwaveViewUpdate);
+        public static SampleSourceHandle SimplifiedStartLoopEndEntityViewUpdate { get; } = new SampleSourceHandle((uint)Index_SimplifiedStartLoopEndEntityViewUpdate);
+        public static SampleSourceHandle PickupViewUpdate { get; } = new SampleSourceHandle((uint)Index_PickupViewUpdate);
+        public static SampleSourceHandle ObjectFaderSystemUpdate { get; } = new SampleSourceHandle((uint)Index_ObjectFaderSystemUpdate);
+        public static SampleSourceHandle DitheredTransparencyAnimatorSystemUpdate { get; } = new SampleSourceHandle((uint)Index_DitheredTransparencyAnimatorSystemUpdate);
+        public static SampleSourceHandle PlayerCameraMeshTrailManagerUpdate { get; } = new SampleSourceHandle((uint)Index_PlayerCameraMeshTrailManagerUpdate);
+        public static SampleSourceHandle RevisedInputManualPollerUpdate { get; } = new SampleSourceHandle((uint)Index_RevisedInputManualPollerUpdate);
+        public static SampleSourceHandle CoreUpdate { get; } = new SampleSourceHandle((uint)Index_CoreUpdate);
+        public static SampleSourceHandle ParticlesKillboxManagerUpdate { get; } = new SampleSourceHandle((uint)Index_ParticlesKillboxManagerUpdate);
+        public static SampleSourceHandle ForsakenStandaloneInputModuleProcess { get; } = new SampleSourceHandle((uint)Index_ForsakenStandaloneInputModuleProcess);
+        public static SampleSourceHandle PlayerControllerViewLateUpdate { get; } = new SampleSourceHandle((uint)Index_PlayerControllerViewLateUpdate);
+        public static SampleSourceHandle StatusEffectsHUD { get; } = new SampleSourceHandle((uint)Index_StatusEffectsHUD);
+        public static SampleSourceHandle ZoneSystemPositionPass { get; } = new SampleSourceHandle((uint)Index_ZoneSystemPositionPass);
+        public static SampleSourceHandle ZoneSystemUpdatePass { get; } = new SampleSourceHandle((uint)Index_ZoneSystemUpdatePass);
+        public static SampleSourceHandle WriteCameraInfoSharingWithQuantum { get; } = new SampleSourceHandle((uint)Index_WriteCameraInfoSharingWithQuantum);
+        public static SampleSourceHandle ReadCameraInfoSharingWithQuantum { get; } = new SampleSourceHandle((uint)Index_ReadCameraInfoSharingWithQuantum);
+        public static SampleSourceHandle GameStateMachine_Update { get; } = new SampleSourceHandle((uint)Index_GameStateMachine_Update);
+        public static SampleSourceHandle EntityStatsView { get; } = new SampleSourceHandle((uint)Index_EntityStatsView);
+        public static SampleSourceHandle DelayedFillImage { get; } = new SampleSourceHandle((uint)Index_DelayedFillImage);
+        public static SampleSourceHandle CharacterBloodAmount { get; } = new SampleSourceHandle((uint)Index_CharacterBloodAmount);
+        public static SampleSourceHandle Birds { get; } = new SampleSourceHandle((uint)Index_Birds);
+        public static SampleSourceHandle FluxyContainers { get; } = new SampleSourceHandle((uint)Index_FluxyContainers);
+        public static SampleSourceHandle FluxyTargets { get; } = new SampleSourceHandle((uint)Index_FluxyTargets);
+        public static SampleSourceHandle SplineComputer { get; } = new SampleSourceHandle((uint)Index_SplineComputer);
+        public static SampleSourceHandle SplineUser { get; } = new SampleSourceHandle((uint)Index_SplineUser);
+        public static SampleSourceHandle SolverManager { get; } = new SampleSourceHandle((uint)Index_SolverManager);
+        public static SampleSourceHandle Fluids { get; } = new SampleSourceHandle((uint)Index_Fluids);
+        public static SampleSourceHandle CritterSpawnPoints { get; } = new SampleSourceHandle((uint)Index_CritterSpawnPoints);
+        public static SampleSourceHandle HintZoneViews { get; } = new SampleSourceHandle((uint)Index_HintZoneViews);
+        public static SampleSourceHandle TutorialZones { get; } = new SampleSourceHandle((uint)Index_TutorialZones);
+        public static SampleSourceHandle WeaponEnchantmentEffects { get; } = new SampleSourceHandle((uint)Index_WeaponEnchantmentEffects);
+        public static SampleSourceHandle WeaponEnchantments { get; } = new SampleSourceHandle((uint)Index_WeaponEnchantments);
+        public static SampleSourceHandle CharacterAffixViews { get; } = new SampleSourceHandle((uint)Index_CharacterAffixViews);
+        public static SampleSourceHandle CharacterViewEffectsUpdate { get; } = new SampleSourceHandle((uint)Index_CharacterViewEffectsUpdate);
+        public static SampleSourceHandle CharacterViewEffectsLateUpdate { get; } = new SampleSourceHandle((uint)Index_CharacterViewEffectsLateUpdate);
+        public static SampleSourceHandle CharacterReactiveForcesUpdate { get; } = new SampleSourceHandle((uint)Index_CharacterReactiveForcesUpdate);
+        public static SampleSourceHandle ActivateViewBasedOnCondition { get; } = new SampleSourceHandle((uint)Index_ActivateViewBasedOnCondition);
+        public static SampleSourceHandle ParameterZones { get; } = new SampleSourceHandle((uint)Index_ParameterZones);
+        public static SampleSourceHandle ApplyForces { get; } = new SampleSourceHandle((uint)Index_ApplyForces);
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Moon.Profiling.Impl;
 
 namespace Moon.Profiling
@@ -295,25 +296,25 @@ namespace Moon.Profiling
 
         private static Dictionary<string, int> s_allSampleSources;
 
-        private static ulong TransformI8(sbyte value) => default;
+        private static ulong TransformI8(sbyte value) => unchecked((ulong)value);
 
-        private static ulong TransformI16(short value) => default;
+        private static ulong TransformI16(short value) => unchecked((ulong)value);
 
-        private static ulong TransformI32(int value) => default;
+        private static ulong TransformI32(int value) => unchecked((ulong)value);
 
-        private static ulong TransformI64(long value) => default;
+        private static ulong TransformI64(long value) => unchecked((ulong)value);
 
-        private static ulong TransformU8(byte value) => default;
+        private static ulong TransformU8(byte value) => value;
 
-        private static ulong TransformU16(ushort value) => default;
+        private static ulong TransformU16(ushort value) => value;
 
-        private static ulong TransformU32(uint value) => default;
+        private static ulong TransformU32(uint value) => value;
 
-        private static ulong TransformU64(ulong value) => default;
+        private static ulong TransformU64(ulong value) => value;
 
-        private static ulong TransformF32(float value) => default;
+        private static ulong TransformF32(float value) => BitConverter.SingleToUInt32Bits(value);
 
-        private static ulong TransformF64(double value) => default;
+        private static ulong TransformF64(double value) => BitConverter.DoubleToUInt64Bits(value);
 
         private static ulong TransformTimePoint(TimePoint value) => default;
 
@@ -327,12 +328,16 @@ namespace Moon.Profiling
 
         public static IReadOnlyDictionary<string, int> AllSampleSources()
         {
-            return null;
+            return s_allSampleSources ??= CreateAllSampleSources();
         }
 
+        // Each writer by name, with the index of its SampleSourceHandle.Index_* constant
         private static Dictionary<string, int> CreateAllSampleSources()
         {
-            return null;
+            var sources = new Dictionary<string, int>(SampleSourceHandle.ManagedCount);
+            foreach (var field in typeof(SampleSource).GetFields(BindingFlags.Public | BindingFlags.Static))
+                sources.Add(field.Name, (int)typeof(SampleSourceHandle).GetField("Index_" + field.Name).GetRawConstantValue());
+            return sources;
         }
 
         public unsafe struct Writer<T>
@@ -340,10 +345,19 @@ namespace Moon.Profiling
             private static readonly IntPtr s_converter;
             public Moon.Profiling.Impl.RingBuffer* RingBuffer;
 
+            // The converter is the Transform* method that takes a T
+            static Writer()
+            {
+                foreach (var method in typeof(SampleSource).GetMethods(BindingFlags.NonPublic | BindingFlags.Static))
+                    if (method.Name.StartsWith("Transform") && method.GetParameters()[0].ParameterType == typeof(T))
+                        s_converter = method.MethodHandle.GetFunctionPointer();
+            }
+
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
             [System.Diagnostics.Conditional("ENABLE_DEV_TOOLS")]
             public void WriteSpecial(TimePoint time, T value)
             {
+                ((delegate* unmanaged<Moon.Profiling.Impl.RingBuffer*, ulong, ulong, void>)Moon.Profiling.Impl.RingBuffer.Write)(RingBuffer, TransformTimePoint(time), ((delegate*<T, ulong>)s_converter)(value));
             }
         }
     }
