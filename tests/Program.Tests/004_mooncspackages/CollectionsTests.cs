@@ -77,8 +77,7 @@ namespace Program.Tests.MoonCommon
             var copy = new int[4];
             ring.CopyTo(copy, 0);
             Assert.Equal(seen, copy);
-            Assert.True(ring.Contains(4));
-            Assert.False(ring.Contains(2));
+            Assert.Equal((true, false), (ring.Contains(4), ring.Contains(2)));
         }
 
         [Fact]
@@ -97,7 +96,7 @@ namespace Program.Tests.MoonCommon
             var array = new[] { "a", "b" };
             ArrayView<string> arrayView = array;
             Assert.Equal(array, arrayView.ToArray());
-            Assert.True(arrayView.Contains("b"));
+            Assert.Equal((true, false), (arrayView.Contains("b"), arrayView.Contains("c")));
             Assert.True(default(ArrayView<string>) == default);
             Assert.False(arrayView == (ArrayView<string>)new[] { "a", "b" });
         }
@@ -141,7 +140,7 @@ namespace Program.Tests.MoonCommon
             free.Remove(stale);
             free.Add(2);
             free.Remove(stale);
-            Assert.Equal(1, free.Count);
+            Assert.Equal((1, 2), (free.Count, free.Single()));
 
             var dense = new DenseStorage<int>();
             var handle = dense.Add(1);
