@@ -7,7 +7,7 @@ namespace Moon.Mellaren.DocModel;
 /// A node of a document's content: a value, a typed value, a sequence, a map or a back reference to another node.
 /// </summary>
 [StructLayout(LayoutKind.Explicit)]
-public struct Node
+public partial struct Node
 {
 	/// <summary>
 	/// The kind of a node as the JSON text names it.

@@ -19,7 +19,7 @@ namespace Moon.Mellaren.DocModel
 	[Friend(typeof(InterfaceImplList))]
 	[Friend(typeof(MemberList<>))]
 	[Friend(typeof(TypeDefinitionExtensions))]
-	public struct TypeDefinition
+	public partial struct TypeDefinition
     {
         internal static readonly IntrusiveLinkedList.DoubleBackRefCount<Document, TypeDefinition, FieldDefinition> FieldList;
         internal static readonly IntrusiveLinkedList.DoubleBackRefCount<Document, TypeDefinition, RecordDefinition> RecordList;

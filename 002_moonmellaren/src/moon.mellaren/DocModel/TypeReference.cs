@@ -5,7 +5,7 @@ namespace Moon.Mellaren.DocModel;
 /// <summary>
 /// A reference to a type within a <see cref="Document"/>: a type definition with its type arguments, or an array rank or generic argument index.
 /// </summary>
-public readonly struct TypeReference
+public readonly partial struct TypeReference
 {
 	/// <summary>
 	/// Gets the document this type reference is part of.

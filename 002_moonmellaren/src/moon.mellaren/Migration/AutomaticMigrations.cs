@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Text;
 using Moon.Mellaren.DocModel;
+using VariantProperty = Moon.Mellaren.DocModel.VariantDefinition;
 
 namespace Moon.Mellaren.Migrations
 {
@@ -37,7 +38,7 @@ namespace Moon.Mellaren.Migrations
             
             switch (sourceType.Kind)
             {
-                case TypeKind.Record when targetType.Kind is TypeKind.Record:
+                case TypeDefinitionKind.Record when targetType.Kind is TypeDefinitionKind.Record:
                 {
                     using var enum1 = sourceType.AsReadOnlyType().GetRecordMemberList().GetEnumerator();
                     using var enum2 = targetType.AsReadOnlyType().GetRecordMemberList().GetEnumerator();
@@ -65,7 +66,7 @@ namespace Moon.Mellaren.Migrations
                     }
                 } break;
 
-                case TypeKind.Variant when targetType.Kind is TypeKind.Variant:
+                case TypeDefinitionKind.Variant when targetType.Kind is TypeDefinitionKind.Variant:
                 {
                     using var enum1 = sourceType.AsReadOnlyType().GetVariantTypeList().GetEnumerator();
                     using var enum2 = targetType.AsReadOnlyType().GetVariantTypeList().GetEnumerator();
@@ -112,7 +113,7 @@ namespace Moon.Mellaren.Migrations
         {
             switch (sourceType.Kind)
             {
-                case TypeKind.Record when targetType.Kind is TypeKind.Record:
+                case TypeDefinitionKind.Record when targetType.Kind is TypeDefinitionKind.Record:
                 {
                     using var enum1 = sourceType.AsReadOnlyType().GetRecordMemberList().GetEnumerator();
                     using var enum2 = targetType.AsReadOnlyType().GetRecordMemberList().GetEnumerator();
@@ -135,7 +136,7 @@ namespace Moon.Mellaren.Migrations
                     }
                 } break;
 
-                case TypeKind.Variant when targetType.Kind is TypeKind.Variant:
+                case TypeDefinitionKind.Variant when targetType.Kind is TypeDefinitionKind.Variant:
                 {
                     using var enum1 = sourceType.AsReadOnlyType().GetVariantTypeList().GetEnumerator();
                     using var enum2 = targetType.AsReadOnlyType().GetVariantTypeList().GetEnumerator();
@@ -183,7 +184,7 @@ namespace Moon.Mellaren.Migrations
             ref TypeDefinition source,
             ref TypeDefinition target)
         {
-            if (source.Kind is not TypeKind.Record || target.Kind is not TypeKind.Record) return;
+            if (source.Kind is not TypeDefinitionKind.Record || target.Kind is not TypeDefinitionKind.Record) return;
         }
         
         static void ReorderFields(
@@ -191,7 +192,7 @@ namespace Moon.Mellaren.Migrations
             ref TypeDefinition source,
             ref TypeDefinition target)
         {
-            if (source.Kind is not TypeKind.Array || target.Kind is not TypeKind.Array) return;
+            if (source.ElementType is null || target.ElementType is null) return; // not arrays
             
             var sourceDataType = source.AsReadOnlyType().GetArrayDataType();
             var targetDataType = target.AsReadOnlyType().GetArrayDataType();
@@ -207,7 +208,7 @@ namespace Moon.Mellaren.Migrations
             ref TypeDefinition source,
             ref TypeDefinition target)
         {
-            if (source.Kind is not TypeKind.Variant || target.Kind is not TypeKind.Variant) return;
+            if (source.Kind is not TypeDefinitionKind.Variant || target.Kind is not TypeDefinitionKind.Variant) return;
         }
         
         static void ApplyReordering(
@@ -261,7 +262,7 @@ namespace Moon.Mellaren.Migrations
                 
             source.AsReadOnlyType().GetRecordMemberList().EnumerateWhere(new Context.Member(),
                 static (ref Context.Member x, RecordProperty member, int _)
-                    => ((int)member.Value & 1) == 0 && ((int)member.Type.Value & 1) == 0,
+                    => ((int)member.Value & 1) == 0 && !member.Type.IsInline,
                 (member, index) =>
                 {
                     foundAny = true;
@@ -272,7 +273,7 @@ namespace Moon.Mellaren.Migrations
             foundAny = false;
             target.AsReadOnlyType().GetRecordMemberList().EnumerateWhere(new Context.Member(),
                 static (ref Context.Member x, RecordProperty member, int _) 
-                    => ((int)member.Value & 1) == 0 && ((int)member.Type.Value & 1) == 0,
+                    => ((int)member.Value & 1) == 0 && !member.Type.IsInline,
                 (member, index) =>
                 {
                     foundAny = true;
@@ -357,7 +358,7 @@ namespace Moon.Mellaren.Migrations
                 sb.Append($"\n");
             }
             
-            sb.Append($"Type: {current.DocumentName} ({current.UUID})\n");
+            sb.Append($"Type: {current.Name} ({current.Uuid})\n");
                     
             current.AsReadOnlyType().GetRecordMemberList().EnumerateWhere(new Context.Member(),
                 static (ref Context.Member x, RecordProperty member, int _) =>
@@ -564,5 +565,10 @@ namespace Moon.Mellaren.Migrations
         readonly MigrationErrorKind m_kind;
         
         public MigrationErrorKind Kind => m_kind;
+
+        public MigrationException(MigrationErrorKind kind, string message) : base(message)
+        {
+            m_kind = kind;
+        }
     }
 }

@@ -80,5 +80,15 @@ public enum MigrationErrorKind {
 	/// because types such as Enum, Value, ValueWithReferences and references types are not
 	/// allowed to change their type in early game versions
 	/// </summary>
-	ChangeTypeNotSupported
+	ChangeTypeNotSupported,
+
+	/// <summary>
+	/// A document has no root node to find the type to migrate from.
+	/// </summary>
+	CanNotFindRootType,
+
+	/// <summary>
+	/// The members matched up between the source and the target type are inconsistent.
+	/// </summary>
+	IntegrityError
 }

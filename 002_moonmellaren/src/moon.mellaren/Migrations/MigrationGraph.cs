@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Moon.Mellaren.DocModel;
-using Moon.Mellaren.DocModel.ClassBuilding;
-using Moon.Mellaren.IO;
 using Moon.Mellaren.Scanning;
 using Moon.Collections;
 using Moon.Diagnostics;
@@ -352,7 +350,7 @@ public sealed partial class MigrationGraph
                 STypeDefinition.SetEndianness(document.Header.Endianness);
                 var stypeDef = new STypeDefinition(typeDefContext);
 
-                var typeGuid = stypeDef.GetAssemblyGuid();
+                var typeGuid = stypeDef.Guid;
 
                 stypeDef.ReadHeader(out var _, out VersionInfo localVersionInfo);
 
@@ -494,9 +492,10 @@ public sealed partial class MigrationGraph
                 var is32Bit = owner.GetFieldWidth() is FieldWidth._32BitUInt or FieldWidth._32BitFloat;
                 Ensure.That(!is32Bit, s => $"Field {s} is using 32-bit widths.");
 
+                var typeGuid = typeReference.TypeGuid;
                 Ensure.That(
-                    allowedTypes.Contains(typeReference.AssemblyGuid),
-                    s => $"Found a reference to disallowed type {typeReference.AssemblyGuid}, in field {s}."
+                    allowedTypes.Contains(typeGuid),
+                    s => $"Found a reference to disallowed type {typeGuid}, in field {s}."
                 );
             }
         }

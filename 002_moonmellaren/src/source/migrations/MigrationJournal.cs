@@ -72,6 +72,8 @@ public sealed class MigrationJournal
 
                 mre = request;
             }
+
+            entry.Migration(document);
         }
     }
 

@@ -5,7 +5,7 @@ namespace Moon.Mellaren.Scanning;
 
 // This can break apart the list of all type descriptions into single defs containing getters
 // Type definitions are all slices, so we don't really care.
-public readonly ref struct STypeDefinition
+public readonly ref partial struct STypeDefinition
 {
 	private const int c_fixedHeaderSize = 30; // after the length: version 4, guid 16, kind 1, type parameters 1, members 4, base list size 4
 
@@ -17,6 +17,7 @@ public readonly ref struct STypeDefinition
 	public readonly int MemberListCount; // used for both, fields and variations
 	public readonly int m_baseListSize;
 	public readonly ReadOnlySpan<byte> DebugName;
+	public readonly MemoryEndianness Endianness = s_endianness; // as set when read
 
 	public SRecordDefinitionList Records => Kind == TypeDefinitionKind.Record ? new(MemberListCount, Members, TypeParameterCount) : default;
 	public SFieldDescriptionList Fields => Kind == TypeDefinitionKind.Variant ? new(MemberListCount, Members, TypeParameterCount) : default;

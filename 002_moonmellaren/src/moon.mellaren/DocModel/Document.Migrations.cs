@@ -1,0 +1,43 @@
+using System;
+using Moon.Mellaren.Migrations;
+using Moon.Mellaren.Scanning;
+
+namespace Moon.Mellaren.DocModel;
+
+// What the migrations call on a document.
+public sealed partial class Document
+{
+	/// <summary>
+	/// Gets the revision of the document: its root type at the version recorded on it. A document without content is
+	/// at any version.
+	/// </summary>
+	public Revision GetRevision(uint globalVersion) =>
+		TryGetRootType(out var root) ? new Revision(root.Uuid, root.LocalVersion) : new Revision(Guid.Empty, globalVersion);
+
+	/// <summary>
+	/// Gets the name of the document: the name of its first metadata set.
+	/// </summary>
+	public string DocumentName => Metadata.Length > 0 ? Metadata[0].SettablesId.Name : "";
+
+	/// <summary>
+	/// The binary the document was read from, if it was; type definitions start at their <see cref="TypeDefinition.StreamPosition"/>.
+	/// </summary>
+	internal byte[]? RawUnsafe;
+
+	internal DocumentHeader Header;
+
+	internal ReadOnlySpan<TypeDefinition> EnumerateTypeDefinitions() => TypeDefinitions;
+
+	internal string GetDebugNameForType(Guid uuid) => TryGet(uuid) is { IsEmpty: false } index ? this[index.ToRef(this)].Name : uuid.ToString();
+
+	/// <summary>
+	/// Gets the type of the document's root node.
+	/// </summary>
+	internal bool TryGetRootType(out TypeDefinition type)
+	{
+		type = RootIndex is { } root ? this[this[root].TypeReference.DefinitionRef] : default;
+		return RootIndex.HasValue;
+	}
+}
+
+internal record struct DocumentHeader(MemoryEndianness Endianness);

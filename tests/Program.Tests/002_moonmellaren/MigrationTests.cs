@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using Moon.Mellaren;
+using Moon.Mellaren.DocModel;
+using Moon.Mellaren.Migrations;
+using Xunit;
+using Assert = Xunit.Assert;
+
+namespace Program.Tests.Mellaren;
+
+public unsafe class MigrationTests
+{
+    static readonly Guid s_type = Guid.NewGuid(), s_other = Guid.NewGuid();
+    static readonly List<string> s_calls = new();
+
+    static void Upgrade1(Document document) => s_calls.Add("1->2");
+    static void Upgrade2(Document document) => s_calls.Add("2->3");
+    static nint Fn(delegate*<Document, void> fn) => (nint)fn;
+
+    // A document whose root node is of s_type at the given version.
+    static Document Versioned(uint version)
+    {
+        var document = new Document();
+        ref var type = ref document.UpdateOrCreateTypeDefinition(s_type);
+        type.Kind = TypeDefinitionKind.Record;
+        type.LocalVersion = version;
+        document.AllocateNode().TypeReference = new TypeReference.Raw { DefinitionRef = document.GetOrAddTypeDefinitionReference(s_type) };
+        return document;
+    }
+
+    // A record type definition after the scanner's layout, with one tuple record of a referenced type (or Int32).
+    static byte[] Definition(Guid guid, Guid? referenced = null)
+    {
+        var stream = new MemoryStream();
+        var w = new BinaryWriter(stream);
+        w.Write(0);
+        w.Write(1u);
+        w.Write(guid.ToByteArray());
+        w.Write((byte)TypeDefinitionKind.Record);
+        w.Write((byte)0);
+        w.Write(1);
+        w.Write(2);
+        w.Write(new byte[] { 0, 0, (byte)RecordDefinitionKind.Tuple, 1, (byte)'F' });
+        if (referenced is { } reference)
+        {
+            w.Write((byte)2); w.Write(reference.ToByteArray()); w.Write((byte)0);
+        }
+        else
+            w.Write(new byte[] { 0, (byte)WellKnownType.Int32 });
+        var bytes = stream.ToArray();
+        BitConverter.TryWriteBytes(bytes, bytes.Length);
+        return bytes;
+    }
+
+    // M5: the journal walks a document through the registered global versions, in their order, each step by the graph's edge.
+    [Fact]
+    public void JournalMigratesDocumentToLatestVersion()
+    {
+        s_calls.Clear();
+        var journal = new MigrationJournal();
+        journal.Register(3, b => b.UpgradeType(new Revision(s_type, 2), Fn(&Upgrade2)), d => s_calls.Add("v3"));
+        journal.Register(2, b =>
+        {
+            b.AddTypes().AddType("T", Definition(s_type)).AddType("O", Definition(s_other, s_type));
+            b.UpgradeType(new Revision(s_type, 1), Fn(&Upgrade1));
+        }, d => s_calls.Add("v2"));
+
+        var document = Versioned(1);
+        journal.Migrate(document);
+        Assert.Equal(new[] { "1->2", "v2", "2->3", "v3" }, s_calls);
+        Assert.Equal(new Revision(s_type, 3), document.GetRevision(3));
+
+        journal.Migrate(document); // already current
+        Assert.Equal(4, s_calls.Count);
+    }
+
+    [Fact]
+    public void GraphRefusesCyclesMissingStepsAndUnknownTypes()
+    {
+        var cyclic = new MigrationGraph.Builder();
+        cyclic.UpgradeType(new Revision(s_type, 1), 0).WithDependency(new Revision(s_other, 1));
+        cyclic.UpgradeType(new Revision(s_other, 1), 0).WithDependency(new Revision(s_type, 1));
+        Assert.Contains("cycle", Assert.Throws<InvalidOperationException>(() => cyclic.Build()).Message);
+        Assert.Throws<InvalidOperationException>(() => cyclic.AddTypes());
+
+        var dangling = new MigrationGraph.Builder();
+        dangling.AddTypes().WithDependency(new Revision(s_other, 4));
+        Assert.Contains("non-existent dependency", Assert.Throws<InvalidOperationException>(() => dangling.Build()).Message);
+
+        var twice = new MigrationGraph.Builder();
+        twice.RemoveType(new Revision(s_type, 1));
+        Assert.Throws<InvalidOperationException>(() => twice.UpgradeType(new Revision(s_type, 1), 0));
+
+        var unknown = new MigrationGraph.Builder();
+        unknown.AddTypes().AddType("O", Definition(s_other, s_type));
+        Assert.Contains(s_type.ToString(), Assert.Throws<InvalidOperationException>(() => unknown.Build()).Message);
+
+        // A document at version 0 where the graph's first step starts at 1: the step to version 1 is missing.
+        var journal = new MigrationJournal();
+        journal.Register(2, b => b.UpgradeType(new Revision(s_type, 1), 0), d => { });
+        var error = Assert.Throws<MigrationException>(() => journal.Migrate(Versioned(0)));
+        Assert.Equal(MigrationErrorKind.DocumentVersionTooLow, error.Kind);
+        Assert.Throws<InvalidOperationException>(() => new MigrationJournal().CreateLatestDocument());
+    }
+}
