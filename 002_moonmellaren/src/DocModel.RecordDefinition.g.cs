@@ -10,7 +10,7 @@ namespace Moon.Mellaren.DocModel
     [StructLayout(LayoutKind.Auto)]
     [Friend(typeof(TypeDefinition))]
     [UsageRestriction(UsageRestrictionFlags.ReadOnly)]
-    public struct RecordDefinition
+    public partial struct RecordDefinition
     {
         /// <summary>
         /// Gets the document containing the current type definition.

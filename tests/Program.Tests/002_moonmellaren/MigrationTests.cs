@@ -15,17 +15,48 @@ public unsafe class MigrationTests
     static readonly Guid s_type = Guid.NewGuid(), s_other = Guid.NewGuid();
     static readonly List<string> s_calls = new();
 
-    static void Upgrade1(Document document) => s_calls.Add("1->2");
-    static void Upgrade2(Document document) => s_calls.Add("2->3");
     static nint Fn(delegate*<Document, void> fn) => (nint)fn;
 
-    // A document whose root node is of s_type at the given version.
+    // 1 -> 2: a field appended, one renamed; 2 -> 3: a value field and a referenced one removed, one retyped.
+    static void Upgrade1(Document document)
+    {
+        ref var type = ref document.UpdateOrCreateTypeDefinition(s_type);
+        MigrationUtils.AppendField(ref type, WellKnownType.Int64.ToRef(document), "Mp");
+        MigrationUtils.RenameField(ref type, "Old", "New");
+        s_calls.Add("1->2");
+    }
+
+    static void Upgrade2(Document document)
+    {
+        ref var type = ref document.UpdateOrCreateTypeDefinition(s_type);
+        MigrationUtils.RemoveField(ref type, "Hp");
+        MigrationUtils.RemoveField(ref type, "Other");
+        ref var field = ref document[type.Fields.GetByName("New")!.Value.Item2.ToIndex(document)];
+        MigrationUtils.ChangeType(ref field, WellKnownType.Int64.ToRef(document));
+        s_calls.Add("2->3");
+    }
+
+    static string Fields(Document document)
+    {
+        var names = "";
+        foreach (var field in document.UpdateOrCreateTypeDefinition(s_type).Fields)
+            names += field.Name + ":" + field.TypeRaw.WellKnownType + " ";
+        return names;
+    }
+
+    // A document whose root node is of s_type (fields Hp, Old and a reference to s_other) at the given version.
     static Document Versioned(uint version)
     {
         var document = new Document();
+        ref var other = ref document.UpdateOrCreateTypeDefinition(s_other);
+        other.Kind = TypeDefinitionKind.Reference;
+        other.Name = "Other";
         ref var type = ref document.UpdateOrCreateTypeDefinition(s_type);
-        type.Kind = TypeDefinitionKind.Record;
+        type.Kind = TypeDefinitionKind.Value;
         type.LocalVersion = version;
+        foreach (var (name, raw) in new[] { ("Hp", WellKnownType.Int32.ToRef(document).ToRaw()), ("Old", WellKnownType.Int32.ToRef(document).ToRaw()),
+                     ("Other", new TypeReference.Raw { DefinitionRef = document.GetOrAddTypeDefinitionReference(s_other) }) })
+            type.Fields.AddLast(ref document.AddField(name, raw));
         document.AllocateNode().TypeReference = new TypeReference.Raw { DefinitionRef = document.GetOrAddTypeDefinitionReference(s_type) };
         return document;
     }
@@ -70,6 +101,7 @@ public unsafe class MigrationTests
         var document = Versioned(1);
         journal.Migrate(document);
         Assert.Equal(new[] { "1->2", "v2", "2->3", "v3" }, s_calls);
+        Assert.Equal("New:Int64 Mp:Int64 ", Fields(document));
         Assert.Equal(new Revision(s_type, 3), document.GetRevision(3));
 
         journal.Migrate(document); // already current
@@ -103,5 +135,36 @@ public unsafe class MigrationTests
         var error = Assert.Throws<MigrationException>(() => journal.Migrate(Versioned(0)));
         Assert.Equal(MigrationErrorKind.DocumentVersionTooLow, error.Kind);
         Assert.Throws<InvalidOperationException>(() => new MigrationJournal().CreateLatestDocument());
+    }
+
+    // A record document whose root node holds one value per record, in the given order.
+    static Document Records(params string[] names)
+    {
+        var document = new Document();
+        ref var type = ref document.UpdateOrCreateTypeDefinition(s_type);
+        type.Kind = TypeDefinitionKind.Record;
+        ref var root = ref document.AllocateNode();
+        root.TypeReference = new TypeReference.Raw { DefinitionRef = document.GetOrAddTypeDefinitionReference(s_type) };
+        root.ChildCount = (uint)names.Length;
+        root.Child = document.AllocateChildren(names.Length, WellKnownType.Int32.ToRef(document).ToRaw());
+        for (var idx = 0; idx < names.Length; idx++)
+        {
+            type.Records.AddLast(ref document.AddRecord(RecordDefinitionKind.Field, WellKnownType.Int32.ToRef(document).ToRaw(), default, names[idx]));
+            document.NextItem(document[root.Child], idx).RawValue = names[idx][0];
+        }
+        return document;
+    }
+
+    // The source document's values are put in the order of the target type's records; a document without content is refused.
+    [Fact]
+    public void AutomaticMigrationsReorderRecordValues()
+    {
+        var source = Records("C", "A", "B");
+        AutomaticMigrations.Apply(source, Records("A", "B", "C"), strictTypeMatching: false);
+        ref var first = ref source[source[source.RootIndex!.Value].Child];
+        Assert.Equal("ABC", string.Concat((char)first.RawValue, (char)source.NextItem(first, 1).RawValue, (char)source.NextItem(first, 2).RawValue));
+
+        var error = Assert.Throws<MigrationException>(() => AutomaticMigrations.Apply(new Document(), source, false));
+        Assert.Equal(MigrationErrorKind.CanNotFindRootType, error.Kind);
     }
 }

@@ -30,6 +30,21 @@ public sealed partial class Document
 
 	internal string GetDebugNameForType(Guid uuid) => TryGet(uuid) is { IsEmpty: false } index ? this[index.ToRef(this)].Name : uuid.ToString();
 
+	internal string GetString(uint index) => m_strings[index];
+
+	/// <summary>
+	/// Gets the name of the type a reference (its uuid) stands for.
+	/// </summary>
+	internal bool TryGetString(ReadOnlySpan<byte> reference, out string value)
+	{
+		var index = TryGet(new Guid(reference));
+		value = index.IsEmpty ? "" : this[index.ToRef(this)].Name;
+		return !string.IsNullOrEmpty(value);
+	}
+
+	// A type reference packs to the index of its definition.
+	internal int AllocatePackedReference(TypeReference.Raw type) => type.DefinitionRef.Index;
+
 	/// <summary>
 	/// Gets the type of the document's root node.
 	/// </summary>
@@ -41,3 +56,8 @@ public sealed partial class Document
 }
 
 internal record struct DocumentHeader(MemoryEndianness Endianness);
+
+partial struct StringPool
+{
+	public readonly string this[uint index] => m_entries[index].Value;
+}

@@ -6,7 +6,7 @@ namespace Moon.Mellaren.DocModel;
 [StructLayout(LayoutKind.Auto)]
 [Friend(typeof(TypeDefinition))]
 [UsageRestriction(UsageRestrictionFlags.AllMask)]
-public struct FieldDefinition
+public partial struct FieldDefinition
 {
 	public readonly Document Document;
 

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Moon.Mellaren.DocModel
 {
-	struct StringPool
+	partial struct StringPool
     {
 	    struct Entry
 	    {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace Moon.Mellaren.DocModel;
@@ -43,6 +44,13 @@ public partial struct Node
 
 	// Where each child starts in the child storage, and where the last one ends.
 	internal readonly int[] GetChildOffsetSpan() => Enumerable.Range(0, (int)ChildCount + 1).ToArray();
+
+	// After children moved in their storage, each child gets its new location.
+	internal readonly void RelocateChildren()
+	{
+		for (var idx = 0; idx < ChildCount; idx++)
+			Unsafe.AsRef(in Document[new NodeIndex(Child.Index + idx)].Location) = new NodeIndex(Child.Index + idx);
+	}
 
 	internal readonly struct ChildTypes(Document document, NodeIndex first)
 	{
@@ -132,4 +140,150 @@ internal static class TypeReferenceListExtensions
 
 		return true;
 	}
+}
+
+// The member layout MigrationUtils walks, derived from a type's fields: one element per member, holding the tree bit and
+// the position of the member's first child node; an inline (value) member takes two child nodes, a referenced one takes
+// one. Being derived, the layout follows the fields by itself: pushing or removing nodes and inline references has
+// nothing left to store, and a branch is only a position in it (the issue-6 content nodes are not laid out per type).
+public partial struct TypeDefinition
+{
+	internal int ChildCount => Fields.Count;
+
+	internal ref readonly MemberBlob TypeBlob => ref new MemberBlob[] { new(new StringView(Document), Fields.Count) }[0];
+
+	internal void PushMember(FieldDefinition field)
+	{
+		ref var added = ref Document.AddField(field.Name, field.TypeRaw);
+		Fields.AddLast(ref added);
+	}
+
+	internal void RemoveMemberRange(int start, int count)
+	{
+		var fields = Fields;
+		for (; count > 0; count--)
+			fields.Remove(ref fields[start]);
+	}
+
+	internal int MemberIndexFromName(string name) => Fields.GetByName(name)?.Item1 ?? -1;
+
+	internal Span<MemberSlot> GetOrCreateMemberSlot() => Array.ConvertAll(Fields.ToArray(), field => new MemberSlot(field));
+
+	internal TypeReference GetElementReference(int index) => TypeReference.FromRaw(Document, Fields[index].TypeRaw);
+
+	internal Span<DocumentElement> GetElementsUnsafe()
+	{
+		var elements = new DocumentElement[ChildCount];
+		for (int idx = 0, node = 0; idx < elements.Length; node += GetElementReference(idx).IsInline ? 2 : 1, idx++)
+			elements[idx].SetPropertyUnsafe(1u << 31 | (uint)node);
+		return elements;
+	}
+
+	internal ref DocumentElement GetElementUnsafe(int index) => ref GetElementsUnsafe()[index];
+
+	internal Span<NodeSlot> GetNodesUnsafe()
+	{
+		var nodes = new List<NodeSlot>();
+		for (var idx = 0; idx < ChildCount; idx++)
+		{
+			var isInline = GetElementReference(idx).IsInline;
+			nodes.Add(new NodeSlot(isInline ? 1 : 0));
+			if (isInline)
+				nodes.Add(new NodeSlot(0));
+		}
+		return nodes.ToArray();
+	}
+
+	// The position of the last member's first node, where the member that was pushed last is laid out.
+	internal int AddNode(ReadOnlySpan<DocumentElement> elements) => (int)(GetElementsUnsafe()[^1].ValueAsLong & 0x7fffffff);
+
+	internal void PushChildNodeIndex(int index) { }
+
+	internal void PushInlineTypeReference(TypeReference.Raw type) { }
+
+	internal void RemoveNodeRange(int start, int count) { }
+
+	internal void RemoveInlineReferenceRange(int start, int count) { }
+
+	internal DocumentBranch GetBranch(int position) => new(Document, (uint)position);
+
+	internal readonly TypeReference.Raw GetTypeReference() => new() { DefinitionRef = Index.ToRef(Document) };
+}
+
+internal readonly record struct NodeSlot(int IsInline);
+
+internal readonly record struct MemberBlob(StringView PtrString, int MemberCount);
+
+internal readonly struct StringView(Document document)
+{
+	public string this[uint index] => document.GetString(index);
+}
+
+internal readonly struct MemberSlot(FieldDefinitionRef member)
+{
+	public uint NameStringIndex
+	{
+		get => member.Document.AddString(member.Document[member.ToIndex(member.Document)].Name);
+		set => member.Document[member.ToIndex(member.Document)].Name = member.Document.GetString(value);
+	}
+}
+
+public partial struct FieldDefinition
+{
+	public FieldDefinition(Document document, uint name, TypeReference type) : this(document, new FieldDefinitionIndex(), type.ToRaw(), document.GetString(name))
+	{
+	}
+}
+
+public partial struct RecordDefinition
+{
+	internal readonly TypeDefinition ParentType => Owner.TypeDef;
+}
+
+public readonly partial struct TypeReference
+{
+	internal partial struct Raw
+	{
+		public readonly bool IsNull => DefinitionRef.IsEmpty;
+
+		// The reference, then its type arguments, depth first.
+		public readonly ReadOnlySpan<Raw> Span => TypeArgs.ItemCount == 0 ? new[] { this } : new[] { this }.Concat(TypeArgs.Types.SelectMany(arg => arg.Span.ToArray())).ToArray();
+
+		public readonly int TotalLength => Span.Length;
+
+		public readonly byte[] Reference => TypeDef.Uuid.ToByteArray();
+
+		public readonly bool IsNumber => TypeDef.Kind == TypeDefinitionKind.WellKnown && WellKnownType is >= WellKnownType.SByte and <= WellKnownType.Decimal;
+
+		public readonly bool IsList => TypeDef.ElementType.HasValue;
+
+		// An array stands for a list of its element rather than for a type of its own.
+		public readonly bool IsMeta => IsList;
+
+		public readonly bool IsInline => TypeDef.Kind.IsInlineValueType();
+
+		public readonly TypeCategory CalculateTypeCategory() =>
+			TypeDef.Kind == TypeDefinitionKind.WellKnown && WellKnownType <= WellKnownType.AssetGuid && WellKnownType != WellKnownType.String ? TypeCategory.Scalar : TypeCategory.Object;
+
+		public readonly RollingIterator GetRollingIterator() => new(Span.ToArray());
+
+		public static bool AreEqual(Document document, in Raw a, in Raw b) => a.Equals(b);
+	}
+
+	internal struct RollingIterator(Raw[] items)
+	{
+		int m_next;
+
+		public bool MoveNext(out Raw item)
+		{
+			item = m_next < items.Length ? items[m_next] : default;
+			return m_next++ < items.Length;
+		}
+	}
+}
+
+internal enum TypeCategory : byte
+{
+	Scalar,
+	Object
 }

@@ -32,7 +32,7 @@ public readonly partial struct TypeReference
 	/// <summary>
 	/// The stored form of a type reference, meaningful within its document.
 	/// </summary>
-	internal struct Raw : IEquatable<Raw>
+	internal partial struct Raw : IEquatable<Raw>
 	{
 		public TypeDefinitionRef DefinitionRef;
 		public TypeReferenceList.Raw TypeArgs;

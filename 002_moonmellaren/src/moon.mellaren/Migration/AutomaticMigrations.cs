@@ -2,6 +2,7 @@ using System;
 using System.Buffers;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using Moon.Mellaren.DocModel;
@@ -249,6 +250,8 @@ namespace Moon.Mellaren.Migrations
                 snapshot.AsSpan(offset, length).CopyTo(childStorage.Slice(latest, length));
                 latest += length;
             }
+
+            node.RelocateChildren();
         }
         
         static MigrationException GetIncompatibleMembersException(ref TypeDefinition source, ref TypeDefinition target)
@@ -385,10 +388,19 @@ namespace Moon.Mellaren.Migrations
             
             int m_startFieldIndex;
 
+            public readonly Document Document;
+            public readonly Dictionary<ulong, object[]> DocumentLink = new();
+            public readonly List<object> DocumentLookup = new();
+
             public Context()
             {
                 m_sourceFields = new();
                 m_targetFields = new();
+            }
+
+            public Context(Document document) : this()
+            {
+                Document = document;
             }
             
             public void Reset()
@@ -490,15 +502,10 @@ namespace Moon.Mellaren.Migrations
                             }
 
                             reorderingIndexMap[i] = positionInTarget;
-                            
-                            current[..^1].CopyTo(current[1..]);
-                            current[0] = target[positionInTarget];
-                            target[..positionInTarget].CopyTo(target[1..]);
-                            target[0] = positionInTarget;
                         }
                     }
 
-                    if (storage.AsSpan(..length).SequenceEqual(reorderingIndexMap))
+                    if (Enumerable.Range(0, length).SequenceEqual(storage.Take(length)))
                     {
                         ArrayPool<int>.Shared.Return(storage);
                         return new Mapping();

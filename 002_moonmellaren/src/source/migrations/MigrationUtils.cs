@@ -20,7 +20,7 @@ public static class MigrationUtils
 
         if(fieldType.IsInline) {
             //Add to inline, and create a node + branch requesting it
-            type.PushInlineTypeReference(fieldType.Raw);
+            type.PushInlineTypeReference(fieldType.ToRaw());
 
             var ele          = new DocumentElement [1] { default };
             var elementCount = new ReadOnlySpan<DocumentElement>(ele);
@@ -35,7 +35,7 @@ public static class MigrationUtils
             var childBranch = type.GetBranch(newChildIndex);
 
             //If not inline, add onto some point defined by some other type
-            childBranch.PushChildReference(fieldType.Raw);
+            childBranch.PushChildReference(fieldType.ToRaw());
         }
     }
 
@@ -53,7 +53,7 @@ public static class MigrationUtils
 
         if(fieldType.IsInline) {
             //Add to inline, and create a node + branch requesting it
-            type.PushInlineTypeReference(fieldType.Raw);
+            type.PushInlineTypeReference(fieldType.ToRaw());
 
             var ele          = new DocumentElement [1] { default};
             var elementCount = new ReadOnlySpan<DocumentElement>(ele);
@@ -78,7 +78,7 @@ public static class MigrationUtils
             branch.PushChildNodeIndex(defaultValueNodeIndex);
 
             //If not inline, add onto some point defined by some other type
-            branch.PushChildReference(fieldType.Raw);
+            branch.PushChildReference(fieldType.ToRaw());
 
             var leafBranch = branch.GetBranch(defaultValueNodeIndex);
             new TypeUtility(document).SetBranchToDefaultTypeValue(leafBranch);
@@ -239,6 +239,7 @@ public static class MigrationUtils
 
     public static void ChangeType(ref FieldDefinition member, TypeReference newType)
     {
+        member.TypeRaw = newType.ToRaw();
     }
     
     private static ArraySegment<int> GetAllChildNodesByIndex(ref TypeDefinition type, int childIndex)
@@ -316,7 +317,7 @@ public static class MigrationUtils
             
             string                        typeName;
             if(document.TryGetString(idx.Reference, out var str))
-                typeName = str.ToEscapedString();
+                typeName = str.ToCSharpStringLiteral();
             else if(idx.IsMeta)
                 typeName = idx.IsInline ? "inline" : "list";
             else
