@@ -45,6 +45,7 @@ internal static class Program
         ReadOnlySpan<byte> written = blocks.ToArray();
         Console.WriteLine($"M1 write blocks: {blocks.Length} bytes, read back {Moon.Mellaren.Util.HeaderEncoding.Read7BitInteger(ref written)}");
         MellarenJsonText();
+        MellarenMigrations();
         return 0;
     }
 
@@ -104,5 +105,20 @@ internal static class Program
         var found = document.Types.TryLookup(Guid.Parse("6b1f0a43-2f1c-4c57-9b8e-0b0f8f6f1a10"), out _);
         Console.WriteLine($"M4 load JSON text: {document.Types.Count} type, Stats found: {found}; written back:");
         Console.WriteLine(document.ToJson());
+    }
+
+    // M5: a graph of one global version finds the step a type takes to it; one whose upgrades wait for each other is refused.
+    private static void MellarenMigrations()
+    {
+        var type = Guid.NewGuid();
+        var builder = new Moon.Mellaren.Migrations.MigrationGraph.Builder();
+        builder.UpgradeType(new Moon.Mellaren.Migrations.Revision(type, 1), 0);
+        var graph = builder.CreateGraph(2);
+        Console.WriteLine($"M5 graph: request from version 1: {graph.HasRequest(new Moon.Mellaren.Migrations.Revision(type, 1), out _)}, from version 2: {graph.HasRequest(new Moon.Mellaren.Migrations.Revision(type, 2), out _)}");
+        var cyclic = new Moon.Mellaren.Migrations.MigrationGraph.Builder();
+        cyclic.UpgradeType(new Moon.Mellaren.Migrations.Revision(type, 1), 0).WithDependency(new Moon.Mellaren.Migrations.Revision(type, 2));
+        cyclic.UpgradeType(new Moon.Mellaren.Migrations.Revision(type, 2), 0).WithDependency(new Moon.Mellaren.Migrations.Revision(type, 1));
+        try { cyclic.Build(); }
+        catch (InvalidOperationException e) { Console.WriteLine($"M5 refused: {e.Message}"); }
     }
 }
