@@ -56,6 +56,7 @@ internal static class Program
         var stateBack = MessagePack.MessagePackSerializer.Deserialize<Quantum.WorldState>(stateBytes, resolver);
         Console.WriteLine($"Q1 WorldState: {BitConverter.ToString(stateBytes)} -> label {stateBack.Label.Name}, visible {string.Join(",", stateBack.VisibleLayers)}");
         MellarenJsonText();
+        MellarenMigrations();
         return 0;
     }
 
@@ -81,18 +82,6 @@ internal static class Program
         serve.Wait();
     }
 
-    // M3/M4: loads a small Mellaren JSON text into a Document, looks a type up and writes the document back.
-    private static void MellarenJsonText()
-    {
-        const string text = "{ \"metadata\": { \"items\": [] }, \"type_definitions\": [ { \"uuid\": \"6b1f0a43-2f1c-4c57-9b8e-0b0f8f6f1a10\", "
-            + "\"kind\": \"Value\", \"name\": { \"full\": \"Stats\" }, \"remote_type\": { \"address\": \"0x10\" }, "
-            + "\"fields\": [ { \"offset\": 0, \"flags\": null, \"name\": \"Hp\", \"type\": { \"wk\": \"Int32\", \"args\": 0 } } ] } ] }";
-        var document = Moon.Mellaren.DocModel.Document.LoadJson(text);
-        var found = document.Types.TryLookup(Guid.Parse("6b1f0a43-2f1c-4c57-9b8e-0b0f8f6f1a10"), out _);
-        Console.WriteLine($"M4 load JSON text: {document.Types.Count} type, Stats found: {found}; written back:");
-        Console.WriteLine(document.ToJson());
-    }
-
     // Walks any JSON value: an unknown key comes back from TryGetSlot (KeyNotFoundBehavior.Return), then is read as a known key.
     private static void PrintJson(JsonParser.Slot slot, string indent)
     {
@@ -115,5 +104,32 @@ internal static class Program
                 Console.WriteLine($"{indent}{slot.ReadString()}");
                 break;
         }
+    }
+
+    // M3/M4: loads a small Mellaren JSON text into a Document, looks a type up and writes the document back.
+    private static void MellarenJsonText()
+    {
+        const string text = "{ \"metadata\": { \"items\": [] }, \"type_definitions\": [ { \"uuid\": \"6b1f0a43-2f1c-4c57-9b8e-0b0f8f6f1a10\", "
+            + "\"kind\": \"Value\", \"name\": { \"full\": \"Stats\" }, \"remote_type\": { \"address\": \"0x10\" }, "
+            + "\"fields\": [ { \"offset\": 0, \"flags\": null, \"name\": \"Hp\", \"type\": { \"wk\": \"Int32\", \"args\": 0 } } ] } ] }";
+        var document = Moon.Mellaren.DocModel.Document.LoadJson(text);
+        var found = document.Types.TryLookup(Guid.Parse("6b1f0a43-2f1c-4c57-9b8e-0b0f8f6f1a10"), out _);
+        Console.WriteLine($"M4 load JSON text: {document.Types.Count} type, Stats found: {found}; written back:");
+        Console.WriteLine(document.ToJson());
+    }
+
+    // M5: a graph of one global version finds the step a type takes to it; one whose upgrades wait for each other is refused.
+    private static void MellarenMigrations()
+    {
+        var type = Guid.NewGuid();
+        var builder = new Moon.Mellaren.Migrations.MigrationGraph.Builder();
+        builder.UpgradeType(new Moon.Mellaren.Migrations.Revision(type, 1), 0);
+        var graph = builder.CreateGraph(2);
+        Console.WriteLine($"M5 graph: request from version 1: {graph.HasRequest(new Moon.Mellaren.Migrations.Revision(type, 1), out _)}, from version 2: {graph.HasRequest(new Moon.Mellaren.Migrations.Revision(type, 2), out _)}");
+        var cyclic = new Moon.Mellaren.Migrations.MigrationGraph.Builder();
+        cyclic.UpgradeType(new Moon.Mellaren.Migrations.Revision(type, 1), 0).WithDependency(new Moon.Mellaren.Migrations.Revision(type, 2));
+        cyclic.UpgradeType(new Moon.Mellaren.Migrations.Revision(type, 2), 0).WithDependency(new Moon.Mellaren.Migrations.Revision(type, 1));
+        try { cyclic.Build(); }
+        catch (InvalidOperationException e) { Console.WriteLine($"M5 refused: {e.Message}"); }
     }
 }
