@@ -55,6 +55,9 @@ internal static class Program
         var stateBytes = MessagePack.MessagePackSerializer.Serialize(state, resolver);
         var stateBack = MessagePack.MessagePackSerializer.Deserialize<Quantum.WorldState>(stateBytes, resolver);
         Console.WriteLine($"Q1 WorldState: {BitConverter.ToString(stateBytes)} -> label {stateBack.Label.Name}, visible {string.Join(",", stateBack.VisibleLayers)}");
+        var points = new[] { new Photon.Deterministic.FPVector2 { X = Photon.Deterministic.FP.FromRaw(2) }, new Photon.Deterministic.FPVector2 { X = Photon.Deterministic.FP.FromRaw(1), Y = Photon.Deterministic.FP.FromRaw(9) } };
+        Array.Sort(points, Moon.GenericComparer<Photon.Deterministic.FPVector2>.Default);
+        Console.WriteLine($"Q8 GenericComparer: FPVector2 by raw X, then Y: {string.Join(" ", Array.ConvertAll(points, p => $"({p.X.RawValue},{p.Y.RawValue})"))}");
         MellarenJsonText();
         MellarenMigrations();
         return 0;

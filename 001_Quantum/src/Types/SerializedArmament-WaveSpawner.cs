@@ -9,6 +9,8 @@ namespace Quantum
             public enum AssetUsage { }
         }
     }
+    // Serializer.TryPreprocessData's kind of preprocessing.
+    public enum SerializationPreprocessingKind { }
     public enum ShapeType { }
     public enum ShieldCoreStatType { }
     public enum ShieldType { }

@@ -184,6 +184,20 @@ namespace Program.Tests.Quantum
             Assert.Null(MessagePackSerializer.Deserialize<AssetGuidModel>(MessagePackSerializer.Serialize<AssetGuidModel>(null, Resolver), Resolver));
         }
 
+        private sealed class Map : Moon.Collections.IEnumMap { }
+
+        // The generic-type resolvers hand out their formatter for their own type only (their formatters' bodies stay stubs);
+        // the curve formatter is made once a type.
+        [Fact]
+        public void GenericTypeResolvers_HandOutTheirFormatters()
+        {
+            var resolver = new QuantumCompositeResolver(SerializedNullableResolver.Instance, CurveKeyValuePairResolver.Instance, EnumMapResolver.Instance);
+            Assert.IsType<SerializedNullableFormatter<int>>(resolver.GetFormatter<SerializedNullable<int>>());
+            Assert.IsType<EnumMapFormatter<Map>>(resolver.GetFormatter<Map>());
+            Assert.Same(CurveKeyValuePairResolver.Instance.GetFormatter<CurveKeyValuePair<long>>(), resolver.GetFormatter<CurveKeyValuePair<long>>());
+            Assert.Null(resolver.GetFormatter<int>());
+        }
+
         [Fact]
         public void JsonSerializers_NameTheirTypes()
         {

@@ -21,7 +21,7 @@ namespace Moon.Mellaren.Generated {
     }
     
     public static bool HasValidChecksum(ReadOnlySpan<byte> data) {
-      return false;
+      return new Scanning.SDocument(data, out _).DoesChecksumMatchData();
     }
     
     public static byte[] Serialize<T>(ref T value) {
@@ -50,7 +50,7 @@ namespace Moon.Mellaren.Generated {
     private static void WriteTypeDefinitionsFrom(ref SContext context, ref uint typeDefCount, int offset, ulong remainder) {
     }
 
-    private static void WriteTypeDefinition(ref SContext context, TypeDefinition typeDefinition) {
+    private static void WriteTypeDefinition(ref SContext context, DocModel.TypeDefinition typeDefinition) {
     }
 
 
@@ -99,9 +99,19 @@ namespace Moon.Mellaren.Generated {
     public uint PolymorphicValueOffset;
 
     public SContext() {
+      TypeDefinitions = new Moon.Mellaren.Util.BlockWriter();
+      DebugNames      = new Moon.Mellaren.Util.BlockWriter();
+      Content         = new Moon.Mellaren.Util.BlockWriter();
+      ObjectToIndex   = new Dictionary<object, int>(IdentityEqualityComparer.Instance);
+      StringToIndex   = new Dictionary<string, int>();
+      BackRefTracker  = new Moon.Mellaren.Util.BackRefTracker();
     }
 
     public void Dispose() {
+      TypeDefinitions.Dispose();
+      DebugNames.Dispose();
+      Content.Dispose();
+      BackRefTracker.Dispose();
     }
   }
 
@@ -113,12 +123,18 @@ namespace Moon.Mellaren.Generated {
     public          ReadOnlySpan<byte>      Remainder;
     
     public DContext(ReadOnlySpan<byte> remainder) {
+      ReferenceTargets    = new List<object>();
+      BackRefMappingTable = Moon.Collections.PooledList<uint>.New();
+      Remainder           = remainder;
     }
 
     public void Dispose() {
+      BackRefMappingTable.Dispose();
     }
 
     public void EnsureNoHangingBytes() {
+      if (!Remainder.IsEmpty)
+        throw new System.IO.InvalidDataException($"{Remainder.Length} bytes are left after the content.");
     }
   }
 
@@ -132,9 +148,16 @@ namespace Moon.Mellaren.Generated {
     
     
     private UsedTypes(ulong v0, ulong v1, ulong v2) {
+      V0 = v0;
+      V1 = v1;
+      V2 = v2;
     }
 
     public void IncludeFrom(int definitionDependenciesIndex) {
+      ref readonly var dependencies = ref s_definitionDependencies[definitionDependenciesIndex];
+      V0 |= dependencies.V0;
+      V1 |= dependencies.V1;
+      V2 |= dependencies.V2;
     }
 
     static UsedTypes() {
@@ -142,7 +165,7 @@ namespace Moon.Mellaren.Generated {
   }
 
   internal static class UsedTypesExtensions {
-    public static Span<ulong> AsSpan(this ref UsedTypes usedTypes) => default;
+    public static Span<ulong> AsSpan(this ref UsedTypes usedTypes) => System.Runtime.InteropServices.MemoryMarshal.CreateSpan(ref usedTypes.V0, 3);
   }
   
   [Unity.IL2CPP.CompilerServices.Il2CppEagerStaticClassConstructionAttribute]
@@ -159,6 +182,7 @@ namespace Moon.Mellaren.Generated {
     }
 
     static IdentityEqualityComparer() {
+      Instance = new IdentityEqualityComparer();
     }
   }
   
@@ -167,27 +191,39 @@ namespace Moon.Mellaren.Generated {
     public static readonly UTF8Encoding Encoding;
     private static Migrations.MigrationJournal s_migrationJournal;
 
-    public static Migrations.MigrationJournal GetMigrationJournal()          => null;
-
-    public static void InitializeCollectionFromArray<T>(List<T> value, T[] array) {
+    public static Migrations.MigrationJournal GetMigrationJournal() {
+      if (s_migrationJournal == null) {
+        var journal = new Migrations.MigrationJournal();
+        Migrations.GlobalVersions.Register(journal);
+        s_migrationJournal = journal;
+      }
+      return s_migrationJournal;
     }
 
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,] array) where T : struct => null;
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,] array) where T : struct => null;
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,] array) where T : struct => null;
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,] array) where T : struct => null;
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,] array) where T : struct => null;
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,] array) where T : struct => null;
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,] array) where T : struct => null;
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,] array) where T : struct => null;
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,] array) where T : struct => null;
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,] array) where T : struct => null;
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,] array) where T : struct => null;
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,,] array) where T : struct => null;
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,,,] array) where T : struct => null;
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,,,,] array) where T : struct => null;
+    public static void InitializeCollectionFromArray<T>(List<T> value, T[] array) {
+      value.AddRange(array);
+    }
+
+    // A multi-dimensional array's elements lie in one block, the last index running fastest.
+    private static Span<T> ArrayAsSpan<T>(Array array) where T : struct => System.Runtime.InteropServices.MemoryMarshal.CreateSpan(ref Unsafe.As<byte, T>(ref System.Runtime.InteropServices.MemoryMarshal.GetArrayDataReference(array)), array.Length);
+
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,] array) where T : struct => ArrayAsSpan<T>(array);
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,] array) where T : struct => ArrayAsSpan<T>(array);
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,] array) where T : struct => ArrayAsSpan<T>(array);
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,] array) where T : struct => ArrayAsSpan<T>(array);
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
 
     static Util() {
+      Encoding = new UTF8Encoding(false);
     }
 
     public struct NullableMimic<T> where T : struct {

@@ -5,16 +5,30 @@ namespace Moon {
 
   internal static class GenericComparer
   {
+    // Comparable types compare through their interface; plain unmanaged values by their bytes, as the widest
+    // unsigned number of their size where there is one; anything else as Comparer<T>.Default does.
     internal static IComparer<T> CreateDefault<T>()
     {
-      return null;
+      if (typeof(IComparable<T>).IsAssignableFrom(typeof(T)))
+        return new InterfaceBasedComparer<T>();
+      if (RuntimeHelpers.IsReferenceOrContainsReferences<T>())
+        return Comparer<T>.Default;
+      switch (Unsafe.SizeOf<T>())
+      {
+        case 1: return new ReinterpretedComparer<T, byte>();
+        case 2: return new ReinterpretedComparer<T, ushort>();
+        case 4: return new ReinterpretedComparer<T, uint>();
+        case 8: return new ReinterpretedComparer<T, ulong>();
+        case 16: return new ReinterpretedComparer<T, FixedSize16>();
+        default: return new BytesComparer<T>();
+      }
     }
     
     public sealed class InterfaceBasedComparer<T> : IComparer<T>
     {
       public int Compare(T x, T y)
       {
-        return 0;
+        return ((IComparable<T>)x).CompareTo(y);
       }
     }
     
@@ -23,7 +37,7 @@ namespace Moon {
     {
       public int Compare(T x, T y)
       {
-        return 0;
+        return Unsafe.As<T, TComparable>(ref x).CompareTo(Unsafe.As<T, TComparable>(ref y));
       }
     }
 
@@ -33,7 +47,7 @@ namespace Moon {
 
       public int CompareTo(FixedSize16 other)
       {
-        return 0;
+        return A != other.A ? A.CompareTo(other.A) : B.CompareTo(other.B);
       }
     }
 
@@ -41,7 +55,9 @@ namespace Moon {
     {
       public int Compare(T x, T y)
       {
-        return 0;
+        var size = Unsafe.SizeOf<T>();
+        return System.Runtime.InteropServices.MemoryMarshal.CreateReadOnlySpan(ref Unsafe.As<T, byte>(ref x), size)
+          .SequenceCompareTo(System.Runtime.InteropServices.MemoryMarshal.CreateReadOnlySpan(ref Unsafe.As<T, byte>(ref y), size));
       }
     }
   }
@@ -55,6 +71,7 @@ namespace Moon {
     public static readonly IComparer<T> Default;
 
     static GenericComparer() {
+      Default = GenericComparer.CreateDefault<T>();
     }
   }
 }

@@ -11,14 +11,23 @@ namespace MessagePack.Quantum.Extension.Resolvers
 	{
 		private static readonly Dictionary< Type, IMessagePackFormatter > s_formatters = new Dictionary< Type, IMessagePackFormatter >();
 
-		internal static readonly CurveKeyValuePairResolver Instance;
+		internal static readonly CurveKeyValuePairResolver Instance = new CurveKeyValuePairResolver();
 
 		internal static readonly AutomataDictionary KeyMapping;
 		internal static readonly byte[][] StringByteKeys;
 
+		/// <summary>A <c>CurveKeyValuePair&lt; T &gt;</c> gets its formatter, made once a type; other types are left to the next resolver.</summary>
 		public IMessagePackFormatter< T > GetFormatter< T >()
 		{
-			return null;
+			if ( !typeof( T ).IsGenericType || typeof( T ).GetGenericTypeDefinition() != typeof( CurveKeyValuePair<> ) )
+				return null;
+
+			lock ( s_formatters )
+			{
+				if ( !s_formatters.TryGetValue( typeof( T ), out var formatter ) )
+					s_formatters[ typeof( T ) ] = formatter = ( IMessagePackFormatter )Activator.CreateInstance( typeof( CurveKeyValuePairFormatter<> ).MakeGenericType( typeof( T ).GetGenericArguments() ) );
+				return ( IMessagePackFormatter< T > )formatter;
+			}
 		}
 	}
 

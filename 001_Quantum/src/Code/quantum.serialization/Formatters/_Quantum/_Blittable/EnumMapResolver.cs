@@ -14,14 +14,15 @@ namespace MessagePack.Quantum.Extension.Resolvers
 		public delegate int SerializeArrayDelegate( ref byte[] bytes, int offset, object array, IFormatterResolver formatterResolver );
 		public delegate object DeserializeArrayDelegate( byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize );
 
-		public static readonly EnumMapResolver Instance;
+		public static readonly EnumMapResolver Instance = new EnumMapResolver();
 
 		private static readonly MethodInfo s_serializeArrayMethod;
 		private static readonly MethodInfo s_deserializeArrayMethod;
 
+		/// <summary>An <see cref="IEnumMap"/> class gets its formatter; other types are left to the next resolver.</summary>
 		public IMessagePackFormatter< T > GetFormatter< T >()
 		{
-			return null;
+			return typeof( IEnumMap ).IsAssignableFrom( typeof( T ) ) ? ( IMessagePackFormatter< T > )Activator.CreateInstance( typeof( EnumMapFormatter<> ).MakeGenericType( typeof( T ) ) ) : null;
 		}
 
 		private static int SerializeArray< T >( ref byte[] bytes, int offset, object array, IFormatterResolver formatterResolver ) where T : class

@@ -7,11 +7,14 @@ namespace MessagePack.Quantum.Extension.Resolvers
 {
 	public sealed class SerializedNullableResolver : IFormatterResolver
 	{
-		public static readonly SerializedNullableResolver Instance;
+		public static readonly SerializedNullableResolver Instance = new SerializedNullableResolver();
 
+		/// <summary>A <c>SerializedNullable&lt; T &gt;</c> gets its formatter; other types are left to the next resolver.</summary>
 		public IMessagePackFormatter< T > GetFormatter< T >()
 		{
-			return null;
+			return typeof( T ).IsGenericType && typeof( T ).GetGenericTypeDefinition() == typeof( SerializedNullable<> )
+				? ( IMessagePackFormatter< T > )System.Activator.CreateInstance( typeof( SerializedNullableFormatter<> ).MakeGenericType( typeof( T ).GetGenericArguments() ) )
+				: null;
 		}
 	}
 

@@ -21,6 +21,7 @@ namespace Moon.Mellaren.Generated
 
         private static void D_TD_0__Quantum__ActivityStatus(ref DContext context, int referenceTargetIndex, out global::Quantum.ActivityStatus value)
         {
+            value = default;
         }
 
         private static void S_TD_0__Quantum__FarmableGroundData__EcsPersistentTile(ref SContext context, ref global::Quantum.FarmableGroundData.EcsPersistentTile value)
@@ -29,6 +30,7 @@ namespace Moon.Mellaren.Generated
 
         private static void D_TD_0__Quantum__FarmableGroundData__EcsPersistentTile(ref DContext context, int referenceTargetIndex, out global::Quantum.FarmableGroundData.EcsPersistentTile value)
         {
+            value = default;
         }
 
         private static void S_TD_0__Quantum__FarmableGroundData__EcsPersistentData(ref SContext context, global::Quantum.FarmableGroundData.EcsPersistentData value)
@@ -41,6 +43,7 @@ namespace Moon.Mellaren.Generated
 
         private static void D_TD_0__Quantum__FarmableGroundData__EcsPersistentData(ref DContext context, int referenceTargetIndex, out global::Quantum.FarmableGroundData.EcsPersistentData value)
         {
+            value = default;
         }
 
         private static void DM_TD_0__Quantum__FarmableGroundData__EcsPersistentData(ref DContext context, global::Quantum.FarmableGroundData.EcsPersistentData value)
@@ -53,6 +56,7 @@ namespace Moon.Mellaren.Generated
 
         private static void D_TD_0__Quantum__AssetRefEnchantGemItemData(ref DContext context, int referenceTargetIndex, out global::Quantum.AssetRefEnchantGemItemData value)
         {
+            value = default;
         }
 
         private static void S_TD_0__Quantum__RealmPlayerSpawnData(ref SContext context, global::Quantum.RealmPlayerSpawnData value)
@@ -65,6 +69,7 @@ namespace Moon.Mellaren.Generated
 
         private static void D_TD_0__Quantum__RealmPlayerSpawnData(ref DContext context, int referenceTargetIndex, out global::Quantum.RealmPlayerSpawnData value)
         {
+            value = default;
         }
 
         private static void DM_TD_0__Quantum__RealmPlayerSpawnData(ref DContext context, global::Quantum.RealmPlayerSpawnData value)
@@ -77,6 +82,7 @@ namespace Moon.Mellaren.Generated
 
         private static void D_TD_0__Quantum__FogOfWarSystem__PersistentData(ref DContext context, int referenceTargetIndex, out global::Quantum.FogOfWarSystem.PersistentData value)
         {
+            value = default;
         }
 
         private static void S_TD_0__Quantum__AssetRefCollectableGestureData(ref SContext context, ref global::Quantum.AssetRefCollectableGestureData value)
@@ -85,6 +91,7 @@ namespace Moon.Mellaren.Generated
 
         private static void D_TD_0__Quantum__AssetRefCollectableGestureData(ref DContext context, int referenceTargetIndex, out global::Quantum.AssetRefCollectableGestureData value)
         {
+            value = default;
         }
 
         private static void S_TD_0__Quantum__AssetRefFarmableCropData(ref SContext context, ref global::Quantum.AssetRefFarmableCropData value)
@@ -93,6 +100,7 @@ namespace Moon.Mellaren.Generated
 
         private static void D_TD_0__Quantum__AssetRefFarmableCropData(ref DContext context, int referenceTargetIndex, out global::Quantum.AssetRefFarmableCropData value)
         {
+            value = default;
         }
 
         private static void S_TD_0__Quantum__StreamingNodeDangerLevelPersistentState(ref SContext context, ref global::Quantum.StreamingNodeDangerLevelPersistentState value)
@@ -101,6 +109,7 @@ namespace Moon.Mellaren.Generated
 
         private static void D_TD_0__Quantum__StreamingNodeDangerLevelPersistentState(ref DContext context, int referenceTargetIndex, out global::Quantum.StreamingNodeDangerLevelPersistentState value)
         {
+            value = default;
         }
 
         private static void S_TD_0__Quantum__Activity__ActivitiesRealmSerializedData__RewardDistributionPersistentState(ref SContext context, ref global::Quantum.Activity.ActivitiesRealmSerializedData.RewardDistributionPersistentState value)
@@ -109,6 +118,7 @@ namespace Moon.Mellaren.Generated
 
         private static void D_TD_0__Quantum__Activity__ActivitiesRealmSerializedData__RewardDistributionPersistentState(ref DContext context, int referenceTargetIndex, out global::Quantum.Activity.ActivitiesRealmSerializedData.RewardDistributionPersistentState value)
         {
+            value = default;
         }
 
         static TypeInstantiation()
