@@ -47,7 +47,7 @@ namespace Moon.Mellaren
 
         public static void IsValidName(string? name)
         {
-            if (!PackageName.IsValid(name))
+            if (string.IsNullOrEmpty(name))
             {
                 Environment.FailFast
                 (
@@ -58,7 +58,7 @@ namespace Moon.Mellaren
 
         public static void IsValidMemberName(string? memberName)
         {
-            if (!MemberDefinition.IsValidName(memberName))
+            if (string.IsNullOrEmpty(memberName))
             {
                 Environment.FailFast
                 (
@@ -69,11 +69,11 @@ namespace Moon.Mellaren
 
         public static void TypeHasGuid(ref TypeDefinition type)
         {
-            if (type.Header.Identity == TypeIdentity.Zero)
+            if (type.Uuid == Guid.Empty)
             {
                 Environment.FailFast
                 (
-                    $"Type `{type.FullName}` doesn't define a GUID when one was expected."
+                    $"Type `{type.Name}` doesn't define a GUID when one was expected."
                 );
             }
         }
@@ -81,22 +81,16 @@ namespace Moon.Mellaren
         [Conditional("ENABLE_ASSERTIONS")]
         public static void HasValidTreeStructure(Document document)
         {
-            foreach (var listedType in document.TypeList)
+            foreach (var listedType in document.TypeDefinitions)
             {
                 var type = listedType;
-                if (type.CanHaveMembers)
+                if (type.Kind is not (TypeDefinitionKind.Record or TypeDefinitionKind.Variant))
                 {
-                    foreach (var member in type.MemberList)
+                    foreach (var member in type.Fields)
                     {
-                        Node memberNode = member;
+                        Node memberNode = new(member.Document, default);
                         Assert.ContainsNode(ref type, ref memberNode, nameof(type), nameof(member));
                     }
-                }
-
-                foreach (var typeParameter in type.TypeParameterList)
-                {
-                    Node typeParameterNode = typeParameter;
-                    Assert.ContainsNode(ref type, ref typeParameterNode, nameof(type), nameof(typeParameter));
                 }
             }
         }
@@ -104,12 +98,12 @@ namespace Moon.Mellaren
         [Conditional("ENABLE_ASSERTIONS")]
         public static void TypeArgCount(ref TypeDefinition type, TypeReferenceList.Raw typeArgList)
         {
-            if (type.TypeParameterCount != typeArgList.RawData.Length)
+            if (type.TypeArgCount != typeArgList.ItemCount)
             {
                 Environment.FailFast(
-                $"The parameter arguments must have to be `{type.TypeParameterCount}` " +
-                $"because the declaration of the type definition `{type.FullName}` defines `{type.TypeParameterCount}` type parameters. " +
-                $"The parameter arguments has `{typeArgList.RawData.Length}` entries.");
+                $"The parameter arguments must have to be `{type.TypeArgCount}` " +
+                $"because the declaration of the type definition `{type.Name}` defines `{type.TypeArgCount}` type parameters. " +
+                $"The parameter arguments has `{typeArgList.ItemCount}` entries.");
             }
         }
     }
