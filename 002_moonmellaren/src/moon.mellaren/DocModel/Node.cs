@@ -47,6 +47,7 @@ public partial struct Node
 	[FieldOffset(32)] internal uint ChildCount;
 	[FieldOffset(36)] internal int BackRef;
 	[FieldOffset(40)] internal Type NodeType;
+	[FieldOffset(41)] internal NodeKind Kind;
 
 	/// <summary>
 	/// Gets the document containing this node.
@@ -67,6 +68,28 @@ public partial struct Node
 	/// </summary>
 	public readonly struct WellKnownValue
 	{
+		readonly Document m_document;
+		readonly NodeIndex m_node;
+
+		internal WellKnownValue(Document document, NodeIndex node) => (m_document, m_node) = (document, node);
+
+		/// <summary>
+		/// Gets or sets the well-known type of the value.
+		/// </summary>
+		public WellKnownType Type
+		{
+			get => m_document[m_node].TypeReference.WellKnownType;
+			set => m_document[m_node].TypeReference = value.ToRef(m_document).ToRaw();
+		}
+
+		/// <summary>
+		/// Gets or sets the bits of the value (an integer, a char or a boolean widened to 64 bits; a floating point value's bits).
+		/// </summary>
+		public ulong RawValue
+		{
+			get => m_document[m_node].RawValue;
+			set => m_document[m_node].RawValue = value;
+		}
 	}
 
 	/// <summary>
@@ -74,6 +97,19 @@ public partial struct Node
 	/// </summary>
 	public readonly struct EnumValue
 	{
+		readonly Document m_document;
+		readonly NodeIndex m_node;
+
+		internal EnumValue(Document document, NodeIndex node) => (m_document, m_node) = (document, node);
+
+		/// <summary>
+		/// Gets or sets the value, in the bits of the enum's underlying type widened to 64 bits.
+		/// </summary>
+		public ulong RawValue
+		{
+			get => m_document[m_node].RawValue;
+			set => m_document[m_node].RawValue = value;
+		}
 	}
 
 	/// <summary>
@@ -81,6 +117,29 @@ public partial struct Node
 	/// </summary>
 	public readonly struct ChildCollection
 	{
+		readonly Document m_document;
+		readonly NodeIndex m_node;
+
+		internal ChildCollection(Document document, NodeIndex node) => (m_document, m_node) = (document, node);
+
+		/// <summary>
+		/// Gets the number of child nodes.
+		/// </summary>
+		public int Count => (int)m_document[m_node].ChildCount;
+
+		/// <summary>
+		/// Gets the child node at <paramref name="index"/>.
+		/// </summary>
+		public ref Node this[int index]
+		{
+			get
+			{
+				var child = m_document[m_node].Child;
+				for (; index > 0; index--)
+					child = m_document[child].Next;
+				return ref m_document[child];
+			}
+		}
 	}
 }
 

@@ -1443,13 +1443,16 @@ namespace Moon.Mellaren.DocModel
                     }
 
                     context.Newline().Append("\"value\":");
-                    SerializeNode(ref context, ref context.Document[node.Child]);
+                    if (node.Kind.IsInTypeInstanceList())
+                        WriteChildArray(ref context, ref node); // an object's members
+                    else
+                        SerializeNode(ref context, ref context.Document[node.Child]);
                 }
                 else if (nodeTypeDef.IsSerializableObject)
                 {
                     sb.Append(", \"value\":");
 
-                    SerializeNode(ref context, ref context.Document[node.Child]);
+                    WriteChildArray(ref context, ref node);
                 }
                 else if (nodeTypeDef.Kind == TypeDefinitionKind.Enum)
                 {
