@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Moon.Mellaren;
 using Moon.Mellaren.DocModel;
@@ -155,14 +156,19 @@ public unsafe class MigrationTests
         return document;
     }
 
-    // The source document's values are put in the order of the target type's records; a document without content is refused.
-    [Fact]
-    public void AutomaticMigrationsReorderRecordValues()
+    // The source document's values are put in the order of the target type's records, also where some already stand
+    // in place; a document without content is refused.
+    [Theory]
+    [InlineData("CAB")]
+    [InlineData("ACB")]
+    [InlineData("DBCA")]
+    public void AutomaticMigrationsReorderRecordValues(string order)
     {
-        var source = Records("C", "A", "B");
-        AutomaticMigrations.Apply(source, Records("A", "B", "C"), strictTypeMatching: false);
-        ref var first = ref source[source[source.RootIndex!.Value].Child];
-        Assert.Equal("ABC", string.Concat((char)first.RawValue, (char)source.NextItem(first, 1).RawValue, (char)source.NextItem(first, 2).RawValue));
+        var source = Records(Array.ConvertAll(order.ToCharArray(), c => c.ToString()));
+        var target = new string(order.ToCharArray().OrderBy(c => c).ToArray());
+        AutomaticMigrations.Apply(source, Records(Array.ConvertAll(target.ToCharArray(), c => c.ToString())), strictTypeMatching: false);
+        var values = NodeExtensions.Children(ref source.Nodes.Root);
+        Assert.Equal(target, string.Concat(Enumerable.Range(0, order.Length).Select(idx => (char)values[idx].RawValue)));
 
         var error = Assert.Throws<MigrationException>(() => AutomaticMigrations.Apply(new Document(), source, false));
         Assert.Equal(MigrationErrorKind.CanNotFindRootType, error.Kind);

@@ -45,11 +45,18 @@ public partial struct Node
 	// Where each child starts in the child storage, and where the last one ends.
 	internal readonly int[] GetChildOffsetSpan() => Enumerable.Range(0, (int)ChildCount + 1).ToArray();
 
-	// After children moved in their storage, each child gets its new location.
+	// After children moved in their storage, each child gets its new location, the next one as its sibling, and is its
+	// own children's parent again.
 	internal readonly void RelocateChildren()
 	{
 		for (var idx = 0; idx < ChildCount; idx++)
-			Unsafe.AsRef(in Document[new NodeIndex(Child.Index + idx)].Location) = new NodeIndex(Child.Index + idx);
+		{
+			ref var child = ref Document[new NodeIndex(Child.Index + idx)];
+			Unsafe.AsRef(in child.Location) = new NodeIndex(Child.Index + idx);
+			child.Next = idx + 1 < ChildCount ? new NodeIndex(Child.Index + idx + 1) : new NodeIndex();
+			for (var grandchild = child.Child; !grandchild.IsEmpty; grandchild = Document[grandchild].Next)
+				Document[grandchild].Parent = child.Location;
+		}
 	}
 
 	internal readonly struct ChildTypes(Document document, NodeIndex first)

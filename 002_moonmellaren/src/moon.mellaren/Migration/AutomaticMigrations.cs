@@ -436,10 +436,10 @@ namespace Moon.Mellaren.Migrations
 
             public bool TryRegisterMember(int childIndex, string sourceName, Member sourceMember, string targetName, Member targetMember)
             {
+                m_sourceFields.Add((sourceName, sourceMember));
+                m_targetFields.Add(targetName, (targetMember, childIndex));
                 if (sourceName != targetName)
                 {
-                    m_sourceFields.Add((sourceName, sourceMember));
-                    m_targetFields.Add(targetName, (targetMember, childIndex));
                     return false;
                 }
                 
