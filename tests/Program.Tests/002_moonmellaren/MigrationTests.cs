@@ -62,6 +62,30 @@ public unsafe class MigrationTests
         return document;
     }
 
+    // The instances follow their type's fields: an appended field gives each a child (blank, or the default value of its
+    // type), a removed one takes its child away.
+    [Fact]
+    public void FieldChangesReachInstances()
+    {
+        var document = new Document();
+        ref var type = ref document.UpdateOrCreateTypeDefinition(s_type);
+        (type.Kind, type.IsSerializableObject) = (TypeDefinitionKind.Value, true);
+        foreach (var name in new[] { "Hp", "Old" })
+            type.Fields.AddLast(ref document.AddField(name, WellKnownType.Int32.ToRef(document).ToRaw()));
+        var root = document.Nodes.Factory.Composite(TypeReference.FromRaw(document, type.GetTypeReference()));
+        root.Value().RawValue = 1;
+        root.Value().RawValue = 2;
+
+        MigrationUtils.AppendField(ref type, WellKnownType.Int64.ToRef(document), "Blank");
+        MigrationUtils.AppendDefaultInitializedField(ref type, WellKnownType.Int64.ToRef(document), "Mp");
+        MigrationUtils.RemoveField(ref type, "Hp");
+
+        var children = document.Nodes.Root.Children();
+        Assert.Equal((3, 2uL, NodeKind.Blank), (children.Count, children[0].Value().RawValue, children[1].Kind));
+        Assert.Equal((WellKnownType.Int64, 0uL), (children[2].Value().Type, children[2].Value().RawValue));
+        Assert.Equal("Old:Int32 Blank:Int64 Mp:Int64 ", Fields(document));
+    }
+
     // A record type definition after the scanner's layout, with one tuple record of a referenced type (or Int32).
     static byte[] Definition(Guid guid, Guid? referenced = null)
     {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Moon.Mellaren.Migrations;
 using Moon.Mellaren.Scanning;
 
@@ -44,6 +45,49 @@ public sealed partial class Document
 
 	// A type reference packs to the index of its definition.
 	internal int AllocatePackedReference(TypeReference.Raw type) => type.DefinitionRef.Index;
+
+	/// <summary>
+	/// Gets the nodes holding one child per member of a type: its instances.
+	/// </summary>
+	internal IEnumerable<NodeIndex> InstancesOf(TypeDefinitionIndex type)
+	{
+		for (int idx = 0, count = NodeCount; idx < count; idx++)
+		{
+			if (m_nodes[idx].Kind.IsInTypeInstanceList() && m_nodes[idx].TypeReference.DefinitionRef.Index == type.Index)
+				yield return new NodeIndex(idx);
+		}
+	}
+
+	/// <summary>
+	/// Gives a node one more child, after its last; its children move to a new block, so that they stay contiguous.
+	/// </summary>
+	internal void AddChild(ref Node node, TypeReference.Raw type)
+	{
+		var first = AllocateChildren((int)node.ChildCount + 1, type, node.Location);
+		for (var idx = 0; idx < node.ChildCount; idx++)
+		{
+			ref var moved = ref m_nodes[node.Child.Index + idx];
+			m_nodes[first.Index + idx] = moved;
+			moved = new Node(this, moved.Location);
+		}
+		(node.Child, node.ChildCount) = (first, node.ChildCount + 1);
+		node.RelocateChildren();
+	}
+
+	/// <summary>
+	/// Removes <paramref name="count"/> children of a node from <paramref name="start"/>; the later ones move down.
+	/// </summary>
+	internal void RemoveChildren(ref Node node, int start, int count)
+	{
+		var children = node.GetChildStorageSpan();
+		children[(start + count)..].CopyTo(children[start..]);
+		foreach (ref var stale in children[^count..])
+			stale = new Node(this, stale.Location);
+		node.ChildCount -= (uint)count;
+		if (node.ChildCount == 0)
+			node.Child = new NodeIndex();
+		node.RelocateChildren();
+	}
 
 	/// <summary>
 	/// Gets the type of the document's root node.

@@ -22,21 +22,24 @@ internal struct DocumentElement
 
 /// <summary>
 /// A position in a type's member layout (see <see cref="TypeDefinition.GetElementsUnsafe"/>). The layout is derived from the
-/// members, so a branch holds no nodes of its own: linking, unlinking or typing it leaves the document as it is.
+/// members, and the instances' child nodes follow them (see <see cref="TypeDefinition.AddNode"/>), so a branch holds no
+/// nodes of its own: linking, unlinking or typing it leaves the document as it is.
 /// </summary>
-internal readonly struct DocumentBranch(Document document, uint position)
+internal readonly struct DocumentBranch(Document document, uint position, TypeDefinitionIndex type = default)
 {
 	readonly uint m_position = position;
 
-	public DocumentBranch(TypeDefinition type, uint position) : this(type.Document, position)
+	public DocumentBranch(TypeDefinition type, uint position) : this(type.Document, position, type.Index)
 	{
 	}
 
 	public uint ValueProperty => m_position;
 
+	public TypeDefinitionIndex Type => type;
+
 	public int AddNode(ReadOnlySpan<DocumentElement> elements) => (int)m_position + 1;
 
-	public DocumentBranch GetBranch(int position) => new(null!, (uint)position);
+	public DocumentBranch GetBranch(int position) => new(null!, (uint)position, type);
 
 	public uint[] RecurseGetNodes() => [m_position];
 
@@ -51,8 +54,23 @@ internal readonly struct DocumentBranch(Document document, uint position)
 
 internal readonly struct TypeUtility(Document document)
 {
-	// A branch holds no value node to set (see DocumentBranch).
-	public void SetBranchToDefaultTypeValue(DocumentBranch branch) { }
+	// Gives the member at the branch's position, in each instance of the branch's type, the default value of its type: zero
+	// for a value or an enum, null for a reference; a member of another type stays blank.
+	public void SetBranchToDefaultTypeValue(DocumentBranch branch)
+	{
+		var member = document[branch.Type.ToRef(document)].MemberAt((int)branch.ValueProperty);
+		foreach (var instance in document.InstancesOf(branch.Type))
+		{
+			ref var child = ref NodeExtensions.Children(ref document[instance])[member];
+			ref var childType = ref document[child.TypeReference.DefinitionRef];
+			if (childType.Kind == TypeDefinitionKind.Enum)
+				child.InitEnum(ref childType);
+			else if (childType.Kind == TypeDefinitionKind.Reference)
+				child.Kind = NodeKind.Null;
+			else if (childType.Kind == TypeDefinitionKind.WellKnown)
+				child.InitValue();
+		}
+	}
 }
 
 internal static class MigrationUtilsExtensions

@@ -45,14 +45,15 @@ public partial struct Node
 	// Where each child starts in the child storage, and where the last one ends.
 	internal readonly int[] GetChildOffsetSpan() => Enumerable.Range(0, (int)ChildCount + 1).ToArray();
 
-	// After children moved in their storage, each child gets its new location, the next one as its sibling, and is its
-	// own children's parent again.
+	// After children moved in their storage, each child gets its new location, this node as its parent, the next one as
+	// its sibling, and is its own children's parent again.
 	internal readonly void RelocateChildren()
 	{
 		for (var idx = 0; idx < ChildCount; idx++)
 		{
 			ref var child = ref Document[new NodeIndex(Child.Index + idx)];
 			Unsafe.AsRef(in child.Location) = new NodeIndex(Child.Index + idx);
+			child.Parent = Location;
 			child.Next = idx + 1 < ChildCount ? new NodeIndex(Child.Index + idx + 1) : new NodeIndex();
 			for (var grandchild = child.Child; !grandchild.IsEmpty; grandchild = Document[grandchild].Next)
 				Document[grandchild].Parent = child.Location;
@@ -152,7 +153,9 @@ internal static class TypeReferenceListExtensions
 // The member layout MigrationUtils walks, derived from a type's fields: one element per member, holding the tree bit and
 // the position of the member's first child node; an inline (value) member takes two child nodes, a referenced one takes
 // one. Being derived, the layout follows the fields by itself: pushing or removing nodes and inline references has
-// nothing left to store, and a branch is only a position in it (the issue-6 content nodes are not laid out per type).
+// nothing left to store, and a branch is a position in it. The content follows the members: each instance of the type
+// (see NodeExtensions.IsInTypeInstanceList) holds one child node per member, which AddNode and RemoveMemberRange add and
+// remove.
 public partial struct TypeDefinition
 {
 	internal int ChildCount => Fields.Count;
@@ -167,6 +170,8 @@ public partial struct TypeDefinition
 
 	internal void RemoveMemberRange(int start, int count)
 	{
+		foreach (var instance in Document.InstancesOf(Index))
+			Document.RemoveChildren(ref Document[instance], start, count);
 		var fields = Fields;
 		for (; count > 0; count--)
 			fields.Remove(ref fields[start]);
@@ -201,8 +206,17 @@ public partial struct TypeDefinition
 		return nodes.ToArray();
 	}
 
-	// The position of the last member's first node, where the member that was pushed last is laid out.
-	internal int AddNode(ReadOnlySpan<DocumentElement> elements) => (int)(GetElementsUnsafe()[^1].ValueAsLong & 0x7fffffff);
+	// Gives each instance a blank child for the member that was pushed last; returns the position of the member's first
+	// node, where it is laid out.
+	internal int AddNode(ReadOnlySpan<DocumentElement> elements)
+	{
+		foreach (var instance in Document.InstancesOf(Index))
+			Document.AddChild(ref Document[instance], Fields[ChildCount - 1].TypeRaw);
+		return (int)(GetElementsUnsafe()[^1].ValueAsLong & 0x7fffffff);
+	}
+
+	// The member whose nodes hold a position of the layout.
+	internal int MemberAt(int position) => GetElementsUnsafe().ToArray().Count(element => (element.ValueAsLong & 0x7fffffff) <= position) - 1;
 
 	internal void PushChildNodeIndex(int index) { }
 
@@ -212,7 +226,7 @@ public partial struct TypeDefinition
 
 	internal void RemoveInlineReferenceRange(int start, int count) { }
 
-	internal DocumentBranch GetBranch(int position) => new(Document, (uint)position);
+	internal DocumentBranch GetBranch(int position) => new(this, (uint)position);
 
 	internal readonly TypeReference.Raw GetTypeReference() => new() { DefinitionRef = Index.ToRef(Document) };
 }
