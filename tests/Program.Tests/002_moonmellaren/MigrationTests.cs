@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Moon.Mellaren;
 using Moon.Mellaren.DocModel;
@@ -59,6 +60,30 @@ public unsafe class MigrationTests
             type.Fields.AddLast(ref document.AddField(name, raw));
         document.AllocateNode().TypeReference = new TypeReference.Raw { DefinitionRef = document.GetOrAddTypeDefinitionReference(s_type) };
         return document;
+    }
+
+    // The instances follow their type's fields: an appended field gives each a child (blank, or the default value of its
+    // type), a removed one takes its child away.
+    [Fact]
+    public void FieldChangesReachInstances()
+    {
+        var document = new Document();
+        ref var type = ref document.UpdateOrCreateTypeDefinition(s_type);
+        (type.Kind, type.IsSerializableObject) = (TypeDefinitionKind.Value, true);
+        foreach (var name in new[] { "Hp", "Old" })
+            type.Fields.AddLast(ref document.AddField(name, WellKnownType.Int32.ToRef(document).ToRaw()));
+        var root = document.Nodes.Factory.Composite(TypeReference.FromRaw(document, type.GetTypeReference()));
+        root.Value().RawValue = 1;
+        root.Value().RawValue = 2;
+
+        MigrationUtils.AppendField(ref type, WellKnownType.Int64.ToRef(document), "Blank");
+        MigrationUtils.AppendDefaultInitializedField(ref type, WellKnownType.Int64.ToRef(document), "Mp");
+        MigrationUtils.RemoveField(ref type, "Hp");
+
+        var children = document.Nodes.Root.Children();
+        Assert.Equal((3, 2uL, NodeKind.Blank), (children.Count, children[0].Value().RawValue, children[1].Kind));
+        Assert.Equal((WellKnownType.Int64, 0uL), (children[2].Value().Type, children[2].Value().RawValue));
+        Assert.Equal("Old:Int32 Blank:Int64 Mp:Int64 ", Fields(document));
     }
 
     // A record type definition after the scanner's layout, with one tuple record of a referenced type (or Int32).
@@ -155,14 +180,19 @@ public unsafe class MigrationTests
         return document;
     }
 
-    // The source document's values are put in the order of the target type's records; a document without content is refused.
-    [Fact]
-    public void AutomaticMigrationsReorderRecordValues()
+    // The source document's values are put in the order of the target type's records, also where some already stand
+    // in place; a document without content is refused.
+    [Theory]
+    [InlineData("CAB")]
+    [InlineData("ACB")]
+    [InlineData("DBCA")]
+    public void AutomaticMigrationsReorderRecordValues(string order)
     {
-        var source = Records("C", "A", "B");
-        AutomaticMigrations.Apply(source, Records("A", "B", "C"), strictTypeMatching: false);
-        ref var first = ref source[source[source.RootIndex!.Value].Child];
-        Assert.Equal("ABC", string.Concat((char)first.RawValue, (char)source.NextItem(first, 1).RawValue, (char)source.NextItem(first, 2).RawValue));
+        var source = Records(Array.ConvertAll(order.ToCharArray(), c => c.ToString()));
+        var target = new string(order.ToCharArray().OrderBy(c => c).ToArray());
+        AutomaticMigrations.Apply(source, Records(Array.ConvertAll(target.ToCharArray(), c => c.ToString())), strictTypeMatching: false);
+        var values = NodeExtensions.Children(ref source.Nodes.Root);
+        Assert.Equal(target, string.Concat(Enumerable.Range(0, order.Length).Select(idx => (char)values[idx].RawValue)));
 
         var error = Assert.Throws<MigrationException>(() => AutomaticMigrations.Apply(new Document(), source, false));
         Assert.Equal(MigrationErrorKind.CanNotFindRootType, error.Kind);
