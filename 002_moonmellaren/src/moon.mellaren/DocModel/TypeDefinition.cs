@@ -11,7 +11,7 @@ using Moon.Mellaren.Migrations;
 namespace Moon.Mellaren.DocModel
 {
 	[StructLayout(LayoutKind.Auto)]
-	// [Friend(typeof(MigrationGraph))] until MigrationGraph joins the build (issue 7)
+	[Friend(typeof(MigrationGraph))]
 	[DebuggerDisplay("Type({Index.Index}, {DebugName})")]
 	[Friend(typeof(BinarySerialization))]
 	[Friend(typeof(DerivedTypesIter))]
