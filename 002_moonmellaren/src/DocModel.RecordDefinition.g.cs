@@ -10,7 +10,7 @@ namespace Moon.Mellaren.DocModel
     [StructLayout(LayoutKind.Auto)]
     [Friend(typeof(TypeDefinition))]
     [UsageRestriction(UsageRestrictionFlags.ReadOnly)]
-    public partial struct RecordDefinition
+    public struct RecordDefinition
     {
         /// <summary>
         /// Gets the document containing the current type definition.
@@ -58,6 +58,8 @@ namespace Moon.Mellaren.DocModel
         /// Gets the owner of the field or element.
         /// </summary>
         public TypeDefinitionRef Owner => m_ownerIndex.ToRef(Document);
+
+        internal readonly TypeDefinition ParentType => Owner.TypeDef;
 
         internal TypeReference.Raw FieldTypeRaw
         {

@@ -100,8 +100,3 @@ public sealed partial class Document
 }
 
 internal record struct DocumentHeader(MemoryEndianness Endianness);
-
-partial struct StringPool
-{
-	public readonly string this[uint index] => m_entries[index].Value;
-}

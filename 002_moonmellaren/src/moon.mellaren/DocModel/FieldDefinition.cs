@@ -6,7 +6,7 @@ namespace Moon.Mellaren.DocModel;
 [StructLayout(LayoutKind.Auto)]
 [Friend(typeof(TypeDefinition))]
 [UsageRestriction(UsageRestrictionFlags.AllMask)]
-public partial struct FieldDefinition
+public struct FieldDefinition
 {
 	public readonly Document Document;
 
@@ -49,5 +49,9 @@ public partial struct FieldDefinition
 		Index    = index;
 		m_name   = name;
 		TypeRaw  = type;
+	}
+
+	public FieldDefinition(Document document, uint name, TypeReference type) : this(document, new FieldDefinitionIndex(), type.ToRaw(), document.GetString(name))
+	{
 	}
 }

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Moon.Mellaren.DocModel
 {
-	partial struct StringPool
+	struct StringPool
     {
 	    struct Entry
 	    {
@@ -43,5 +43,7 @@ namespace Moon.Mellaren.DocModel
 		    m_entryMap.Add(value, index);
 		    return index;
 	    }
+
+	    public readonly string this[uint index] => m_entries[index].Value;
     }
 }

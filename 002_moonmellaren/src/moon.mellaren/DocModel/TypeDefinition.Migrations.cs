@@ -249,18 +249,6 @@ internal readonly struct MemberSlot(FieldDefinitionRef member)
 	}
 }
 
-public partial struct FieldDefinition
-{
-	public FieldDefinition(Document document, uint name, TypeReference type) : this(document, new FieldDefinitionIndex(), type.ToRaw(), document.GetString(name))
-	{
-	}
-}
-
-public partial struct RecordDefinition
-{
-	internal readonly TypeDefinition ParentType => Owner.TypeDef;
-}
-
 public readonly partial struct TypeReference
 {
 	internal partial struct Raw
