@@ -47,7 +47,7 @@ namespace Moon.Mellaren.DocModel
         /// </summary>
         /// <returns>The factory to create the first child node</returns>
         public NodeFactory Array(
-            TypeReference type) => Init(NodeKind.Array, Node.Type.Sequence, type.ToRaw(), 0);
+            TypeReference type) => Init(NodeKind.Array, Node.Type.Sequence, type.ToRaw());
 
         /// <summary>
         /// Initializes the current node as an "instance of a type" node
@@ -55,7 +55,7 @@ namespace Moon.Mellaren.DocModel
         /// </summary>
         /// <param name="type">The type of the instance</param>
         public NodeFactory Instance(
-            TypeReference type) => Init(NodeKind.Reference, Node.Type.Typed, type.ToRaw(), 0);
+            TypeReference type) => Init(NodeKind.Reference, Node.Type.Typed, type.ToRaw());
 
         /// <summary>
         /// Initializes the current node as an "object" node
@@ -63,7 +63,7 @@ namespace Moon.Mellaren.DocModel
         /// </summary>
         /// <param name="type">The type of the object</param>
         public NodeFactory Object(
-            TypeReference type) => Init(NodeKind.Object, Node.Type.Typed, type.ToRaw(), type.ToRaw().TypeDef.Fields.Count);
+            TypeReference type) => Init(NodeKind.Object, Node.Type.Typed, type.ToRaw());
 
         /// <summary>
         /// Initializes the current node as an "object" node
@@ -71,32 +71,33 @@ namespace Moon.Mellaren.DocModel
         /// </summary>
         /// <param name="type">The type of the base object</param>
         public NodeFactory BaseObject(
-            TypeReference type) => Init(NodeKind.BaseObject, Node.Type.Typed, type.ToRaw(), type.ToRaw().TypeDef.Fields.Count);
+            TypeReference type) => Init(NodeKind.BaseObject, Node.Type.Typed, type.ToRaw());
 
         /// <summary>
         /// Initializes the current node as a <see cref="NodeKind.Composite"/> node.
         /// </summary>
         /// <param name="type">The type of the composite</param>
         public NodeFactory Composite(
-            TypeReference type) => Init(NodeKind.Composite, Node.Type.Typed, type.ToRaw(), type.ToRaw().TypeDef.Fields.Count);
+            TypeReference type) => Init(NodeKind.Composite, Node.Type.Typed, type.ToRaw());
 
         /// <summary>
         /// Initializes the current node as a sequence node
         /// (a <see cref="NodeKind.Sequence"/> node).
         /// </summary>
         /// <returns>The factory to create the first child node</returns>
-        public NodeFactory Sequence() => Init(NodeKind.Sequence, Node.Type.Sequence, default, 0);
+        public NodeFactory Sequence() => Init(NodeKind.Sequence, Node.Type.Sequence, default);
 
         /// <summary>
         /// Initializes the current node as a map node
         /// (a <see cref="NodeKind.Map"/> node).
         /// </summary>
         /// <returns>The factory to create the first child node</returns>
-        public NodeFactory Map() => Init(NodeKind.Map, Node.Type.Map, default, 0);
+        public NodeFactory Map() => Init(NodeKind.Map, Node.Type.Map, default);
 
-        // Initializes the current node; a node of a type with members gets one blank child per member, which its factory fills in order.
-        NodeFactory Init(NodeKind kind, Node.Type nodeType, TypeReference.Raw type, int memberCount)
+        // Initializes the current node; an instance of a type gets one blank child per member, which its factory fills in order.
+        NodeFactory Init(NodeKind kind, Node.Type nodeType, TypeReference.Raw type)
         {
+            var memberCount = kind.IsInTypeInstanceList() ? type.TypeDef.Fields.Count : 0;
             ref var node = ref Next();
             (node.Kind, node.NodeType, node.TypeReference) = (kind, nodeType, type);
             if (memberCount > 0)
