@@ -83,14 +83,5 @@ internal static class MigrationUtilsExtensions
 
 	public static ulong ToHalf(this Guid guid) => MemoryMarshal.Read<ulong>(guid.ToByteArray());
 
-	public static string MellarenTypeToString(this Guid guid)
-	{
-		for (var type = WellKnownType.Boolean; type <= WellKnownType.KeyValuePair; type++)
-		{
-			if (type.ToUuid() == guid)
-				return type.ToString();
-		}
-
-		return guid.ToString();
-	}
+	public static string MellarenTypeToString(this Guid guid) => guid.TryGetWellKnownType(out var type) ? type.ToString() : guid.ToString();
 }
