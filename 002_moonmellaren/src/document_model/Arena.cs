@@ -19,7 +19,16 @@ namespace Moon.Mellaren.DocModel
 
         public readonly int Count => m_count;
 
-        public readonly ref T this[int index] => ref m_data[index >> c_arenaBitSize][index & c_arenaIndexMask];
+        public readonly ref T this[int index]
+        {
+            get
+            {
+                //A chunk holding more than c_arenaSize items covers the empty slots after it
+                var chunk = index >> c_arenaBitSize;
+                while(m_data[chunk] == null) chunk--;
+                return ref m_data[chunk][index - (chunk << c_arenaBitSize)];
+            }
+        }
 
         public Span<T> AllocateMany(int count, out int startIndex)
         {
@@ -64,13 +73,14 @@ namespace Moon.Mellaren.DocModel
                 cIndex++;
                 residual = 0;
                 startIndex = m_count = cIndex << c_arenaBitSize;
-                m_data[cIndex] = new T[Math.Max(c_arenaSize, count)];
+                m_data[cIndex] = new T[(count + c_arenaIndexMask) & ~c_arenaIndexMask];
             }
 
             var outBuffer = m_data[cIndex].AsSpan()[residual..];
 
             //Bump count & stretch the outBuffer as far as we are allowed without overlapping multidimensional array
             m_count += count;
+            if(count > c_arenaSize) m_count = (m_count + c_arenaIndexMask) & ~c_arenaIndexMask;
             outBuffer = outBuffer[..Math.Min(count, outBuffer.Length)];
 
             //This would mean the outBuffer is not properly sized

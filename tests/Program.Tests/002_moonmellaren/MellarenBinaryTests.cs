@@ -268,6 +268,9 @@ public class MellarenBinaryTests
         second.Fill(2);
         Assert.Equal((0, 100, 256), (firstStart, second.Length, secondStart));
         Assert.Equal(-1, first.IndexOfAnyExcept(1));
+        arena.AllocateMany(300, out var bigStart).Fill(3); // more than a chunk: its items stay reachable by index
+        arena.AllocateMany(1, out var afterStart)[0] = 4;
+        Assert.Equal((3, 3, 4, 2), (arena[bigStart + 299], arena[bigStart + 256], arena[afterStart], arena[secondStart]));
 
         var scopes = new Scopes();
         for (var depth = 0; depth < 3000; ++depth)
