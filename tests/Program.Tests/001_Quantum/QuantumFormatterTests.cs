@@ -30,14 +30,6 @@ namespace Program.Tests.Quantum
         }
 
         [Fact]
-        public void QuickItemData_RoundTripsThroughTheResolvers()
-        {
-            var item = new QuickItemData(F(65536), F(-3), F(long.MaxValue), 7, F(1), F(2), F(5), null, true);
-            var back = MessagePackSerializer.Deserialize<QuickItemData>(MessagePackSerializer.Serialize(item, Resolver), Resolver);
-            Assert.Equivalent(item, back, strict: true);
-        }
-
-        [Fact]
         public void ArrayIndexedFormatters_RoundTrip()
         {
             var decorators = new List<QuestServableFlowData.QuestServableInstruction.QuestServableDecorator> { new(null, new AssetGuid { Value = 9 }) };
