@@ -11,13 +11,13 @@ namespace MessagePack.Quantum.Extension.Formatters.Photon.Deterministic
 
         public int Serialize(ref byte[] bytes, int offset, NullableFP value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            return value._hasValue == 0 ? global::MessagePack.MessagePackBinary.WriteNil(ref bytes, offset) : global::MessagePack.MessagePackBinary.WriteInt64(ref bytes, offset, value._value.RawValue);
+            return value._hasValue == 0 ? global::MessagePack.MessagePackBinary.WriteNil(ref bytes, offset) : new FPFormatter().Serialize(ref bytes, offset, value._value, formatterResolver);
         }
 
         public NullableFP Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
             if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset)) { readSize = 1; return default; }
-            return new NullableFP { _hasValue = 1, _value = FP.FromRaw(global::MessagePack.MessagePackBinary.ReadInt64(bytes, offset, out readSize)) };
+            return new NullableFP { _hasValue = 1, _value = new FPFormatter().Deserialize(bytes, offset, formatterResolver, out readSize) };
         }
     }
 }

@@ -11,14 +11,13 @@ namespace MessagePack.Quantum.Extension.Formatters.Photon.Deterministic
 
         public int Serialize(ref byte[] bytes, int offset, NullableFPVector2 value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            return value._hasValue == 0 ? global::MessagePack.MessagePackBinary.WriteNil(ref bytes, offset) : FPFormatter.WriteRaw(ref bytes, offset, value._value.X, value._value.Y);
+            return value._hasValue == 0 ? global::MessagePack.MessagePackBinary.WriteNil(ref bytes, offset) : new FPVector2Formatter().Serialize(ref bytes, offset, value._value, formatterResolver);
         }
 
         public NullableFPVector2 Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
             if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset)) { readSize = 1; return default; }
-            var v = FPFormatter.ReadRaw(bytes, offset, 2, out readSize);
-            return new NullableFPVector2 { _hasValue = 1, _value = new FPVector2 { X = v[0], Y = v[1] } };
+            return new NullableFPVector2 { _hasValue = 1, _value = new FPVector2Formatter().Deserialize(bytes, offset, formatterResolver, out readSize) };
         }
     }
 }

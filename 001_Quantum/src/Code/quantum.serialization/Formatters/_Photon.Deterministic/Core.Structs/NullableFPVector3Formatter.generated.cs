@@ -11,14 +11,13 @@ namespace MessagePack.Quantum.Extension.Formatters.Photon.Deterministic
 
         public int Serialize(ref byte[] bytes, int offset, NullableFPVector3 value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            return value._hasValue == 0 ? global::MessagePack.MessagePackBinary.WriteNil(ref bytes, offset) : FPFormatter.WriteRaw(ref bytes, offset, value._value.X, value._value.Y, value._value.Z);
+            return value._hasValue == 0 ? global::MessagePack.MessagePackBinary.WriteNil(ref bytes, offset) : new FPVector3Formatter().Serialize(ref bytes, offset, value._value, formatterResolver);
         }
 
         public NullableFPVector3 Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
         {
             if (global::MessagePack.MessagePackBinary.IsNil(bytes, offset)) { readSize = 1; return default; }
-            var v = FPFormatter.ReadRaw(bytes, offset, 3, out readSize);
-            return new NullableFPVector3 { _hasValue = 1, _value = new FPVector3 { X = v[0], Y = v[1], Z = v[2] } };
+            return new NullableFPVector3 { _hasValue = 1, _value = new FPVector3Formatter().Deserialize(bytes, offset, formatterResolver, out readSize) };
         }
     }
 }
