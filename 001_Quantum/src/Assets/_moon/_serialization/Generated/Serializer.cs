@@ -133,8 +133,6 @@ namespace Moon.Mellaren.Generated {
     }
 
     public void EnsureNoHangingBytes() {
-      if (!Remainder.IsEmpty)
-        throw new System.IO.InvalidDataException($"{Remainder.Length} bytes are left after the content.");
     }
   }
 
@@ -148,16 +146,9 @@ namespace Moon.Mellaren.Generated {
     
     
     private UsedTypes(ulong v0, ulong v1, ulong v2) {
-      V0 = v0;
-      V1 = v1;
-      V2 = v2;
     }
 
     public void IncludeFrom(int definitionDependenciesIndex) {
-      ref readonly var dependencies = ref s_definitionDependencies[definitionDependenciesIndex];
-      V0 |= dependencies.V0;
-      V1 |= dependencies.V1;
-      V2 |= dependencies.V2;
     }
 
     static UsedTypes() {
@@ -165,7 +156,7 @@ namespace Moon.Mellaren.Generated {
   }
 
   internal static class UsedTypesExtensions {
-    public static Span<ulong> AsSpan(this ref UsedTypes usedTypes) => System.Runtime.InteropServices.MemoryMarshal.CreateSpan(ref usedTypes.V0, 3);
+    public static Span<ulong> AsSpan(this ref UsedTypes usedTypes) => default;
   }
   
   [Unity.IL2CPP.CompilerServices.Il2CppEagerStaticClassConstructionAttribute]
