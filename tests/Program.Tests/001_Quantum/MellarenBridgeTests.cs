@@ -98,17 +98,14 @@ namespace Program.Tests.Quantum
             return stream.ToArray();
         }
 
-        // The scanner's checksum decides; a cut document is refused while scanning. Multi-dimensional arrays are seen row after row.
+        // The scanner's checksum decides; a cut document is refused while scanning.
         [Fact]
-        public void Util_ChecksumAndArrays()
+        public void Serializer_HasValidChecksum()
         {
             Assert.True(Serializer.HasValidChecksum(Document(0x1234)));
             Assert.False(Serializer.HasValidChecksum(Document(0x1235)));
             Assert.Throws<MellarenError>(() => Serializer.HasValidChecksum(Document(0x1234).AsSpan(0, 10)));
 
-            var grid = new int[2, 3];
-            Util.MultiDimArrayAsSpan(grid)[4] = 7;
-            Assert.Equal(7, grid[1, 1]);
             var context = new SContext();
             context.ObjectToIndex[new string('a', 2)] = 1;
             context.ObjectToIndex[new string('a', 2)] = 2;

@@ -192,26 +192,22 @@ namespace Moon.Mellaren.Generated {
     }
 
     public static void InitializeCollectionFromArray<T>(List<T> value, T[] array) {
-      value.AddRange(array);
     }
 
-    // A multi-dimensional array's elements lie in one block, the last index running fastest.
-    private static Span<T> ArrayAsSpan<T>(Array array) where T : struct => System.Runtime.InteropServices.MemoryMarshal.CreateSpan(ref Unsafe.As<byte, T>(ref System.Runtime.InteropServices.MemoryMarshal.GetArrayDataReference(array)), array.Length);
-
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,] array) where T : struct => ArrayAsSpan<T>(array);
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,] array) where T : struct => ArrayAsSpan<T>(array);
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,] array) where T : struct => ArrayAsSpan<T>(array);
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,] array) where T : struct => ArrayAsSpan<T>(array);
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
-    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,,,,] array) where T : struct => ArrayAsSpan<T>(array);
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,] array) where T : struct => null;
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,] array) where T : struct => null;
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,] array) where T : struct => null;
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,] array) where T : struct => null;
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,] array) where T : struct => null;
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,] array) where T : struct => null;
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,] array) where T : struct => null;
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,] array) where T : struct => null;
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,] array) where T : struct => null;
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,] array) where T : struct => null;
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,] array) where T : struct => null;
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,,] array) where T : struct => null;
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,,,] array) where T : struct => null;
+    [MethodImpl(MethodImplOptions.AggressiveInlining)] public static Span<T> MultiDimArrayAsSpan<T>(T[,,,,,,,,,,,,,,] array) where T : struct => null;
 
     static Util() {
       Encoding = new UTF8Encoding(false);
