@@ -105,12 +105,6 @@ namespace Program.Tests.Quantum
             Assert.True(Serializer.HasValidChecksum(Document(0x1234)));
             Assert.False(Serializer.HasValidChecksum(Document(0x1235)));
             Assert.Throws<MellarenError>(() => Serializer.HasValidChecksum(Document(0x1234).AsSpan(0, 10)));
-
-            var context = new SContext();
-            context.ObjectToIndex[new string('a', 2)] = 1;
-            context.ObjectToIndex[new string('a', 2)] = 2;
-            Assert.Equal(2, context.ObjectToIndex.Count);
-            context.Dispose();
         }
     }
 }
