@@ -9,31 +9,11 @@ namespace Moon.Collections
         /// </summary>
         public static PooledList<T> New() => new PooledList<T>();
 
-        readonly void CheckArray()
-        {
-            if (m_items == null)
-                throw new InvalidOperationException("The list has no buffer.");
-        }
+        readonly void CheckArray() => PooledListHelpers.CheckArray(m_items);
 
-        readonly void CheckIndex(int index, bool allowEnd)
-        {
-            if ((uint)index > (uint)m_length || (!allowEnd && index == m_length))
-                throw new ArgumentOutOfRangeException(nameof(index));
-        }
+        readonly void CheckIndex(int index, bool allowEnd) => PooledListHelpers.CheckIndex(index, m_length, allowEnd);
 
-        /// <summary>
-        /// Move the items into a pooled buffer of at least <paramref name="capacity"/> (a power of 2 unless <paramref name="exact"/>).
-        /// </summary>
-        void Extend(int capacity, bool exact)
-        {
-            var items = ArrayPool.AllocateCollectable<T>(exact ? capacity : (int)Math.Max(4, System.Numerics.BitOperations.RoundUpToPowerOf2((uint)capacity)));
-            if (m_items != null)
-            {
-                Array.Copy(m_items, items, m_length);
-                ArrayPool.Deallocate(m_items);
-            }
-            m_items = items;
-        }
+        void Extend(int capacity, bool exact) => PooledListHelpers.Extend(ref m_items, m_length, capacity, exact);
     }
 
     public partial struct PooledObjList<T>
@@ -43,30 +23,42 @@ namespace Moon.Collections
         /// </summary>
         public static PooledObjList<T> New() => new PooledObjList<T>();
 
-        readonly void CheckArray()
+        readonly void CheckArray() => PooledListHelpers.CheckArray(m_items);
+
+        readonly void CheckIndex(int index, bool allowEnd) => PooledListHelpers.CheckIndex(index, m_length, allowEnd);
+
+        void Extend(int capacity, bool exact) => PooledListHelpers.Extend(ref m_items, m_length, capacity, exact);
+    }
+
+    /// <summary>
+    /// The checks and the growth that <see cref="PooledList{T}"/> and <see cref="PooledObjList{T}"/> share.
+    /// </summary>
+    static class PooledListHelpers
+    {
+        public static void CheckArray(Array items)
         {
-            if (m_items == null)
+            if (items == null)
                 throw new InvalidOperationException("The list has no buffer.");
         }
 
-        readonly void CheckIndex(int index, bool allowEnd)
+        public static void CheckIndex(int index, int length, bool allowEnd)
         {
-            if ((uint)index > (uint)m_length || (!allowEnd && index == m_length))
+            if ((uint)index > (uint)length || (!allowEnd && index == length))
                 throw new ArgumentOutOfRangeException(nameof(index));
         }
 
         /// <summary>
         /// Move the items into a pooled buffer of at least <paramref name="capacity"/> (a power of 2 unless <paramref name="exact"/>).
         /// </summary>
-        void Extend(int capacity, bool exact)
+        public static void Extend<TItem>(ref TItem[] items, int length, int capacity, bool exact)
         {
-            var items = ArrayPool.AllocateObjects(exact ? capacity : (int)Math.Max(4, System.Numerics.BitOperations.RoundUpToPowerOf2((uint)capacity)));
-            if (m_items != null)
+            var extended = ArrayPool.AllocateCollectable<TItem>(exact ? capacity : (int)Math.Max(4, System.Numerics.BitOperations.RoundUpToPowerOf2((uint)capacity)));
+            if (items != null)
             {
-                Array.Copy(m_items, items, m_length);
-                ArrayPool.Deallocate(m_items);
+                Array.Copy(items, extended, length);
+                ArrayPool.Deallocate(items);
             }
-            m_items = items;
+            items = extended;
         }
     }
 }
