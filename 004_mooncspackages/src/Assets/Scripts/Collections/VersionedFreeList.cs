@@ -244,13 +244,11 @@ namespace Moon.Common.Collections {
         public int Count => m_count;
 
         /// <summary>
-        /// Create an empty list with room for <paramref name="capacity"/> items.
+        /// Create an empty list.
         /// </summary>
-        public VersionedFreeList(int capacity = 0) {
+        public VersionedFreeList() {
             m_entries = System.Array.Empty<Entry>();
             m_freeIndex = c_noIndex;
-            if (capacity > 0)
-                ReserveImpl(capacity);
         }
 
         /// <summary>
