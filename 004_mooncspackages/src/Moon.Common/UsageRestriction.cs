@@ -19,7 +19,6 @@ namespace Moon
     [Flags]
     public enum UsageRestrictionFlags
     {
-        None = 0,
         NoValueParameter = 1 << 0,
         NoOutParameters = 1 << 1,
         LocalMustBeDisposed = 1 << 2,
