@@ -32,7 +32,6 @@ namespace Moon
         public static void LogWarning(string message) => Console.Error.WriteLine(message);
         public static void LogError(string message) => Console.Error.WriteLine(message);
         public static void Assert(bool condition) => System.Diagnostics.Debug.Assert(condition);
-        public static void Assert(bool condition, string message) => System.Diagnostics.Debug.Assert(condition, message);
         public static void Check(bool condition) => Moon.Assert.Check(condition);
     }
 
