@@ -179,8 +179,6 @@ namespace Moon
         
         public string ToString(string str) => str.Substring(m_start, m_length);
 
-        public override string ToString() => m_str == null ? "" : ToString(m_str);
-
         public StringBuilder ToStringInto(StringBuilder sb) => m_str == null ? sb : sb.Append(m_str, m_start, m_length);
 
         #region UInt64
