@@ -105,7 +105,7 @@ namespace Program.Tests.MoonCommon
         [Fact]
         public unsafe void C3_NumbersAndSubstrings()
         {
-            const string text = "x 18446744073709551615 -2147483648 12a 18446744073709551616 2147483648 3.25";
+            const string text = "x 18446744073709551615 -2147483648 12a 18446744073709551616 2147483648 3.25 0.5 -0.75 05 -05";
             var parts = new Substr(text).Split(text, " ", StringSplitOptions.RemoveEmptyEntries);
             Assert.True(parts[1].TryParseU64(text, out var u64) && u64 == ulong.MaxValue);
             Assert.True(parts[2].TryParseInt(text, out var i32) && i32 == int.MinValue);
@@ -114,6 +114,9 @@ namespace Program.Tests.MoonCommon
             Assert.False(parts[4].TryParseU64(text, out _));
             Assert.False(parts[5].TryParseInt(text, out _));
             Assert.True(parts[6].TryParseFloat(text, out var f32) && f32 == 3.25f);
+            Assert.True(parts[7].TryParseFloat(text, out f32) && f32 == 0.5f);
+            Assert.True(parts[8].TryParseFloat(text, out f32) && f32 == -0.75f);
+            Assert.False(parts[9].TryParseFloat(text, out _) || parts[10].TryParseFloat(text, out _));
             Assert.Throws<FormatException>(() => parts[3].ParseInt(text));
 
             Assert.Equal("-9223372036854775808", new JsonNumber(long.MinValue).ToString());

@@ -314,9 +314,9 @@ namespace Moon
             int i;
             value = 0;
 
-            if (str[start] == '0') 
+            if (str[start] == '0' && str[start + 1] != '.')
                 return false;
-            if (neg && str[++start] == '0')
+            if (neg && str[++start] == '0' && (start + 1 == end || str[start + 1] != '.'))
                 return false;
 
             if (!neg)
