@@ -148,6 +148,10 @@ namespace Program.Tests.MoonCommon
             dense.Free(handle);
             dense.Free(handle);
             Assert.Equal(new[] { 2 }, dense.AsSpan().ToArray());
+            foreach (int value in new[] { 3, 4, 5, 6 })
+                dense.Add(value);
+            dense.Free(new DenseStorageHandle(6));
+            Assert.Equal(new[] { 2, 3, 4, 5, 6 }, dense.AsSpan().ToArray());
 
             var versioned = new VersionedStorage<int>();
             var old = versioned.Add(1);

@@ -303,7 +303,9 @@ namespace Moon.Collections {
 
             Array.Resize(ref m_entryIdentifiers, newSize);
             Array.Resize(ref m_entryValues, newSize);
+            int handleCount = m_handles.Length;
             Array.Resize(ref m_handles, newSize + 1);
+            m_handles.AsSpan(handleCount).Fill(-1);
         }
 
         /// <summary>
