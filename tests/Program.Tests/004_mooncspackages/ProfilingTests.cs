@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using Moon.Profiling;
 using Moon.Telemetry.Performance.Service.Reports;
@@ -32,9 +33,9 @@ namespace Program.Tests.MoonCommon
         [Fact]
         public void C14_Rules_EveryNamedHandleHasItsIndex()
         {
-            var handles = typeof(SampleSourceHandle).GetProperties().Select(p => (p.Name, Handle: (SampleSourceHandle)p.GetValue(null)))
-                .Where(p => SampleSourceHandle.Index_SynchronizeStaticEntitiesVtQ <= p.Handle.Index).ToArray();
-            Assert.Equal(146, handles.Length);
+            var handles = typeof(SampleSourceHandle).GetProperties(BindingFlags.Public | BindingFlags.Static)
+                .Select(p => (p.Name, Handle: (SampleSourceHandle)p.GetValue(null))).ToArray();
+            Assert.Equal(219, handles.Length);
             foreach (var (name, handle) in handles)
                 Assert.Equal((int)typeof(SampleSourceHandle).GetField("Index_" + name).GetRawConstantValue(), handle.Index);
         }
