@@ -45,6 +45,11 @@ namespace Program.Tests.Telemetria
             Assert.Equal(0, damage.Damage);
             Assert.False(damage.Incoming);
             Assert.Equal(0, damage.MaxHP);
+
+            var tracker = new Branonia.Telemetria.EditorPerformanceTrackerData { Tracker = "Inspector", Time = 3, AverageTime = 2, PeakTime = 5 };
+            tracker.Reset();
+            Assert.Null(tracker.Tracker);
+            Assert.Equal((0d, 0d, 0d), (tracker.Time, tracker.AverageTime, tracker.PeakTime));
         }
 
         [Fact]

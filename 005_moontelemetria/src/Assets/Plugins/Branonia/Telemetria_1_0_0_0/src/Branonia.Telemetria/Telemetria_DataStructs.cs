@@ -68,7 +68,11 @@ public class EditorPerformanceTrackerData : BaseData
 
 	[Address(RVA = "0x5A46FF0", Offset = "0x5A463F0", VA = "0x185A46FF0")]
 	[Token(Token = "0x60000EE")]
-	public void Reset() { }
+	public void Reset()
+	{
+		Tracker = null;
+		Time = AverageTime = PeakTime = 0;
+	}
 
 	[FieldOffset(Offset = "0x60")]
 	[Token(Token = "0x40000DC")]
