@@ -28,6 +28,8 @@ public class LoadForEditData : TimeMeasurementData
   public void Initialize(int assetsCount, LoadType loadType)
   {
     this.Count = assetsCount;
+    if (assetsCount > this.AssetPaths.Length)
+      this.AssetPaths = new string[assetsCount];
     this.LoadType = this.m_loadType = loadType;
     this.m_currentAssetIdx = 0;
   }

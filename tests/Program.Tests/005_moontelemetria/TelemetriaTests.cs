@@ -63,6 +63,12 @@ namespace Program.Tests.Telemetria
             load.AddPath("b");
             Assert.Equal("Chunk", load.LoadTypeName);
             Assert.Equal("b", load.AssetPaths[0]);
+
+            // a load of more assets than the first buffer holds keeps every path
+            load.Initialize(1500, LoadType.Layer);
+            for (int i = 0; i < 1500; i++)
+                load.AddPath("p" + i);
+            Assert.Equal("p1499", load.AssetPaths[1499]);
         }
 
         [Fact] // T3
