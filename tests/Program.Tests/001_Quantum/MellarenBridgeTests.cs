@@ -82,6 +82,8 @@ namespace Program.Tests.Quantum
         public void GenericComparer_OrdersBySizeAndInterface()
         {
             Assert.True(GenericComparer<string>.Default.Compare("a", "b") < 0);
+            var strings = GenericComparer<string>.Default; // null first, as Comparer<T>.Default orders it
+            Assert.Equal((-1, 0, 1), (strings.Compare(null, "a"), strings.Compare(null, null), strings.Compare("a", null)));
             var pairs = new[] { new Pair { A = 2 }, new Pair { A = 1, B = 9 }, new Pair { A = 1, B = 1 } };
             Array.Sort(pairs, GenericComparer<Pair>.Default);
             Assert.Equal(new ulong[] { 1, 9, 0 }, Array.ConvertAll(pairs, pair => pair.B));

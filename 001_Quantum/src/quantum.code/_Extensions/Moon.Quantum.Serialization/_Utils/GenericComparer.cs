@@ -28,7 +28,7 @@ namespace Moon {
     {
       public int Compare(T x, T y)
       {
-        return ((IComparable<T>)x).CompareTo(y);
+        return x == null ? (y == null ? 0 : -1) : ((IComparable<T>)x).CompareTo(y);
       }
     }
     
