@@ -76,6 +76,11 @@ namespace Program.Tests.Quantum
             offset += MessagePackBinary.WriteString(ref bytes, offset, "Guid");
             offset += Resolver.GetFormatter<Guid>().Serialize(ref bytes, offset, guid, Resolver);
             Assert.Equal(guid, MessagePackSerializer.Deserialize<RuntimeDirectorRef>(new ArraySegment<byte>(bytes, 0, offset), Resolver).Guid);
+
+            // the part's own QBoolean formatter serves the type, with the bytes the contractless fallback writes
+            var yes = new QBoolean { Value = 1 };
+            Assert.Equal(MessagePackSerializer.Serialize(yes, ContractlessStandardResolver.Instance), MessagePackSerializer.Serialize(yes, QuantumGeneratedResolver.Instance));
+            Assert.Equal(1, MessagePackSerializer.Deserialize<QBoolean>(MessagePackSerializer.Serialize(yes, Resolver), QuantumGeneratedResolver.Instance).Value);
         }
 
         [Fact]

@@ -134,15 +134,43 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
-    public sealed class QBooleanFormatter : global::MessagePack.Formatters.IMessagePackFormatter
+    public sealed class QBooleanFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.QBoolean>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
         private readonly byte[][] ____stringByteKeys;
 
+        public QBooleanFormatter()
+        {
+            ____keyMapping = new global::MessagePack.Internal.AutomataDictionary { { "Value", 0 } };
+            ____stringByteKeys = new byte[][] { global::System.Text.Encoding.UTF8.GetBytes("Value") };
+        }
+
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.QBoolean value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
+            int num = global::MessagePack.MessagePackBinary.WriteFixedMapHeaderUnsafe(ref bytes, offset, 1);
+            num += global::MessagePack.MessagePackBinary.WriteStringBytes(ref bytes, offset + num, ____stringByteKeys[0]);
+            num += global::MessagePack.MessagePackBinary.WriteInt32(ref bytes, offset + num, value.Value);
             return num;
+        }
+
+        public global::Quantum.QBoolean Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+        {
+            var startOffset = offset;
+            var ____result = default(global::Quantum.QBoolean);
+            var length = global::MessagePack.MessagePackBinary.ReadMapHeader(bytes, offset, out readSize);
+            offset += readSize;
+            for (int i = 0; i < length; i++)
+            {
+                var stringKey = global::MessagePack.MessagePackBinary.ReadStringSegment(bytes, offset, out readSize);
+                offset += readSize;
+                if (____keyMapping.TryGetValueSafe(stringKey, out _))
+                    ____result.Value = global::MessagePack.MessagePackBinary.ReadInt32(bytes, offset, out readSize);
+                else
+                    readSize = global::MessagePack.MessagePackBinary.ReadNextBlock(bytes, offset);
+                offset += readSize;
+            }
+            readSize = offset - startOffset;
+            return ____result;
         }
     }
 
