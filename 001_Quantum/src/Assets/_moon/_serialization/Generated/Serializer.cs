@@ -28,6 +28,7 @@ namespace Moon.Mellaren.Generated {
       var context = new SContext();
       
 
+      context.Dispose();
       return default;
     }
 
@@ -37,6 +38,7 @@ namespace Moon.Mellaren.Generated {
 
       SerializeContentImpl(ref context, ref value, out _);
 
+      context.Dispose();
       return default;
     }
 
@@ -62,12 +64,14 @@ namespace Moon.Mellaren.Generated {
       T result;
 
       Unsafe.SkipInit(out result);
+      context.Dispose();
       return result;
     }
 
     public static T DeserializeContentUnsafe<T>(ReadOnlySpan<byte> content) {
       var context = new DContext(content);
 
+      context.Dispose();
       return default;
     }
 
