@@ -38,6 +38,7 @@ public class InfiniteDungeonTelemetryData : CharacterData
     this.Floors = 0;
     this.Mode = (string) null;
     this.KillCount = 0;
+    this.Waves = 0;
     this.PickedBoons.Clear();
     this.SpecificBoonsRerolled.Clear();
     this.MassBoonsRerolled.Clear();
@@ -46,8 +47,10 @@ public class InfiniteDungeonTelemetryData : CharacterData
     this.MassBoonRerollCount = 0;
     this.DeathChunk = (string) null;
     this.DeathBucket = (string) null;
+    this.RunDurationInSeconds = 0.0f;
     this.TotalExperiencePoints = 0;
     this.CurrencyAwarded = 0;
     this.RoomsCompleted.Clear();
+    this.RoomsEntered.Clear();
   }
 }
