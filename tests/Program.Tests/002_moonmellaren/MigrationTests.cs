@@ -197,4 +197,12 @@ public unsafe class MigrationTests
         var error = Assert.Throws<MigrationException>(() => AutomaticMigrations.Apply(new Document(), source, false));
         Assert.Equal(MigrationErrorKind.CanNotFindRootType, error.Kind);
     }
+
+    // A source record whose name the target type does not hold (renamed or removed) is a migration error.
+    [Fact]
+    public void AutomaticMigrationsRefuseMemberMissingInTarget()
+    {
+        var error = Assert.Throws<MigrationException>(() => AutomaticMigrations.Apply(Records("A", "B"), Records("A", "C"), false));
+        Assert.Equal(MigrationErrorKind.IncompatibleMembers, error.Kind);
+    }
 }

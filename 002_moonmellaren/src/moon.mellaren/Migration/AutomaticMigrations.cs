@@ -481,7 +481,13 @@ namespace Moon.Mellaren.Migrations
                     for (var i = 0; i < length; i++)
                     {
                         var memberName = m_sourceFields[i].Item1;
-                        var memberIndex = m_targetFields[memberName].targetIndex;
+                        if (!m_targetFields.TryGetValue(memberName, out var targetField))
+                        {
+                            ArrayPool<int>.Shared.Return(storage);
+                            throw new MigrationException(MigrationErrorKind.IncompatibleMembers,
+                                $"The target type does not contain the member '{memberName}' of the source type.");
+                        }
+                        var memberIndex = targetField.targetIndex;
                         
                         targetIndexMap[i] = memberIndex;
                     }
