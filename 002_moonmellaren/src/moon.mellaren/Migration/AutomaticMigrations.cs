@@ -58,8 +58,10 @@ namespace Moon.Mellaren.Migrations
                         {
                             if (!AreTypesEqual(data1.member.Type, data2.member.Type))
                             {
+                                // on a context of its own: a reset would lose this type's registrations
+                                var memberContext = new Context();
                                 PrepareAutoMigrateType(
-                                    ref context,
+                                    ref memberContext,
                                     ref sourceType.Filter.Children[data1.childIndex],
                                     ref targetType.Filter.Children[data2.childIndex]);
                             }
@@ -84,8 +86,10 @@ namespace Moon.Mellaren.Migrations
                             data1.childIndex, data1.member.Name.ToString(), new Context.Member((ulong)data1.member.AsInt64),
                             data2.member.Name.ToString(), new Context.Member((ulong)data2.member.AsInt64)))
                         {
+                            // on a context of its own: a reset would lose this type's registrations
+                            var memberContext = new Context();
                             PrepareAutoMigrateType(
-                                ref context,
+                                ref memberContext,
                                 ref sourceType.Filter.Children[data1.childIndex],
                                 ref targetType.Filter.Children[data2.childIndex]);
                         }
