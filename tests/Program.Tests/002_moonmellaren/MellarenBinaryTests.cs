@@ -50,6 +50,18 @@ public class MellarenBinaryTests
         content.Dispose();
     }
 
+    // M1: a nullable value takes the size of its type, whether it holds a value or not.
+    [Fact]
+    public void WritesNullableValuesInTheirSize()
+    {
+        var writer = new BlockWriter();
+        writer.WriteUnmanaged((long?)null);
+        writer.WriteUnmanaged((short?)7);
+        writer.WriteUnmanaged((short?)null);
+        Assert.Equal(new byte[] { 0, 0, 0, 0, 0, 0, 0, 0, 7, 0, 0, 0 }, writer.ToArray());
+        writer.Dispose();
+    }
+
     static readonly Guid s_record = Guid.NewGuid(), s_base = Guid.NewGuid(), s_interface = Guid.NewGuid(), s_enum = Guid.NewGuid();
 
     static void Name(BinaryWriter w, string name)

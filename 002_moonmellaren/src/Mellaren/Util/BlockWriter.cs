@@ -61,7 +61,7 @@ namespace Moon.Mellaren.Util
             }
             else
             {
-                WriteUnmanaged(0U);
+                WriteUnmanaged(default(T));
             }
         }
 
