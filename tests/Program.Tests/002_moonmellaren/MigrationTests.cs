@@ -1,4 +1,5 @@
 using System;
+using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -6,6 +7,7 @@ using System.Text;
 using Moon.Mellaren;
 using Moon.Mellaren.DocModel;
 using Moon.Mellaren.Migrations;
+using Moon.Mellaren.Scanning;
 using Xunit;
 using Assert = Xunit.Assert;
 
@@ -108,6 +110,26 @@ public unsafe class MigrationTests
         var bytes = stream.ToArray();
         BitConverter.TryWriteBytes(bytes, bytes.Length);
         return bytes;
+    }
+
+    // A definition read after big-endian is set takes its length prefix in that order, from a span or a pointer.
+    [Fact]
+    public void TypeDefinitionReadsItsLengthInTheEndiannessSet()
+    {
+        var bytes = Definition(s_type);
+        BinaryPrimitives.WriteInt32BigEndian(bytes, bytes.Length);
+        STypeDefinition.SetEndianness(MemoryEndianness.Big);
+        try
+        {
+            var definition = new STypeDefinition(bytes);
+            Assert.Equal((bytes.Length, bytes.Length - 4, MemoryEndianness.Big), (STypeDefinition.GetSize(bytes), definition.m_data.Length, definition.Endianness));
+            fixed (byte* ptr = bytes)
+                Assert.Equal(bytes.Length - 4, new STypeDefinition(ptr).m_data.Length);
+        }
+        finally
+        {
+            STypeDefinition.SetEndianness(MemoryEndianness.Little);
+        }
     }
 
     // M5: the journal walks a document through the registered global versions, in their order, each step by the graph's edge.

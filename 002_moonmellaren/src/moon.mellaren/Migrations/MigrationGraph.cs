@@ -345,9 +345,9 @@ public sealed partial class MigrationGraph
                 int startPos = checked((int)typeDefinition.StreamPosition);
                 var typeDefContext = document.RawUnsafe!.AsSpan().Slice(startPos);
 
-                int size = STypeDefinition.GetSize(typeDefContext);
-
                 STypeDefinition.SetEndianness(document.Header.Endianness);
+
+                int size = STypeDefinition.GetSize(typeDefContext);
                 var stypeDef = new STypeDefinition(typeDefContext);
 
                 var typeGuid = stypeDef.Guid;

@@ -1,4 +1,5 @@
 using System;
+using System.Buffers.Binary;
 using System.Runtime.InteropServices;
 using Moon.Collections;
 
@@ -13,13 +14,14 @@ public readonly ref partial struct STypeDefinition
 	public static void SetEndianness(MemoryEndianness endianness) => s_endianness = endianness;
 
 	// The length prefix counts itself.
-	public static int GetSize(ReadOnlySpan<byte> data) => MemoryMarshal.Read<int>(data);
+	public static int GetSize(ReadOnlySpan<byte> data) =>
+		s_endianness == MemoryEndianness.Big ? BinaryPrimitives.ReadInt32BigEndian(data) : BinaryPrimitives.ReadInt32LittleEndian(data);
 
 	public STypeDefinition(ReadOnlySpan<byte> data) : this(data[sizeof(uint)..GetSize(data)], default)
 	{
 	}
 
-	public unsafe STypeDefinition(byte* data) : this(new ReadOnlySpan<byte>(data, *(int*)data))
+	public unsafe STypeDefinition(byte* data) : this(new ReadOnlySpan<byte>(data, GetSize(new ReadOnlySpan<byte>(data, sizeof(int)))))
 	{
 	}
 
