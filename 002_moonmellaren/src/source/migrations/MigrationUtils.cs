@@ -188,7 +188,8 @@ public static class MigrationUtils
         Console.WriteLine($"Remove node at {children.Offset} with member index {memberIndex}");
         
         //Unlink the node, remove from member slot, and then remove refs from all nodes with a higher member index
-        for(int idx = 0, count = children.Count; idx < count; ++idx) {
+        //Last node first, so the removal of one does not shift the index of the next
+        for(int idx = children.Count - 1; idx >= 0; --idx) {
             var nodeIndex = children.Array![idx + children.Offset];
             Console.WriteLine($"\tRemove node at {nodeIndex}");
 
