@@ -386,7 +386,7 @@ public static class MigrationUtils
                 var target  = allocatedDoc[0]!;
                 var docList = context.DocumentLookup;
 
-                for(idx2 += 1; idx2 < oldNodes.Length; ++idx2) {
+                for(; idx2 < oldNodes.Length; ++idx2) {
                     var     documentBranch = oldNodes[idx2];
                     var     valueIndex     = (int)documentBranch.ValueProperty;
 
