@@ -35,6 +35,10 @@ namespace Moon.Mellaren.DocModel
             startIndex = m_count;
             var cIndex = m_count >> c_arenaBitSize;
 
+            //The outer array grows to hold every chunk this request may reach: the current one, or the next and the slots it covers
+            var chunks = cIndex + 2 + (count >> c_arenaBitSize);
+            if(m_data != null && m_data.Length < chunks) Array.Resize(ref m_data, Math.Max(m_data.Length * 2, chunks));
+
             //Handle case where the count is zero
             if(count == 0) {
                 if(m_data == null)
@@ -49,7 +53,7 @@ namespace Moon.Mellaren.DocModel
 
             while(true) {
                 if(m_data == null) {
-                    m_data = new T[c_arenaSize] [];
+                    m_data = new T[Math.Max(c_arenaSize, chunks)] [];
                     m_data[0] = new T[c_arenaSize];
                 }
                 else {

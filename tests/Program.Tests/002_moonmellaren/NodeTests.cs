@@ -50,4 +50,17 @@ public class NodeTests
         Assert.Equal(2, values[2].GetProperty("children").GetArrayLength());
         Assert.Equal(1, values[3].GetProperty("children")[0].GetProperty("raw_value").GetInt64());
     }
+
+    // More nodes than the arena's first 256 chunks hold, allocated a block at a time or at once, stay reachable.
+    [Fact]
+    public void HoldsMoreThan65536Nodes()
+    {
+        var document = new Document();
+        for (var idx = 0; idx < 300; idx++)
+            document.AllocateChildren(256, default);
+        var fresh = new Document();
+        var first = fresh.AllocateChildren(70000, default);
+        Assert.Equal(300 * 256 - 1, document[new NodeIndex(300 * 256 - 1)].Location.Index);
+        Assert.Equal(first.Index + 69999, fresh[new NodeIndex(first.Index + 69999)].Location.Index);
+    }
 }
