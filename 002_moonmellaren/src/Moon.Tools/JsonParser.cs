@@ -20,7 +20,7 @@ namespace Moon.Tools
         public static Slot ParseJson(string json)
         {
             using var document = JsonDocument.Parse(json);
-            return Slot.Create(document.RootElement);
+            return Slot.Create(document.RootElement.Clone());
         }
 
         public class Slot
@@ -33,7 +33,7 @@ namespace Moon.Tools
             {
                 JsonValueKind.Object => new Object(element),
                 JsonValueKind.Array => new ArraySlot(element),
-                JsonValueKind.String => new String(element.GetString()!),
+                JsonValueKind.String => new String(element.GetString()!, element),
                 _ => new Slot(element.Clone()),
             };
 
@@ -51,7 +51,7 @@ namespace Moon.Tools
         {
             public readonly string Value;
 
-            internal String(string value) : base(default) => Value = value;
+            internal String(string value, JsonElement element = default) : base(element) => Value = value;
 
             public override string CopyToString() => Value;
             public uint ToUInt32() => uint.Parse(Value, CultureInfo.InvariantCulture);
@@ -74,7 +74,7 @@ namespace Moon.Tools
         {
             public readonly Slot[] Array;
 
-            internal ArraySlot(JsonElement element) : base(default)
+            internal ArraySlot(JsonElement element) : base(element)
             {
                 Array = new Slot[element.GetArrayLength()];
                 var idx = 0;
@@ -118,7 +118,7 @@ namespace Moon.Tools
         {
             readonly List<KeyValuePair<string, Slot>> m_members = new();
 
-            internal Object(JsonElement element) : base(default)
+            internal Object(JsonElement element) : base(element)
             {
                 foreach (var property in element.EnumerateObject())
                     m_members.Add(new(property.Name, Create(property.Value)));

@@ -119,6 +119,16 @@ public class DocumentTests
         Assert.Contains("\"setting_id\": \"game\"", text);
     }
 
+    // Enum raw values are read by the enum's underlying type, whatever an entry's size; a metadata text that is an object is kept as its JSON.
+    [Fact]
+    public void LoadsEnumValuesAndObjectMetadata()
+    {
+        var document = Document.LoadJson(c_json.Replace("\"size\": 6", "\"size\": 8").Replace("\"game data\"", "{ \"tool\": \"editor\" }"));
+        Assert.True(document.Types.TryLookup(s_enum, out var enumRef));
+        Assert.Equal((1uL, unchecked((ulong)-2L)), (enumRef.TypeDef.EnumMetadata![0].Value, enumRef.TypeDef.EnumMetadata[1].Value));
+        Assert.Equal("{ \"tool\": \"editor\" }", document.MellarenMetadata);
+    }
+
     // M4 errors: a required key missing, or a value of the wrong kind, is refused.
     [Theory]
     [InlineData("\"uuid\": \"6b1f0a43-2f1c-4c57-9b8e-0b0f8f6f1a10\", \"kind\": \"Value\"", "\"kind\": \"Value\"")]

@@ -26,7 +26,7 @@ public struct EnumMetadata
 
 	private byte m_packed;
 
-	// An enum variant's entry in the JSON text: its underlying type (as a number), raw value and name.
+	// An enum variant's entry in the JSON text: its size, raw value and name.
 	public uint Size;
 	public ulong Value;
 	public string Name;

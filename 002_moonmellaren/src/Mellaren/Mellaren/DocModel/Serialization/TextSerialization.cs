@@ -341,18 +341,18 @@ namespace Moon.Mellaren.DocModel
             for (var idx = 0; idx < count; idx++)
             {
                 var jsonMeta = (JsonParser.Object)enumMeta[idx];
-                meta[idx] = DeserializeEnumMetadata(jsonMeta);
+                meta[idx] = DeserializeEnumMetadata(underlyingType, jsonMeta);
             }
         }
 
-        static EnumMetadata DeserializeEnumMetadata(JsonParser.Object enumMetaObj)
+        static EnumMetadata DeserializeEnumMetadata(EnumUnderlyingType underlyingType, JsonParser.Object enumMetaObj)
         {
             enumMetaObj.RequireKeys(s_enumMeta);
 
             var enumMeta = new EnumMetadata
             {
                 Size = enumMetaObj.RequireUInt32("size"),
-                Value = DeserializeEnumRawValue((EnumUnderlyingType)enumMetaObj.RequireInt32("size"), enumMetaObj),
+                Value = DeserializeEnumRawValue(underlyingType, enumMetaObj),
                 Name = enumMetaObj.RequireIdentifier("name"),
             };
             return enumMeta;
