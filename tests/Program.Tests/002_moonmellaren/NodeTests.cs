@@ -51,6 +51,23 @@ public class NodeTests
         Assert.Equal(1, values[3].GetProperty("children")[0].GetProperty("raw_value").GetInt64());
     }
 
+    // The whole text (All) holds the content, and a map node writes its keys and values as its children.
+    [Fact]
+    public void WritesMapEntriesWithAllOptions()
+    {
+        var document = new Document();
+        ref var element = ref document.UpdateOrCreateTypeDefinition(Guid.NewGuid());
+        element.Kind = TypeDefinitionKind.Enum;
+        (element.EnumUnderlyingType, element.EnumMetadata) = (EnumUnderlyingType.Int64, [new EnumMetadata { Size = 6, Value = 1, Name = "Fire" }, default]);
+        var map = document.Nodes.Factory.Map();
+        map.Enum(ref element).RawValue = 1;
+        map.Enum(ref element).RawValue = unchecked((ulong)-2L);
+
+        var children = JsonDocument.Parse(document.ToJson(TextSerializationOptions.All)).RootElement
+            .GetProperty("content").GetProperty("<>").GetProperty("element").GetProperty("element").GetProperty("children");
+        Assert.Equal((2, 1L, -2L), (children.GetArrayLength(), children[0].GetProperty("raw_value").GetInt64(), children[1].GetProperty("raw_value").GetInt64()));
+    }
+
     // More nodes than the arena's first 256 chunks hold, allocated a block at a time or at once, stay reachable.
     [Fact]
     public void HoldsMoreThan65536Nodes()

@@ -41,5 +41,5 @@ public enum TextSerializationOptions : byte {
 	/// <summary>
 	/// Specifies that all serialization features should be enabled.
 	/// </summary>
-	All = FriendlyTypeNames | ResolveEnumVariants
+	All = FriendlyTypeNames | ResolveEnumVariants | Content
 }

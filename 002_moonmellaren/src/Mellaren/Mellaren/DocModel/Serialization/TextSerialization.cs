@@ -1362,7 +1362,8 @@ namespace Moon.Mellaren.DocModel
                 if (totalCount / 2 != node.ChildCount)
                     Debug.LogWarning($"Map node at {node.Location.Index} has invalid child count {node.ChildCount}, should be {totalCount}");
             }
-            else
+
+            // A sequence's items, or a map's keys and values in turn, are written as its children.
             {
                 var arrayChildren = context.Document.NavigateNodeInternal(node.Child, n => n.Next.Index, n => !n.Location.IsEmpty);
                 using var enumerator = arrayChildren.GetEnumerator();
