@@ -65,6 +65,7 @@ public class DocumentTests
         Assert.Equal(TypeDefinitionKind.Value, found.Kind);
         Assert.Equal(new[] { "Hp", "Element" }, Array.ConvertAll(found.Fields.ToArray(), f => document[f.ToIndex(document)].Name));
         Assert.Equal(1, found.Fields.IndexOf(ref element));
+        Assert.Equal((-1, -1, -1), (found.m_instanceHead.Index, found.m_derivedTypeHead.Index, found.m_derivedTypeNext.Index)); // no instances, no derived types yet
 
         var (position, elementRef) = found.Fields.GetByName("Element")!.Value;
         ref var elementField = ref document[elementRef.ToIndex(document)];

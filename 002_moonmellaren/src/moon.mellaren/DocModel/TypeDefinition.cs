@@ -72,6 +72,9 @@ namespace Moon.Mellaren.DocModel
             m_hasGuid = true;
             m_guid = uuid;
             m_interfaceImplHead = new();
+            m_instanceHead = new();
+            m_derivedTypeHead = new();
+            m_derivedTypeNext = new();
         }
 
         public readonly Guid Uuid => m_guid;
