@@ -101,7 +101,7 @@ public struct VariantDefinition {
     /// </summary>
     public int AsInt16 {
         readonly get => (short) (ushort) m_rawValue;
-        set => m_rawValue = unchecked((ulong)(short) value);
+        set => m_rawValue = unchecked((ushort)(short) value);
     }
 
     /// <summary>

@@ -1403,9 +1403,6 @@ namespace Moon.Mellaren.DocModel
 
             if (nodeTypeDef.Kind is TypeDefinitionKind.Reference && !nodeTypeDef.IsSerializableObject)
             {
-                sb.Append(", \"type\": ");
-                WriteTypeReference(ref context, node.TypeReference);
-
                 context.Newline().Append($",\"value\":");
 
                 SerializeNode(ref context, ref context.Document[node.Child]);
