@@ -65,6 +65,7 @@ public class DocumentTests
         Assert.Equal(TypeDefinitionKind.Value, found.Kind);
         Assert.Equal(new[] { "Hp", "Element" }, Array.ConvertAll(found.Fields.ToArray(), f => document[f.ToIndex(document)].Name));
         Assert.Equal(1, found.Fields.IndexOf(ref element));
+        Assert.Equal((-1, -1, -1), (found.m_instanceHead.Index, found.m_derivedTypeHead.Index, found.m_derivedTypeNext.Index)); // no instances, no derived types yet
 
         var (position, elementRef) = found.Fields.GetByName("Element")!.Value;
         ref var elementField = ref document[elementRef.ToIndex(document)];
@@ -117,6 +118,16 @@ public class DocumentTests
 
         Assert.Contains("\"type_arguments\": [\n\t\t\t\"TItem\"", text);
         Assert.Contains("\"setting_id\": \"game\"", text);
+    }
+
+    // Enum raw values are read by the enum's underlying type, whatever an entry's size; a metadata text that is an object is kept as its JSON.
+    [Fact]
+    public void LoadsEnumValuesAndObjectMetadata()
+    {
+        var document = Document.LoadJson(c_json.Replace("\"size\": 6", "\"size\": 8").Replace("\"game data\"", "{ \"tool\": \"editor\" }"));
+        Assert.True(document.Types.TryLookup(s_enum, out var enumRef));
+        Assert.Equal((1uL, unchecked((ulong)-2L)), (enumRef.TypeDef.EnumMetadata![0].Value, enumRef.TypeDef.EnumMetadata[1].Value));
+        Assert.Equal("{ \"tool\": \"editor\" }", document.MellarenMetadata);
     }
 
     // M4 errors: a required key missing, or a value of the wrong kind, is refused.

@@ -341,18 +341,18 @@ namespace Moon.Mellaren.DocModel
             for (var idx = 0; idx < count; idx++)
             {
                 var jsonMeta = (JsonParser.Object)enumMeta[idx];
-                meta[idx] = DeserializeEnumMetadata(jsonMeta);
+                meta[idx] = DeserializeEnumMetadata(underlyingType, jsonMeta);
             }
         }
 
-        static EnumMetadata DeserializeEnumMetadata(JsonParser.Object enumMetaObj)
+        static EnumMetadata DeserializeEnumMetadata(EnumUnderlyingType underlyingType, JsonParser.Object enumMetaObj)
         {
             enumMetaObj.RequireKeys(s_enumMeta);
 
             var enumMeta = new EnumMetadata
             {
                 Size = enumMetaObj.RequireUInt32("size"),
-                Value = DeserializeEnumRawValue((EnumUnderlyingType)enumMetaObj.RequireInt32("size"), enumMetaObj),
+                Value = DeserializeEnumRawValue(underlyingType, enumMetaObj),
                 Name = enumMetaObj.RequireIdentifier("name"),
             };
             return enumMeta;
@@ -1362,7 +1362,8 @@ namespace Moon.Mellaren.DocModel
                 if (totalCount / 2 != node.ChildCount)
                     Debug.LogWarning($"Map node at {node.Location.Index} has invalid child count {node.ChildCount}, should be {totalCount}");
             }
-            else
+
+            // A sequence's items, or a map's keys and values in turn, are written as its children.
             {
                 var arrayChildren = context.Document.NavigateNodeInternal(node.Child, n => n.Next.Index, n => !n.Location.IsEmpty);
                 using var enumerator = arrayChildren.GetEnumerator();
@@ -1402,9 +1403,6 @@ namespace Moon.Mellaren.DocModel
 
             if (nodeTypeDef.Kind is TypeDefinitionKind.Reference && !nodeTypeDef.IsSerializableObject)
             {
-                sb.Append(", \"type\": ");
-                WriteTypeReference(ref context, node.TypeReference);
-
                 context.Newline().Append($",\"value\":");
 
                 SerializeNode(ref context, ref context.Document[node.Child]);
