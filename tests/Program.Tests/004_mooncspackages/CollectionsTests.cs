@@ -28,6 +28,9 @@ namespace Program.Tests.MoonCommon
             var objects = new PooledObjList<string>(2) { "a", "b", "c" };
             objects.RemoveAt(0);
             Assert.Equal(new[] { "b", "c" }, objects.AsSpan().ToArray());
+            var copied = new string[5];
+            objects.CopyTo(copied, 3);
+            Assert.Equal(new[] { null, null, null, "b", "c" }, copied);
             objects.Dispose();
 
             var pairs = new List<(int Key, char Tag)> { (2, 'a'), (1, 'b'), (2, 'c'), (1, 'd') };
@@ -49,6 +52,9 @@ namespace Program.Tests.MoonCommon
             list.Add(1);
             Assert.Throws<ArgumentOutOfRangeException>(() => list[1]);
             Assert.False(list.Remove(7));
+            var copy = new int[3];
+            list.CopyTo(copy, 2);
+            Assert.Equal(new[] { 0, 0, 1 }, copy);
             var many = Enumerable.Range(0, 200).ToArray().SplitBy(x => x % 2 == 1);
             Assert.Equal(101, many.Length);
             Assert.Equal(198, many[99].Array[0]);
@@ -141,6 +147,11 @@ namespace Program.Tests.MoonCommon
             free.Add(2);
             free.Remove(stale);
             Assert.Equal((1, 2), (free.Count, free.Single()));
+            var reserved = new VersionedFreeList<int>();
+            reserved.Reserve(2);
+            Assert.False(reserved.IsValid(default));
+            reserved.Remove(default);
+            Assert.Equal((0, 0), (reserved.Count, reserved.Count()));
 
             var dense = new DenseStorage<int>();
             var handle = dense.Add(1);

@@ -287,7 +287,7 @@ namespace Moon.Collections
         public void CopyTo(T[] array, int arrayIndex)
         {
             CheckArray();
-            CheckIndex(arrayIndex, true);
+            PooledListHelpers.CheckIndex(arrayIndex, array.Length, true);
             
             if(m_length == 0)
                 return;

@@ -294,7 +294,7 @@ namespace Moon.Collections
         public void CopyTo(T[] array, int arrayIndex)
         {
             CheckArray();
-            CheckIndex(arrayIndex, true);
+            PooledListHelpers.CheckIndex(arrayIndex, array.Length, true);
 
             if(m_length == 0)
                 return;
@@ -306,6 +306,7 @@ namespace Moon.Collections
         /// <inheritdoc cref="ICollection{T}.Clear"/>
         public void Clear()
         {
+            m_items.AsSpan(0, m_length).Clear();
             m_length = 0;
         }
 

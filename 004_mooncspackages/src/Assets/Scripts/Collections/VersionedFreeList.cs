@@ -324,7 +324,7 @@ namespace Moon.Common.Collections {
         /// <returns>True if the key is valid; False otherwise.</returns>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public bool IsValid(Key key) {
-            return key.Index >= 0 && key.Index < Capacity && key.Version == m_entries[key.Index].Version;
+            return key.Index >= 0 && key.Index < Capacity && key.Version % 2 == 1 && key.Version == m_entries[key.Index].Version;
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace Moon.Common.Collections {
         public void Remove(Key key) {
             uint oldIndex = (uint)key.Index;
 
-            if (key.Version == m_entries[oldIndex].Version) {
+            if (key.Version % 2 == 1 && key.Version == m_entries[oldIndex].Version) {
                 ++m_entries[oldIndex].Version;
                 m_entries[oldIndex].Value = default;
                 m_entries[oldIndex].FreeIndex = m_freeIndex;
