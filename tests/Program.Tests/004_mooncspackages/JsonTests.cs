@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Moon;
 using Xunit;
 using Assert = Xunit.Assert;
@@ -100,6 +102,16 @@ namespace Program.Tests.MoonCommon
             using var readArray = read.TryGetSlot(s_keys, out _, out _)!.Value.ReadArray();
             Assert.True(readArray.TryGetSlot()!.Value.ReadBool());
             Assert.Equal("q\"\n;", readArray.TryGetSlot()!.Value.ReadString());
+
+            using (var shared = SharedJsonBuilder.Get())
+            {
+                using (var array = shared.Instance.RootSlot().BuildArray())
+                {
+                    array.Slot().Write(-12345678901.25);
+                    array.Slot().Write(-1.2345678901234567E+300);
+                }
+                Assert.Equal("[-12345678901.25,-1.2345678901234567E+300]", shared.Instance.ToString());
+            }
         }
 
         [Fact]
@@ -118,11 +130,20 @@ namespace Program.Tests.MoonCommon
             Assert.True(parts[8].TryParseFloat(text, out f32) && f32 == -0.75f);
             Assert.False(parts[9].TryParseFloat(text, out _) || parts[10].TryParseFloat(text, out _));
             Assert.Throws<FormatException>(() => parts[3].ParseInt(text));
+            foreach (var bad in new[] { "1.2.3", "1a", "2.5x", "-1.2.3", "-4a", "-2.5e" })
+                Assert.False(new Substr(bad).TryParseFloat(bad, out _), bad);
+            const string listed = "a,b,";
+            Assert.Equal(new[] { "a", "b", "" }, new Substr(listed).Split(listed, ",", StringSplitOptions.None).Select(p => p.ToString(listed)));
+            Assert.Equal(2, new Substr(listed).Split(listed, ",", StringSplitOptions.RemoveEmptyEntries).Count);
 
             Assert.Equal("-9223372036854775808", new JsonNumber(long.MinValue).ToString());
             Assert.True(new JsonNumber(text, parts[6]).TryAsDouble(out var f64) && f64 == 3.25);
             Assert.False(new JsonNumber(text, parts[6]).TryAsInt32(out _));
             Assert.False(new JsonNumber(text, parts[3]).TryAsInt64(out _));
+            Assert.Single(new HashSet<JsonNumber> { new JsonNumber(3UL), new JsonNumber(3L), new JsonNumber(3.0) });
+            Assert.False(new JsonNumber(4294967296UL).TryAsUInt32(out _) || new JsonNumber(300L).TryAsByte(out _));
+            Assert.False(new JsonNumber(2147483648L).TryAsInt32(out _) || new JsonNumber(-129L).TryAsSByte(out _));
+            Assert.True(new JsonNumber(-128L).TryAsSByte(out var i8) && i8 == -128);
             char* buffer = stackalloc char[UnsafeStringUtility.MaxLengthI16];
             Assert.Equal("-32768", new string(buffer, 0, UnsafeStringUtility.WriteI16(buffer, short.MinValue)));
         }

@@ -75,7 +75,7 @@ namespace Moon
 
             value = (uint)u64;
 
-            return success;
+            return success && value == u64;
         }
 
         public bool TryAsInt32(out int value)
@@ -84,7 +84,7 @@ namespace Moon
 
             value = (int)i64;
 
-            return success;
+            return success && value == i64;
         }
 
         public bool TryAsUInt16(out ushort value)
@@ -93,7 +93,7 @@ namespace Moon
 
             value = (ushort)u64;
 
-            return success;
+            return success && value == u64;
         }
 
         public bool TryAsInt16(out short value)
@@ -102,7 +102,7 @@ namespace Moon
 
             value = (short)i64;
 
-            return success;
+            return success && value == i64;
         }
 
         public bool TryAsByte(out byte value)
@@ -111,7 +111,7 @@ namespace Moon
 
             value = (byte)u64;
 
-            return success;
+            return success && value == u64;
         }
 
         public bool TryAsSByte(out sbyte value)
@@ -120,7 +120,7 @@ namespace Moon
 
             value = (sbyte)i64;
 
-            return success;
+            return success && value == i64;
         }
 
         #endregion
@@ -225,7 +225,7 @@ namespace Moon
 
         public override bool Equals(object obj) => obj is JsonNumber other && Equals(other);
 
-        public override int GetHashCode() => m_value.GetHashCode();
+        public override int GetHashCode() => AsDouble.GetHashCode();
 
         public static bool operator ==(JsonNumber left, JsonNumber right) => left.Equals(right);
 

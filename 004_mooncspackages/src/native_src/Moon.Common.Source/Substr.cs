@@ -141,7 +141,7 @@ namespace Moon
         {
             var ret = new List<Substr>();
             int strart = 0;
-            for (int i = 0; i < m_length;)
+            for (int i = 0; i <= m_length;)
             {
                 int idx = IndexOf(str, splitStr, i);
                 int length;
@@ -152,7 +152,7 @@ namespace Moon
                         break;
 
                     length = m_length - strart;
-                    i = m_length;
+                    i = m_length + 1;
                 }
                 else
                 {
@@ -329,6 +329,8 @@ namespace Moon
 
                         break;
                     }
+                    if ((uint)(str[i] - '0') > 9)
+                        return false;
 
                     value *= 10;
                     value += (byte)str[i];
@@ -340,6 +342,8 @@ namespace Moon
                     float raw = 1;
                     for (i = frac + 1; i < end; ++i)
                     {
+                        if ((uint)(str[i] - '0') > 9)
+                            return false;
                         raw *= 10;
                         value += ((byte)str[i] - 48) / raw;
                     }
@@ -357,6 +361,8 @@ namespace Moon
 
                         break;
                     }
+                    if ((uint)(str[i] - '0') > 9)
+                        return false;
 
                     value *= 10;
                     value -= (byte)str[i];
@@ -368,6 +374,8 @@ namespace Moon
                     float raw = -1;
                     for (i = frac + 1; i < end; ++i)
                     {
+                        if ((uint)(str[i] - '0') > 9)
+                            return false;
                         raw *= 10;
                         value += ((byte)str[i] - 48) / raw;
                     }

@@ -317,7 +317,7 @@ namespace Moon {
 
     void WriteF64(Double value) {
       var str = value.ToStringF9();
-      m_sb.Append(str, 0, Math.Min(str.Length, 20));
+      m_sb.Append(str);
     }
 
     void WriteDateTime(DateTime value) {
