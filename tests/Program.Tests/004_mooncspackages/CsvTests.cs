@@ -31,6 +31,23 @@ namespace Program.Tests.MoonCommon
         }
 
         [Fact]
+        public void C4_CsvWriter_QuotesLeadingQuoteAndKeepsDoubles()
+        {
+            var text = new StringWriter();
+            using (var writer = new CsvWriter(text))
+            {
+                writer.WriteString("\"x\" y");
+                writer.WriteString("\"");
+                writer.WriteDouble(-12345678901.25);
+                writer.FinishRow();
+                writer.WriteString("z");
+                writer.FinishRow();
+            }
+            using var reader = new CsvReader(new StringReader(text.ToString()));
+            Assert.Equal(new[] { "\"x\" y", "\"", "-12345678901.25", "z" }, reader.ReadToEnd().Select(c => c.Value).ToArray());
+        }
+
+        [Fact]
         public void C4_CsvReader_QuotesAndEmptyCells()
         {
             using var reader = new CsvReader(new StringReader(";\" x;\"\"y\r\nz\" ; w \r\nlast"));

@@ -57,6 +57,9 @@ namespace Moon {
 
     void WriteStringImpl(String str, Int32 start, Int32 length) {
       var writer = m_writer;
+      // The reader takes a cell whose first written character is '"' as quoted: quote it and double its quotes
+      var quoted = str.AsSpan(start, length).TrimStart(" \t\r\n").StartsWith('"');
+      if (quoted) writer.Write('"');
       if (length < 5000) {
         str = str.Substring(start, length);
         for (var i = 0; i < str.Length; ++i) {
@@ -65,6 +68,7 @@ namespace Moon {
             case '\t': m_writer.Write("   "); continue;
             case '\n': continue;
             case ';': writer.Write(',');continue;
+            case '"': writer.Write(quoted ? "\"\"" : "\"");continue;
             case '\r': continue;
             default: writer.Write(ch); continue;
           }
@@ -79,12 +83,14 @@ namespace Moon {
             case '\t': m_writer.Write("   "); continue;
             case '\n': continue;
             case ';': writer.Write(',');continue;
+            case '"': writer.Write(quoted ? "\"\"" : "\"");continue;
             case '\r': continue;
             default: writer.Write(ch); continue;
           }
         }
       }
       
+      if (quoted) writer.Write('"');
     }
 
     /// <inheritdoc />
