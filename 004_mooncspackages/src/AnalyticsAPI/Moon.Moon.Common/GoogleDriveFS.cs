@@ -131,9 +131,9 @@ namespace Moon.IO
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private static Cache GetCache ()
         {
-            if (s_initialized)
+            if (Volatile.Read(ref s_initialized))
             {
-                // No need for synchronized static read
+                // Pairs with the Volatile.Write below: a reader that sees the flag sees the cache
                 return s_cache;
             }
 
@@ -186,7 +186,7 @@ namespace Moon.IO
             {
                 // Didn't find GDrive normally, let's try alternatives.
 
-                if (TryFindSharedDrivesRoot(gDriveRoot) is {} sharedDrives)
+                if (TryFindSharedDrivesRoot(home) is {} sharedDrives)
                 {
                     sharedDrivesRoot = sharedDrives;
                     return true;

@@ -47,7 +47,7 @@ namespace Moon.Collections {
         public readonly int Identifier;
         public uint Version { get; init; }
 
-        public bool IsDefault => Identifier <= 0;
+        public bool IsDefault => Version == 0;
 
         /// <summary>
         /// The handle's index in <see cref="VersionedStorage{T}"/>: its identifier.
@@ -286,7 +286,7 @@ namespace Moon.Collections {
                     m_handles[handle.Identifier] = -1;
                     m_freeHandle = handle.Identifier;
 
-                    Assert(m_entryIdentifiers[valueIndex] == lastElementIdentifier);
+                    Assert(valueIndex == lastElementIndex || m_entryIdentifiers[valueIndex] == lastElementIdentifier);
 
                     return true;
                 }

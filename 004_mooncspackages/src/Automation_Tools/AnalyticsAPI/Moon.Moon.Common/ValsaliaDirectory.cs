@@ -125,7 +125,7 @@ namespace Moon.IO
            if (!lastSegment.SequenceEqual("Apollo"))
                return null;
 
-           return Path.GetFullPath(rest.ToString());
+           return Path.GetFullPath(rest.IsEmpty ? "/" : rest.ToString());
        }
 
        private static ReadOnlySpan<char> TrimLastPathSeparator (ReadOnlySpan<char> s)
