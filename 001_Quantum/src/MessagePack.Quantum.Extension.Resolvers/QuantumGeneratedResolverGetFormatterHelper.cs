@@ -18,7 +18,7 @@ namespace MessagePack.Quantum.Extension.Resolvers {
           var t = i.GetGenericArguments()[0];
           if (t.IsArray) continue; // blit arrays: QuantumUnsafeBlitResolver
           if (formatter.IsGenericTypeDefinition) t = t.GetGenericTypeDefinition();
-          // ResourceType has two formatters: the 2_Bindings one (namespace ...Formatters) is the fuller source
+          // ResourceType has two formatters; the one in namespace ...Formatters (EnumAndMemoryPackableFormatters.cs) is the one used
           if (lookup.ContainsKey(t) && formatter.Namespace != "MessagePack.Quantum.Extension.Formatters") continue;
           lookup[t] = s_formatterTypes.Count;
           s_formatterTypes.Add(formatter);
