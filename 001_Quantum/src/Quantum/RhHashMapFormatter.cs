@@ -35,7 +35,7 @@ namespace Quantum {
         var bptr     = start + offset;
         var ptr      = bptr;
         var capacity = *(ulong*)ptr;
-        ptr += 8;
+        ptr += sizeof(ulong);
         var available = (ulong)(bytes.Length - offset - sizeof(ulong));
         if (capacity > int.MaxValue || capacity > available / (ulong)(sizeof(ulong) + sizeof(TValueType))) {
           throw new InvalidOperationException("Serialized HashMap capacity exceeds the available data.");

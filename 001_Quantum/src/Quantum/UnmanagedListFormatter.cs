@@ -15,7 +15,6 @@ namespace Quantum {
 
     /// <inheritdoc/>
     public UnmanagedList<TValueType> Deserialize(byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize) {
-      readSize = 0;
       return UnmanagedListSerializer.FromByteArray<TValueType>(bytes, offset, out readSize);
     }
   }
