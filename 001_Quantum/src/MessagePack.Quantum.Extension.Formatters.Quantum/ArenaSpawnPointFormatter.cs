@@ -5,7 +5,7 @@ using MessagePack.Internal;
 
 namespace MessagePack.Quantum.Extension.Formatters.Quantum
 {
-    [GeneratedCode("gamestudio.quantum.mpc", "")]
+    [GeneratedCode("moon.quantum.mpc", "")]
     public sealed class ArenaSpawnPointFormatter : MessagePack.Formatters.IMessagePackFormatter<global::Quantum.ArenaSpawnPoint>
     {
         readonly AutomataDictionary ____keyMapping;

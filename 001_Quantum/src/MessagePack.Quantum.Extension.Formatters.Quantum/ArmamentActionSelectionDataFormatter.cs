@@ -5,7 +5,7 @@ using MessagePack.Internal;
 
 namespace MessagePack.Quantum.Extension.Formatters.Quantum
 {
-    [GeneratedCode("gamestudio.quantum.mpc", "")]
+    [GeneratedCode("moon.quantum.mpc", "")]
     public sealed class ArmamentActionSelectionDataFormatter : MessagePack.Formatters.IMessagePackFormatter<global::Quantum.ArmamentActionSelectionData>
     {
         readonly AutomataDictionary ____keyMapping;

@@ -4,7 +4,7 @@ using MessagePack.Formatters;
 
 namespace MessagePack.Quantum.Extension.Formatters.Quantum
 {
-  [GeneratedCode("game.quantum.mpc", "")]
+  [GeneratedCode("moon.quantum.mpc", "")]
   public sealed class ConstraintsSolverTypeFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PhysicsCommon.ConstraintsSolverType>
   {
     public int Serialize(ref byte[] bytes, int offset, global::Quantum.PhysicsCommon.ConstraintsSolverType value, global::MessagePack.IFormatterResolver formatterResolver)

@@ -4,7 +4,7 @@ using MessagePack.Formatters;
 
 namespace MessagePack.Quantum.Extension.Formatters.Quantum
 {
-  [GeneratedCode("game.quantum.mpc", "")]
+  [GeneratedCode("moon.quantum.mpc", "")]
   public sealed class ModifierTagFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.ModifierTag>
   {
     public int Serialize(ref byte[] bytes, int offset, global::Quantum.ModifierTag value, global::MessagePack.IFormatterResolver formatterResolver)

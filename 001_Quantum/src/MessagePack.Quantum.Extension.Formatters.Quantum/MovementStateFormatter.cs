@@ -4,7 +4,7 @@ using MessagePack.Formatters;
 
 namespace MessagePack.Quantum.Extension.Formatters.Quantum
 {
-  [GeneratedCode("game.quantum.mpc", "")]
+  [GeneratedCode("moon.quantum.mpc", "")]
   public sealed class MovementStateFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.MovementData.MovementState>
   {
     public int Serialize(ref byte[] bytes, int offset, global::Quantum.MovementData.MovementState value, global::MessagePack.IFormatterResolver formatterResolver)

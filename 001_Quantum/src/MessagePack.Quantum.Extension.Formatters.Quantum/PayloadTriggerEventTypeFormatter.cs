@@ -4,7 +4,7 @@ using MessagePack.Formatters;
 
 namespace MessagePack.Quantum.Extension.Formatters.Quantum
 {
-  [GeneratedCode("game.quantum.mpc", "")]
+  [GeneratedCode("moon.quantum.mpc", "")]
   public sealed class PayloadTriggerEventTypeFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PayloadTriggerEventType>
   {
     public int Serialize(ref byte[] bytes, int offset, global::Quantum.PayloadTriggerEventType value, global::MessagePack.IFormatterResolver formatterResolver)

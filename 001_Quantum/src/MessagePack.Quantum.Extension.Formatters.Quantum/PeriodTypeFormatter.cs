@@ -4,7 +4,7 @@ using MessagePack.Formatters;
 
 namespace MessagePack.Quantum.Extension.Formatters.Quantum
 {
-  [GeneratedCode("game.quantum.mpc", "")]
+  [GeneratedCode("moon.quantum.mpc", "")]
   public sealed class PeriodTypeFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PeriodType>
   {
     public int Serialize(ref byte[] bytes, int offset, global::Quantum.PeriodType value, global::MessagePack.IFormatterResolver formatterResolver)

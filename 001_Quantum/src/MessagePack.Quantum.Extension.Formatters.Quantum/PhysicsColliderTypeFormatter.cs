@@ -4,7 +4,7 @@ using MessagePack.Formatters;
 
 namespace MessagePack.Quantum.Extension.Formatters.Quantum
 {
-  [GeneratedCode("game.quantum.mpc", "")]
+  [GeneratedCode("moon.quantum.mpc", "")]
   public sealed class PhysicsColliderTypeFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PhysicsColliderType>
   {
     public int Serialize(ref byte[] bytes, int offset, global::Quantum.PhysicsColliderType value, global::MessagePack.IFormatterResolver formatterResolver)

@@ -5,7 +5,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum {
 	using MessagePack;
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("game.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class PickUpItemChallengeProgressDirectorFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PickUpItemChallengeProgressDirector>
     {
         

@@ -4,7 +4,7 @@ using MessagePack.Formatters;
 
 namespace MessagePack.Quantum.Extension.Formatters.Quantum
 {
-  [GeneratedCode("game.quantum.mpc", "")]
+  [GeneratedCode("moon.quantum.mpc", "")]
   public sealed class PlayerDodgeControllerQuickStepDirectionsModeFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PlayerDodgeControllerQuickStepDirectionsMode>
   {
     public int Serialize(ref byte[] bytes, int offset, global::Quantum.PlayerDodgeControllerQuickStepDirectionsMode value, global::MessagePack.IFormatterResolver formatterResolver)

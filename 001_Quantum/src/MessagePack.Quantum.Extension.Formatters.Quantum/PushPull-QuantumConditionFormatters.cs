@@ -1,7 +1,7 @@
 namespace MessagePack.Quantum.Extension.Formatters.Quantum
 {
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class PushPullBlockStaticInstanceDataFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PushPullBlockStaticInstanceData>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -23,7 +23,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class PuzzleDataFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PuzzleData>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -45,7 +45,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class PuzzleData_EcsPersistentDataFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PuzzleData.EcsPersistentData>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -67,7 +67,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class PuzzleStaticInstanceDataFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PuzzleStaticInstanceData>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -89,7 +89,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class PuzzleStaticInstanceData_PersistentStateCollectionFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PuzzleStaticInstanceData.PersistentStateCollection>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -111,7 +111,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class PuzzleStaticInstanceData_PersistentStateCollection_PersistentStateFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PuzzleStaticInstanceData.PersistentStateCollection.PersistentState>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -133,7 +133,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class QBooleanFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.QBoolean>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -175,7 +175,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class QGroupFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.QGroup>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -197,7 +197,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class QGroupInstanceDataFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.QGroupInstanceData>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -219,7 +219,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class QProfilerAPI_FrameRecordFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.QProfilerAPI.FrameRecord>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -241,7 +241,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class QProfilerAPI_MiniProfileReportFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.QProfilerAPI.MiniProfileReport>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -263,7 +263,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class QuantumAnimationDataFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.QuantumAnimationData>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -285,7 +285,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class QuantumAnimationData_BoneInfoFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.QuantumAnimationData.BoneInfo>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -307,7 +307,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class QuantumAnimationData_MarkerInfoFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.QuantumAnimationData.MarkerInfo>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -329,7 +329,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class QuantumConditionAllPlayersAreInChunkFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.QuantumConditionAllPlayersAreInChunk>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -351,7 +351,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class QuantumConditionBoonAvailabilityConditionFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.QuantumConditionBoonAvailabilityCondition>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -373,7 +373,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class QuantumConditionDistanceToPlayerFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.QuantumConditionDistanceToPlayer>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;
@@ -395,7 +395,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("vendor.quantum.mpc", "")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("moon.quantum.mpc", "")]
     public sealed class QuantumConditionHasBoonFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.QuantumConditionHasBoon>
     {
         private readonly global::MessagePack.Internal.AutomataDictionary ____keyMapping;

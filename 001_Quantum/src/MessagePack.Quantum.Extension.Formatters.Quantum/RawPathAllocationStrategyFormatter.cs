@@ -4,7 +4,7 @@ using MessagePack.Formatters;
 
 namespace MessagePack.Quantum.Extension.Formatters.Quantum
 {
-  [GeneratedCode("game.quantum.mpc", "")]
+  [GeneratedCode("moon.quantum.mpc", "")]
   public sealed class RawPathAllocationStrategyFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.Navigation.RawPathAllocationStrategy>
   {
     public int Serialize(ref byte[] bytes, int offset, global::Quantum.Navigation.RawPathAllocationStrategy value, global::MessagePack.IFormatterResolver formatterResolver)
