@@ -9,8 +9,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.PushPullBlockStaticInstanceData value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.PushPullBlockStaticInstanceData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -31,8 +30,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.PuzzleData value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.PuzzleData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -53,8 +51,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.PuzzleData.EcsPersistentData value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.PuzzleData.EcsPersistentData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -75,8 +72,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.PuzzleStaticInstanceData value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.PuzzleStaticInstanceData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -97,8 +93,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.PuzzleStaticInstanceData.PersistentStateCollection value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.PuzzleStaticInstanceData.PersistentStateCollection Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -119,8 +114,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.PuzzleStaticInstanceData.PersistentStateCollection.PersistentState value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.PuzzleStaticInstanceData.PersistentStateCollection.PersistentState Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -183,8 +177,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.QGroup value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.QGroup Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -205,8 +198,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.QGroupInstanceData value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.QGroupInstanceData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -227,8 +219,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.QProfilerAPI.FrameRecord value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.QProfilerAPI.FrameRecord Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -249,8 +240,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.QProfilerAPI.MiniProfileReport value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.QProfilerAPI.MiniProfileReport Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -271,8 +261,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.QuantumAnimationData value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.QuantumAnimationData Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -293,8 +282,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.QuantumAnimationData.BoneInfo value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.QuantumAnimationData.BoneInfo Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -315,8 +303,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.QuantumAnimationData.MarkerInfo value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.QuantumAnimationData.MarkerInfo Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -337,8 +324,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.QuantumConditionAllPlayersAreInChunk value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.QuantumConditionAllPlayersAreInChunk Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -359,8 +345,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.QuantumConditionBoonAvailabilityCondition value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.QuantumConditionBoonAvailabilityCondition Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -381,8 +366,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.QuantumConditionDistanceToPlayer value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.QuantumConditionDistanceToPlayer Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
@@ -403,8 +387,7 @@ namespace MessagePack.Quantum.Extension.Formatters.Quantum
 
         public int Serialize(ref byte[] bytes, int offset, global::Quantum.QuantumConditionHasBoon value, global::MessagePack.IFormatterResolver formatterResolver)
         {
-            int num = default;
-            return num;
+            return 0;
         }
 
         public global::Quantum.QuantumConditionHasBoon Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
