@@ -1,0 +1,25 @@
+using System.CodeDom.Compiler;
+
+using MessagePack;
+using MessagePack.Internal;
+
+namespace MessagePack.Quantum.Extension.Formatters.Quantum
+{
+    [GeneratedCode("moon.quantum.mpc", "")]
+    public sealed class AnimatedCinematicStrategyStaticInstanceData_BakedFormatter : MessagePack.Formatters.IMessagePackFormatter<global::Quantum.AnimatedCinematicStrategyStaticInstanceData.Baked>
+    {
+        readonly AutomataDictionary ____keyMapping;
+        readonly byte[][] ____stringByteKeys;
+
+        public int Serialize(ref byte[] bytes, int offset, global::Quantum.AnimatedCinematicStrategyStaticInstanceData.Baked value, IFormatterResolver formatterResolver)
+        {
+            return 0;
+        }
+
+        public global::Quantum.AnimatedCinematicStrategyStaticInstanceData.Baked Deserialize(byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize)
+        {
+            readSize = 0;
+            return default;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.CodeDom.Compiler;
+using MessagePack;
+using MessagePack.Formatters;
+
+namespace MessagePack.Quantum.Extension.Formatters.Quantum
+{
+  [GeneratedCode("moon.quantum.mpc", "")]
+  public sealed class PayloadAmountTargetFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PayloadAmountTarget>
+  {
+    public int Serialize(ref byte[] bytes, int offset, global::Quantum.PayloadAmountTarget value, global::MessagePack.IFormatterResolver formatterResolver)
+    {
+      return MessagePackBinary.WriteInt32(ref bytes, offset, (int)value);
+    }
+    public global::Quantum.PayloadAmountTarget Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      return (global::Quantum.PayloadAmountTarget)MessagePackBinary.ReadInt32(bytes, offset, out readSize);
+    }
+  }
+}

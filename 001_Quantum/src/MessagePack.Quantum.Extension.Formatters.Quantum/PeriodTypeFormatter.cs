@@ -1,0 +1,19 @@
+using System.CodeDom.Compiler;
+using MessagePack;
+using MessagePack.Formatters;
+
+namespace MessagePack.Quantum.Extension.Formatters.Quantum
+{
+  [GeneratedCode("moon.quantum.mpc", "")]
+  public sealed class PeriodTypeFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.PeriodType>
+  {
+    public int Serialize(ref byte[] bytes, int offset, global::Quantum.PeriodType value, global::MessagePack.IFormatterResolver formatterResolver)
+    {
+      return MessagePackBinary.WriteInt32(ref bytes, offset, (int)value);
+    }
+    public global::Quantum.PeriodType Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      return (global::Quantum.PeriodType)MessagePackBinary.ReadInt32(bytes, offset, out readSize);
+    }
+  }
+}

@@ -1,0 +1,19 @@
+using System.CodeDom.Compiler;
+using MessagePack;
+using MessagePack.Formatters;
+
+namespace MessagePack.Quantum.Extension.Formatters.Quantum
+{
+  [GeneratedCode("moon.quantum.mpc", "")]
+  public sealed class ProjectileCollisionResponseTypeFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Quantum.ProjectileCollisionResponseType>
+  {
+    public int Serialize(ref byte[] bytes, int offset, global::Quantum.ProjectileCollisionResponseType value, global::MessagePack.IFormatterResolver formatterResolver)
+    {
+      return MessagePackBinary.WriteInt32(ref bytes, offset, (int)value);
+    }
+    public global::Quantum.ProjectileCollisionResponseType Deserialize(byte[] bytes, int offset, global::MessagePack.IFormatterResolver formatterResolver, out int readSize)
+    {
+      return (global::Quantum.ProjectileCollisionResponseType)MessagePackBinary.ReadInt32(bytes, offset, out readSize);
+    }
+  }
+}
