@@ -246,10 +246,8 @@ namespace Moon.Mellaren.DocModel
 
             if (definition.HasKey("interfaces"))
             {
-                var interfaces = document.AddInterfaceTypeList();
-                typeDef.Interfaces = interfaces;
-                var interfacesSlot = definition["interfaces"]!;
-                DeserializeTypeDefinitionInterfaceList(ref typeDef, interfacesSlot);
+                typeDef.Interfaces = document.AddInterfaceTypeList();
+                DeserializeTypeDefinitionInterfaceList(ref typeDef, definition["interfaces"]!);
             }
 
             if (kind == TypeDefinitionKind.Reference)
@@ -258,8 +256,7 @@ namespace Moon.Mellaren.DocModel
             if (definition.HasKey("remote_type"))
             {
                 var jsonRemoteType = definition.RequireObject("remote_type");
-                var address = jsonRemoteType.RequireHexUInt64("address");
-                typeDef.RemoteTypeAddress = address;
+                typeDef.RemoteTypeAddress = jsonRemoteType.RequireHexUInt64("address");
             }
 
             if (kind == TypeDefinitionKind.Enum)
@@ -267,14 +264,12 @@ namespace Moon.Mellaren.DocModel
 
             if (definition.HasKey("is_serializable_object"))
             {
-                var isSerializableObject = definition.RequireBool("is_serializable_object", out _);
-                typeDef.IsSerializableObject = isSerializableObject;
+                typeDef.IsSerializableObject = definition.RequireBool("is_serializable_object", out _);
             }
 
             if (definition.HasKey("is_serializer_default_impl"))
             {
-                var isSerializerDefaultImpl = definition.RequireBool("is_serializer_default_impl", out _);
-                typeDef.IsSerializerDefaultImpl = isSerializerDefaultImpl;
+                typeDef.IsSerializerDefaultImpl = definition.RequireBool("is_serializer_default_impl", out _);
             }
         }
 
@@ -289,8 +284,7 @@ namespace Moon.Mellaren.DocModel
             if (definition.HasKey("element_type"))
             {
                 var jsonElement = definition.RequireObject("element_type");
-                var elementRaw = DeserializeTypeReference(typeDef.Document, jsonElement, typeParameters.Array.Length);
-                typeDef.ElementType = elementRaw;
+                typeDef.ElementType = DeserializeTypeReference(typeDef.Document, jsonElement, typeParameters.Array.Length);
             }
 
             typeDef.RankOrGenericArg = definition.RequireUInt32("rank_or_arg");
@@ -304,8 +298,7 @@ namespace Moon.Mellaren.DocModel
 
                 for (var idx = 0; idx < arraySizes.Length; idx++)
                 {
-                    var jsonSize = jsonArraySizes.RequireInt32(idx);
-                    arraySizes[idx] = (uint)jsonSize;
+                    arraySizes[idx] = (uint)jsonArraySizes.RequireInt32(idx);
                 }
             }
         }
@@ -316,8 +309,7 @@ namespace Moon.Mellaren.DocModel
 
             if (definition.HasKey("is_serializable_object"))
             {
-                var isSerializableObject = definition.RequireBool("is_serializable_object", out _);
-                typeDef.IsSerializableObject = isSerializableObject;
+                typeDef.IsSerializableObject = definition.RequireBool("is_serializable_object", out _);
             }
 
             DeserializeFields(ref typeDef, definition);
@@ -349,13 +341,12 @@ namespace Moon.Mellaren.DocModel
         {
             enumMetaObj.RequireKeys(s_enumMeta);
 
-            var enumMeta = new EnumMetadata
+            return new EnumMetadata
             {
                 Size = enumMetaObj.RequireUInt32("size"),
                 Value = DeserializeEnumRawValue(underlyingType, enumMetaObj),
                 Name = enumMetaObj.RequireIdentifier("name"),
             };
-            return enumMeta;
         }
 
         static void DeserializeTypeDefinitionInterfaceList(ref TypeDefinition typeDef, JsonParser.Slot interfacesSlot)
@@ -367,8 +358,7 @@ namespace Moon.Mellaren.DocModel
 
             for (var idx = 0; idx < arr.Length; idx++)
             {
-                var interfaceType = DeserializeTypeReference(arena, arr[idx], 0);
-                typeDef.Interfaces.Types[idx] = interfaceType;
+                typeDef.Interfaces.Types[idx] = DeserializeTypeReference(arena, arr[idx], 0);
             }
         }
 
@@ -396,8 +386,7 @@ namespace Moon.Mellaren.DocModel
             var genericArgs = document.AddTypeReferenceList((uint)jsonGenericArgs.Array.Length);
             for (var idx = 0; idx < jsonGenericArgs.Array.Length; idx++)
             {
-                var elementRefRaw = DeserializeTypeReference(document, jsonGenericArgs[idx], 0);
-                genericArgs.Types[idx] = elementRefRaw;
+                genericArgs.Types[idx] = DeserializeTypeReference(document, jsonGenericArgs[idx], 0);
             }
 
             return new TypeReference.Raw
@@ -1020,22 +1009,22 @@ namespace Moon.Mellaren.DocModel
                 context.Depth += 1;
 
                 var enumMeta = type.EnumMetadata;
-                for (var idx2 = 0; idx2 < enumMeta.Length - 1; idx2++)
+                for (var idx = 0; idx < enumMeta.Length - 1; idx++)
                 {
-                    if (idx2 > 0)
+                    if (idx > 0)
                         sb.Append(',');
                     context.Newline().Append("\t{ \"size\": ");
-                    JsonParser.String.Append(sb, enumMeta[idx2].Size);
+                    JsonParser.String.Append(sb, enumMeta[idx].Size);
                     sb.Append(", \"raw_value\": ");
 
                     switch (type.EnumUnderlyingType)
                     {
                         case EnumUnderlyingType.Int64:
-                            JsonParser.String.Append(sb, (long)enumMeta[idx2].Value);
+                            JsonParser.String.Append(sb, (long)enumMeta[idx].Value);
                             break;
 
                         case EnumUnderlyingType.UInt64:
-                            JsonParser.String.Append(sb, (ulong)enumMeta[idx2].Value);
+                            JsonParser.String.Append(sb, enumMeta[idx].Value);
                             break;
 
                         default:
@@ -1043,7 +1032,7 @@ namespace Moon.Mellaren.DocModel
                     }
 
                     sb.Append(", \"name\": \"");
-                    sb.Append(enumMeta[idx2].Name);
+                    sb.Append(enumMeta[idx].Name);
                     sb.Append("\" }");
                 }
 
@@ -1077,8 +1066,7 @@ namespace Moon.Mellaren.DocModel
                     wk = type.WellKnownType;
 
                 sb.Append("{ \"wk\": \"");
-                var str = WellKnownTypeToString(wk);
-                sb.Append(str);
+                sb.Append(WellKnownTypeToString(wk));
                 sb.Append("\", ");
 
                 if (wk.HasTypeArgument())
@@ -1377,13 +1365,13 @@ namespace Moon.Mellaren.DocModel
                 sb.Append(", \"children\": [");
                 context.Depth += 1;
 
-                var v = enumerator.Current;
-                SerializeNode(ref context, ref v.node);
+                var child = enumerator.Current.node;
+                SerializeNode(ref context, ref child);
                 while (enumerator.MoveNext())
                 {
                     sb.Append(", ");
-                    v = enumerator.Current;
-                    SerializeNode(ref context, ref v.node);
+                    child = enumerator.Current.node;
+                    SerializeNode(ref context, ref child);
                 }
 
                 context.Depth -= 1;
@@ -1490,7 +1478,7 @@ namespace Moon.Mellaren.DocModel
 
                 case EnumUnderlyingType.UInt64:
                 {
-                    sb.Append((ulong)rawValue);
+                    sb.Append(rawValue);
                     break;
                 }
             }
@@ -1620,8 +1608,8 @@ namespace Moon.Mellaren.DocModel
 
             public bool InsertNodeAsSerialized(ref Node node)
             {
-                var oldValue = m_isSerialized[(int)node.Location.Index];
-                m_isSerialized[(int)node.Location.Index] = true;
+                var oldValue = m_isSerialized[node.Location.Index];
+                m_isSerialized[node.Location.Index] = true;
                 return oldValue;
             }
         }
