@@ -355,7 +355,7 @@ public sealed partial class MigrationGraph
                 stypeDef.ReadHeader(out var _, out VersionInfo localVersionInfo);
 
                 // Copy the SDAT to an array that will be alive for the lifetime of this builder
-                var sdatData = typeDefContext.Slice(0, checked(size)).ToArray();
+                var sdatData = typeDefContext.Slice(0, size).ToArray();
 
                 container.AddType(document.GetDebugNameForType(typeGuid), new ArraySegment<byte>(sdatData));
             }
@@ -380,7 +380,7 @@ public sealed partial class MigrationGraph
         {
             ReadOnlySpan<byte> guidSpan = bytes.Slice(
                 sizeof(uint) * 2,
-                length: 16
+                length: Constants.GuidSize
             );
 
             return new Guid(guidSpan);

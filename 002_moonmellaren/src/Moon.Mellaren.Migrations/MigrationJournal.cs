@@ -61,16 +61,16 @@ public sealed class MigrationJournal
             var documentRevision = document.GetRevision(entry.GlobalVersion);
             var graph            = entry.GetGraph();
 
-            if(!graph.HasRequest(documentRevision, out var mre))
+            if(!graph.HasRequest(documentRevision, out var reached))
                 continue; //silently ignore
 
-            while(mre.Version != entry.GlobalVersion) {
-                var request = new Revision(mre.Type, mre.Version + 1);
+            while(reached.Version != entry.GlobalVersion) {
+                var request = new Revision(reached.Type, reached.Version + 1);
 
                 var edge = graph.GetEdge(request);
                 edge.Migration(document);
 
-                mre = request;
+                reached = request;
             }
 
             entry.Migration(document);
