@@ -151,13 +151,13 @@ namespace Moon.Mellaren.Migrations
                         var next2 = enum2.MoveNext();
                         if (!next1 || !next2) break;
                         
-                        var childSourceType = enum1.Current;
-                        var childTargetType = enum2.Current;
+                        var data1 = enum1.Current;
+                        var data2 = enum2.Current;
 
-                        var old1 = sourceType.Filter.Children[childSourceType.childIndex];
-                        var old2 = targetType.Filter.Children[childTargetType.childIndex];
+                        var childSourceType = sourceType.Filter.Children[data1.childIndex];
+                        var childTargetType = targetType.Filter.Children[data2.childIndex];
 
-                        AutoMigrateType(ref context, ref old1, ref old2);
+                        AutoMigrateType(ref context, ref childSourceType, ref childTargetType);
                     }
                 } break;
             }
@@ -275,7 +275,7 @@ namespace Moon.Mellaren.Migrations
                     foundAny = true;
                     AppendMissingMember(ref first, member.Name.ToString(), ref state);
                 });
-            var out1 = foundAny;
+            var foundInSource = foundAny;
                 
             foundAny = false;
             target.AsReadOnlyType().GetRecordMemberList().EnumerateWhere(new Context.Member(),
@@ -286,9 +286,9 @@ namespace Moon.Mellaren.Migrations
                     foundAny = true;
                     AppendMissingMember(ref first, member.Name.ToString(), ref state);
                 });
-            var out2 = foundAny;
+            var foundInTarget = foundAny;
                 
-            if (!out1 && !out2)
+            if (!foundInSource && !foundInTarget)
             {
                 source.AsReadOnlyType().GetVariantTypeList().EnumerateWhere(new Context.Member(),
                     static (ref Context.Member x, VariantProperty member, int _)
@@ -298,7 +298,7 @@ namespace Moon.Mellaren.Migrations
                         foundAny = true;
                         AppendMissingMember(ref first, member.Name.ToString(), ref state);
                     });
-                out1 = foundAny;
+                foundInSource = foundAny;
                     
                 foundAny = false;
                 target.AsReadOnlyType().GetVariantTypeList().EnumerateWhere(new Context.Member(),
@@ -309,9 +309,9 @@ namespace Moon.Mellaren.Migrations
                         foundAny = true;
                         AppendMissingMember(ref first, member.Name.ToString(), ref state);
                     });
-                out2 = foundAny;
+                foundInTarget = foundAny;
                     
-                if (!out1 && !out2)
+                if (!foundInSource && !foundInTarget)
                 {
                     source.AsReadOnlyType().GetArrayType().EnumerateWhere(new Context.Member(),
                         static (ref Context.Member x, int index, int _) =>

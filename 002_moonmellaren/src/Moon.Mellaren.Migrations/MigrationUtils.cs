@@ -22,10 +22,10 @@ public static class MigrationUtils
             //Add to inline, and create a node + branch requesting it
             type.PushInlineTypeReference(fieldType.ToRaw());
 
-            var ele          = new DocumentElement [1] { default };
-            var elementCount = new ReadOnlySpan<DocumentElement>(ele);
-            var newChildIndex = type.AddNode(elementCount);
-            ele[0].SetPropertyUnsafe(newChildIndex);
+            var elements     = new DocumentElement [1] { default };
+            var elementSpan  = new ReadOnlySpan<DocumentElement>(elements);
+            var newChildIndex = type.AddNode(elementSpan);
+            elements[0].SetPropertyUnsafe(newChildIndex);
 
         } else {
             //Otherwise, add a node
@@ -55,13 +55,13 @@ public static class MigrationUtils
             //Add to inline, and create a node + branch requesting it
             type.PushInlineTypeReference(fieldType.ToRaw());
 
-            var ele          = new DocumentElement [1] { default};
-            var elementCount = new ReadOnlySpan<DocumentElement>(ele);
+            var elements     = new DocumentElement [1] { default};
+            var elementSpan  = new ReadOnlySpan<DocumentElement>(elements);
 
-            var newChildIndex = type.AddNode(elementCount);
+            var newChildIndex = type.AddNode(elementSpan);
             var branch        = type.GetBranch(newChildIndex);
 
-            ele[0].SetPropertyUnsafe(newChildIndex + 1);
+            elements[0].SetPropertyUnsafe(newChildIndex + 1);
 
             var defaultValueNodeIndex = branch.AddNode(default);
             branch.PushChildNodeIndex(defaultValueNodeIndex);
@@ -233,8 +233,8 @@ public static class MigrationUtils
 
         Console.WriteLine("Root type");
         var typeRaw = type.GetTypeReference();
-        foreach(var idx in typeRaw.Span) {
-            Console.WriteLine(new Guid(idx.Reference).MellarenTypeToString());
+        foreach(var typeRef in typeRaw.Span) {
+            Console.WriteLine(new Guid(typeRef.Reference).MellarenTypeToString());
         }
     }
 
@@ -292,9 +292,9 @@ public static class MigrationUtils
         if(shouldDeleteType)
             return context;
 
-        bool isScalar0 = oldType.CalculateTypeCategory() == TypeCategory.Scalar;
-        bool isScalar1 = newType.CalculateTypeCategory() == TypeCategory.Scalar;
-        bool isScalar  = isScalar0 || isScalar1;
+        bool isOldScalar = oldType.CalculateTypeCategory() == TypeCategory.Scalar;
+        bool isNewScalar = newType.CalculateTypeCategory() == TypeCategory.Scalar;
+        bool isScalar    = isOldScalar || isNewScalar;
 
         //If wither type is a scalar, use scalar routine
         if(isScalar) {
@@ -314,15 +314,15 @@ public static class MigrationUtils
         }
 
         Console.WriteLine("New type is");
-        foreach(var idx in newType.Span) {
+        foreach(var typeRef in newType.Span) {
             
             string                        typeName;
-            if(document.TryGetString(idx.Reference, out var str))
+            if(document.TryGetString(typeRef.Reference, out var str))
                 typeName = str.ToCSharpStringLiteral();
-            else if(idx.IsMeta)
-                typeName = idx.IsInline ? "inline" : "list";
+            else if(typeRef.IsMeta)
+                typeName = typeRef.IsInline ? "inline" : "list";
             else
-                typeName = new Guid(idx.Reference).MellarenTypeToString();
+                typeName = new Guid(typeRef.Reference).MellarenTypeToString();
 
             Console.WriteLine(typeName);
         }
@@ -373,7 +373,7 @@ public static class MigrationUtils
         }
 
         //Restore the nodes 
-        var idx2 = 0;
+        var oldNodeIndex = 0;
 
         for(var iterator = oldType.GetRollingIterator(); iterator.MoveNext(out var v);) {
             if(v.IsMeta)
@@ -386,8 +386,8 @@ public static class MigrationUtils
                 var target  = allocatedDoc[0]!;
                 var docList = context.DocumentLookup;
 
-                for(; idx2 < oldNodes.Length; ++idx2) {
-                    var     documentBranch = oldNodes[idx2];
+                for(; oldNodeIndex < oldNodes.Length; ++oldNodeIndex) {
+                    var     documentBranch = oldNodes[oldNodeIndex];
                     var     valueIndex     = (int)documentBranch.ValueProperty;
 
                     // Value # should be less than the allocated doc #, as the doc # is always pushed before any nodes
