@@ -46,7 +46,7 @@ public readonly ref struct STypeReference
 		get
 		{
 			MellarenError.ThrowIf(Kind != TypeReferenceKind.Reference, MellarenErrorType.WronglyInteractedWithUnion);
-			return new Guid(m_data[..16]);
+			return new Guid(m_data[..Constants.GuidSize]);
 		}
 	}
 
