@@ -29,13 +29,13 @@ namespace Moon.Mellaren.DocModel
         public Node.WellKnownValue Value() => Next().InitValue();
 
         /// <summary>
-        /// Initializes the current node as a <see cref="NodeKind.EnumValue"/> node.
+        /// Initializes the current node as a <see cref="NodeKind.Enum"/> node.
         /// </summary>
         public Node.EnumValue Enum(
             TypeDefinitionRef type) => Enum(ref type.TypeDef);
 
         /// <summary>
-        /// Initializes the current node as a <see cref="NodeKind.EnumValue"/> node.
+        /// Initializes the current node as a <see cref="NodeKind.Enum"/> node.
         /// </summary>
         public Node.EnumValue Enum(
             ref TypeDefinition type
@@ -51,7 +51,7 @@ namespace Moon.Mellaren.DocModel
 
         /// <summary>
         /// Initializes the current node as an "instance of a type" node
-        /// (a <see cref="NodeKind.Instance"/> node).
+        /// (a <see cref="NodeKind.Reference"/> node).
         /// </summary>
         /// <param name="type">The type of the instance</param>
         public NodeFactory Instance(
