@@ -325,8 +325,8 @@ namespace Moon.Mellaren.DocModel
             var enumMeta = definition.RequireArray("raw_values");
             var count = (uint)enumMeta.Array.Length;
 
-            var arena = typeDef.Document;
-            var meta = arena.Allocate<EnumMetadata>((int)count + 1);
+            var document = typeDef.Document;
+            var meta = document.Allocate<EnumMetadata>((int)count + 1);
             typeDef.EnumMetadata = meta;
             meta[count] = default;
 
@@ -353,12 +353,12 @@ namespace Moon.Mellaren.DocModel
         {
             var list = interfacesSlot.AsObject();
             var arr = list.RequireArray("data");
-            var arena = typeDef.Document;
-            typeDef.Interfaces = arena.AddTypeReferenceList((uint)arr.Length);
+            var document = typeDef.Document;
+            typeDef.Interfaces = document.AddTypeReferenceList((uint)arr.Length);
 
             for (var idx = 0; idx < arr.Length; idx++)
             {
-                typeDef.Interfaces.Types[idx] = DeserializeTypeReference(arena, arr[idx], 0);
+                typeDef.Interfaces.Types[idx] = DeserializeTypeReference(document, arr[idx], 0);
             }
         }
 
