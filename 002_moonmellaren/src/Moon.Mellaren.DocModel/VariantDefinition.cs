@@ -42,7 +42,7 @@ public struct VariantDefinition {
     /// Obtains a reference to a variant definition.
     /// </summary>
     /// <param name="node">A variant definition.</param>
-    public static implicit operator VariantDefinitionRef(in VariantDefinition node) => new(node.Document, node.Index.Index);
+    public static implicit operator VariantDefinitionRef(in VariantDefinition variantDefinition) => new(variantDefinition.Document, variantDefinition.Index.Index);
 
     #endregion
 

@@ -30,7 +30,7 @@ public readonly ref struct STypeReference
 		}
 	}
 
-	// implicitly swtiches to the child type
+	// implicitly switches to the child type
 	public STypeReference ElementType
 	{
 		get
