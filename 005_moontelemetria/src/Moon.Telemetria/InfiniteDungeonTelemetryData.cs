@@ -36,7 +36,7 @@ public class InfiniteDungeonTelemetryData : CharacterData
   {
     this.Completed = false;
     this.Floors = 0;
-    this.Mode = (string) null;
+    this.Mode = null;
     this.KillCount = 0;
     this.Waves = 0;
     this.PickedBoons.Clear();
@@ -45,8 +45,8 @@ public class InfiniteDungeonTelemetryData : CharacterData
     this.UnpickedBoons.Clear();
     this.SpecificBoonRerollCount = 0;
     this.MassBoonRerollCount = 0;
-    this.DeathChunk = (string) null;
-    this.DeathBucket = (string) null;
+    this.DeathChunk = null;
+    this.DeathBucket = null;
     this.RunDurationInSeconds = 0.0f;
     this.TotalExperiencePoints = 0;
     this.CurrencyAwarded = 0;

@@ -22,12 +22,12 @@ public class InitializationData : BaseData
 
   public void Reset()
   {
-    this.Time = (this.Total = 0L);
+    this.Time = this.Total = 0L;
     this.Timing = new Dictionary<string, long>();
   }
 
   public override string ToString()
   {
-    return string.Format("Total:{0} ", (object) this.Total) + this.Timing.ToDebugString<KeyValuePair<string, long>>();
+    return string.Format("Total:{0} ", this.Total) + this.Timing.ToDebugString();
   }
 }

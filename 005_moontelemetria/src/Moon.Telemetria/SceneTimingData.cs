@@ -13,6 +13,6 @@ public class SceneTimingData : BaseData, IDurationMeasurement
 
   public override string ToString()
   {
-    return string.Format("SceneName:{0} Duration:{1} ", (object) this.SceneName, (object) this.Duration) + base.ToString();
+    return string.Format("SceneName:{0} Duration:{1} ", this.SceneName, this.Duration) + base.ToString();
   }
 }
