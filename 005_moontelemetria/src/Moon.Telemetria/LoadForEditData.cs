@@ -21,7 +21,7 @@ public class LoadForEditData : TimeMeasurementData
 
   public LoadForEditData()
   {
-    this.AssetPaths = new string[1024 /*0x0400*/];
+    this.AssetPaths = new string[1024];
     this.Name = nameof (LoadForEditData);
   }
 
