@@ -4,7 +4,7 @@ using MoonBackend.Models;
 
 #nullable enable
 
-#region Class
+#region ForsakenBackend
 [Token(Token = "0x2000006")]
 public abstract partial class ForsakenBackend<TSdk> : Interceptable
 {
