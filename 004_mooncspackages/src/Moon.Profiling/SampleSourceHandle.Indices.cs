@@ -339,7 +339,7 @@ namespace Moon.Profiling {
     static Dictionary<string, int>                 s_nameToIndex;
     static string[]                                s_names;
 
-    // Each source is named after its Index_* constant, except where its handle property names it otherwise (SampleSourceHandle.2.cs).
+    // Each source is named after its Index_* constant, except where its handle property names it otherwise (SampleSourceHandle.ByName.cs).
     static SampleSourceHandle() {
       s_names = new string[TotalCount];
       foreach (var field in typeof(SampleSourceHandle).GetFields(BindingFlags.Public | BindingFlags.Static))
