@@ -1,8 +1,0 @@
-using System;
-
-namespace Moon
-{
-    public sealed partial class CsvReader : IDisposable
-    {
-    }
-}
