@@ -7,7 +7,7 @@ namespace Moon.IO
     public static partial class GoogleDriveFS
     {
         /// <summary>
-        /// The folders looked up on Google Drive, by name. The drive ids of the folders stand nowhere in the code, so Id is left null (lookups go by Name).
+        /// The folders looked up on Google Drive, by name. No drive ids are known for them, so Id is left null (lookups go by Name).
         /// </summary>
         private static class Table
         {

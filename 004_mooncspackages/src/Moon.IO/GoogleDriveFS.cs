@@ -137,20 +137,14 @@ namespace Moon.IO
                 return s_cache;
             }
 
-            object lockObj = s_lock;
-
-            lock (lockObj)
+            lock (s_lock)
             {
-                bool success = s_initialized;
-
-                if (success)
+                if (s_initialized)
                     return s_cache;
 
                 s_cache = CreateCache();
 
-                success = true;
-
-                Volatile.Write(ref s_initialized, success);
+                Volatile.Write(ref s_initialized, true);
 
                 return s_cache;
             }
