@@ -59,8 +59,7 @@ namespace Moon {
 				idx = len - idx;
 			}
 			var length = len - idx;
-			var result = new Span<T>(array, idx, length);
-			return result;
+			return new Span<T>(array, idx, length);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.AggressiveInlining)]
@@ -75,16 +74,14 @@ namespace Moon {
 			Assert.Check(start >= 0);
 			Assert.Check((uint)start <= (uint)array.Length);
 			var length = array.Length - start;
-			var result = new Span<T>(array, start, length);
-			return result;
+			return new Span<T>(array, start, length);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.AggressiveInlining)]
 		public static Span<T> AsSpan2<T>(this T[] array, int start, int length) {
 			Assert.Check(start >= 0 && (uint)start <= (uint)array.Length);
 			Assert.Check(length >= 0 && (uint)length <= (uint)(array.Length - start));
-			var result = new Span<T>(array, start, length);
-			return result;
+			return new Span<T>(array, start, length);
 		}
 		#endregion
 

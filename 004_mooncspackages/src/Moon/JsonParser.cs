@@ -188,8 +188,7 @@ namespace Moon {
       /// </summary>
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
       public JsonNumber ReadNumber() {
-        var number = default(JsonNumber);
-        var token = m_parser.NextToken(out number);
+        var token = m_parser.NextToken(out var number);
         switch (token) {
           case JsonToken.Primitive:
           case JsonToken.String: return ReadNumberCommon(token, number);
@@ -251,7 +250,7 @@ namespace Moon {
       }
 
       Object ReadObjectCommon(JsonToken token) {
-        if ((token != JsonToken.ObjectBeg)) { throw token.ExpectedToken(); }
+        if (token != JsonToken.ObjectBeg) { throw token.ExpectedToken(); }
         m_parser.m_expectSeparator = false;
         m_parser.PushScope(m_parser.m_nextIdent);
         m_parser.m_nextIdent++;
@@ -614,8 +613,7 @@ namespace Moon {
     /// </summary>
     public int Capacity {
       get {
-        var result = m_sb.Capacity;
-        return result;
+        return m_sb.Capacity;
       }
     }
 
