@@ -12,9 +12,9 @@ namespace Moon
         public readonly JsonParser Instance;
 
         [ThreadStatic]
-        private static List<JsonParser> s_builders;
+        private static List<JsonParser> s_parsers;
         
-        public static SharedJsonParser Get(string json) => new SharedJsonParser(s_builders.PopFirst(s => s.Capacity >= json.Length) ?? new JsonParser(json.Length), json);
+        public static SharedJsonParser Get(string json) => new SharedJsonParser(s_parsers.PopFirst(s => s.Capacity >= json.Length) ?? new JsonParser(json.Length), json);
 
         private SharedJsonParser(JsonParser instance, string json)
         {
@@ -24,17 +24,17 @@ namespace Moon
 
         public void Dispose()
         {
-            if (s_builders == null)
-                s_builders = new List<JsonParser>();
+            if (s_parsers == null)
+                s_parsers = new List<JsonParser>();
 
             // Reset buffers in case they're not released
             Instance.Reset();
 
             // If the collection didn't overflow - return it
-            if (s_builders.Count < c_maxParsersPerThread)
+            if (s_parsers.Count < c_maxParsersPerThread)
             {
-                s_builders.Add(Instance);
-                s_builders.Sort(s_comparer);
+                s_parsers.Add(Instance);
+                s_parsers.Sort(s_comparer);
             }
         }
     }
