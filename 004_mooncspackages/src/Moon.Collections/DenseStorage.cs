@@ -298,8 +298,8 @@ namespace Moon.Collections {
         /// Grows the storage mappings.
         /// </summary>
         private void Grow() {
-            int valueIndex = m_entryIdentifiers.Length;
-            int newSize = valueIndex > 1 ? valueIndex * 3 / 2 : 3;
+            int capacity = m_entryIdentifiers.Length;
+            int newSize = capacity > 1 ? capacity * 3 / 2 : 3;
 
             Array.Resize(ref m_entryIdentifiers, newSize);
             Array.Resize(ref m_entryValues, newSize);

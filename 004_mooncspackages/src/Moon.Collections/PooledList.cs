@@ -144,9 +144,9 @@ namespace Moon.Collections
         /// <param name="value">new item value to set</param>
         public void Resize(int newSize, T value)
         {
-            var newLength = m_items?.Length ?? 0;
+            var capacity = m_items?.Length ?? 0;
             
-            if (newSize > newLength)
+            if (newSize > capacity)
             {
                 Extend(newSize, true);
             }
