@@ -140,7 +140,7 @@ namespace Moon
         public List<Substr> Split(string str, string splitStr, StringSplitOptions opts)
         {
             var ret = new List<Substr>();
-            int strart = 0;
+            int start = 0;
             for (int i = 0; i <= m_length;)
             {
                 int idx = IndexOf(str, splitStr, i);
@@ -148,26 +148,26 @@ namespace Moon
 
                 if (idx == -1)
                 {
-                    if (strart == m_length && (opts & StringSplitOptions.RemoveEmptyEntries) != 0)
+                    if (start == m_length && (opts & StringSplitOptions.RemoveEmptyEntries) != 0)
                         break;
 
-                    length = m_length - strart;
+                    length = m_length - start;
                     i = m_length + 1;
                 }
                 else
                 {
-                    length = idx - strart;
+                    length = idx - start;
                     i = idx + splitStr.Length;
 
                     if ((opts & StringSplitOptions.RemoveEmptyEntries) != 0 && length == 0)
                     {
-                        strart = i;
+                        start = i;
                         continue;
                     }
                 }
 
-                ret.Add(new Substr(m_start + strart, length));
-                strart = i;
+                ret.Add(new Substr(m_start + start, length));
+                start = i;
             }
 
             return ret;
