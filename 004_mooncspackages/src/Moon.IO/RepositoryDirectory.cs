@@ -35,14 +35,14 @@ namespace Moon.IO
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Locate()
         {
-            var trimmed = LocateImpl();
-            if (trimmed == null)
+            var located = LocateImpl();
+            if (located == null)
             {
                 Debug.LogError("FAILED TO LOCATE REPO DIRECTORY");
                 return;
             }
 
-            s_repoDirectory = trimmed;
+            s_repoDirectory = located;
             Debug.Log($"REPO DIRECTORY: {s_repoDirectory}");
         }
 

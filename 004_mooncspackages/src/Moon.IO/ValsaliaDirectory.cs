@@ -32,12 +32,12 @@ namespace Moon.IO
        {
            foreach (string key in s_knownKeys)
            {
-               string trimmed = Environment.GetEnvironmentVariable(key);
+               string fromEnvironment = Environment.GetEnvironmentVariable(key);
 
-               if (trimmed == null)
+               if (fromEnvironment == null)
                    continue;
 
-               s_valsaliaDirectory = trimmed;
+               s_valsaliaDirectory = fromEnvironment;
                return;
            }
 
