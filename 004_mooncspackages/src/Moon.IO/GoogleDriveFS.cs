@@ -193,9 +193,9 @@ namespace Moon.IO
 
                 foreach (string root in potentialPaths)
                 {
-                    if (TryFindSharedDrivesRoot(root) is {} sharedDrives2)
+                    if (TryFindSharedDrivesRoot(root) is {} rootSharedDrives)
                     {
-                        sharedDrivesRoot = sharedDrives2;
+                        sharedDrivesRoot = rootSharedDrives;
                         gDriveRoot = root;
                         return true;
                     }
@@ -210,9 +210,9 @@ namespace Moon.IO
                 return true;
             }
 
-            if (TryFindSharedDrivesRoot(gDriveRoot) is {} shared2)
+            if (TryFindSharedDrivesRoot(gDriveRoot) is {} gDriveSharedDrives)
             {
-                sharedDrivesRoot = shared2;
+                sharedDrivesRoot = gDriveSharedDrives;
                 return true;
             }
 
@@ -230,10 +230,10 @@ namespace Moon.IO
             if (Directory.Exists(dir))
                 return dir;
 
-            string dir2 = Path.Combine(gDriveRoot, c_teamDrivesAlt);
+            string altDir = Path.Combine(gDriveRoot, c_teamDrivesAlt);
 
-            if (Directory.Exists(dir2))
-                return dir2;
+            if (Directory.Exists(altDir))
+                return altDir;
 
             // Otherwise, it's integrated in and we cannot detect easily which subdirectories are supposed to be part of shared drives.
 
@@ -247,8 +247,8 @@ namespace Moon.IO
                 if (PathHasDriveID(path))
                     return gDriveRoot;
 
-                foreach (string dir3 in Directory.GetDirectories(gDriveRoot))
-                    if (PathHasDriveID(dir3))
+                foreach (string subDir in Directory.GetDirectories(gDriveRoot))
+                    if (PathHasDriveID(subDir))
                         return gDriveRoot;
 
                 break; // Switch to other path strategy now that we found the shared drive
