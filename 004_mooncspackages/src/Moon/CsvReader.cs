@@ -8,7 +8,7 @@ namespace Moon {
   /// <summary>
   /// Create a new csv reader using a text reader, potentially leaving the text reader open when done.
   /// </summary>
-  public sealed partial class CsvReader : IDisposable {
+  public sealed class CsvReader : IDisposable {
 
     public readonly struct Cell {
 
